@@ -1,0 +1,9 @@
+namespace ActionManagment
+{
+    public enum InvokeTypeEnum
+    {
+        Update = 0,
+        LateUpdate = 1,
+        EndOfFrame = 2,
+    }
+}

@@ -1,0 +1,6 @@
+public enum AudioPan
+{
+    Auto,
+    Force2D,
+    Force3D
+}

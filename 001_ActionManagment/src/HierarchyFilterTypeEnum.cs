@@ -1,0 +1,9 @@
+/// <summary>
+/// Enum used for how the search filter functionality needs to be found
+/// </summary>
+public enum HierarchyFilterTypeEnum
+{
+    None,
+    FieldName,
+    Pattern
+}

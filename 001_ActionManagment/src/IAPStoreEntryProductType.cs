@@ -1,0 +1,9 @@
+/// <summary>
+/// The purchase type connected to the pushProduct
+/// </summary>
+public enum IAPStoreEntryProductType
+{
+    Consumable,
+    NonConsumable,
+    Subscription
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface IAdColonyFactory
+{
+
+    void Show();
+    bool IsAvailable();
+    bool ReceivesCallback();
+}

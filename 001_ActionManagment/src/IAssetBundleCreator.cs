@@ -1,0 +1,4 @@
+public interface IAssetBundleCreator
+{
+    RalroRoBundleObject[] GetAssetBundleObjects(int bundleID);
+}

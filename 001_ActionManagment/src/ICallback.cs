@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface ICallback
+{
+    void Callback();
+    void Callback(Collision2D col);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface ICollisionHelper
+{
+    void OnCollisionHelperEnter2D(Collision2D col);
+}

@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+public class ID4Attribute : PropertyAttribute
+{
+    public Type BaseType;
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public interface IFlurryFactory {
+
+    void Log(string eventName);
+
+    void Show();
+
+    bool IsAvailable();
+
+    bool CheckReward();
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+public interface IJson<T> {
+
+    string ToJson();
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public interface IMethodForwarder
+{
+    void OnMethodInvoked(int methodID);
+}

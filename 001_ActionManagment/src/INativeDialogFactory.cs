@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public interface INativeDialogFactory {
+
+    void DisplayDialog(NativeDialog dialog);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IOnCreateNew
+{
+    void OnCreateNew();
+}

@@ -1,0 +1,4 @@
+public interface IOnMerge
+{
+    T[] Merge<T>(T[] a, T[] b);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IOnReBuild
+{
+    void OnReBuild();
+}

@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+public interface IPushHandlerFactory
+{
+    byte[] Token { get; }
+
+    void RegisterForNotifications();
+
+    void CancelAllLocalNotifications();
+
+    void ClearLocalNotifications();
+    void GetLocalNotification(int index);
+    void ScheduleLocalNotification(string header, string body, DateTime fireTime, int badgeCount = 1);
+}

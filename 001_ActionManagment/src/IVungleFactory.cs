@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface IVungleFactory
+{
+
+    void Show();
+    bool IsAvailable();
+    bool CheckReward();
+}

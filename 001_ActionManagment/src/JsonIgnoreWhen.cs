@@ -1,0 +1,9 @@
+using System;
+
+[System.Flags()]
+public enum JsonIgnoreWhen : int
+{
+    Never = 0,
+    Serializing,
+    Deserializing,
+}

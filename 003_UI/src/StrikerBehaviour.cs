@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds no members to BaseBehaviour.
+/// </summary>
+public class StrikerBehaviour : BaseBehaviour
+{
+}

@@ -1,0 +1,7 @@
+public enum PriceType
+{
+	Token = 0,
+	Coin = 1,
+	RealMoney = 2,
+	VideoAD = 3
+}

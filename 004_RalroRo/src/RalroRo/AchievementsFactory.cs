@@ -1,0 +1,7 @@
+namespace RalroRo
+{
+	public interface AchievementsFactory
+	{
+		void Report(Achievement achievement,float percentage) ;
+	}
+}

@@ -1,0 +1,9 @@
+namespace RalroRo
+{
+	public interface ISocialManagerFactory
+	{
+		void PostToTwitter(string postText);
+
+		void PostToFacebook(string postText);
+	}
+}
