@@ -163,8 +163,11 @@ public class ActionTweenRunner
 
     public void StartTween(ITweenValue info)
     {
-        // Stop only acts while a tween is running, and it returns a pooled runner to the pool.
-        Stop();
+        // A running tween is cancelled; the runner stays out of the pool, since it is reused here.
+        if (isRunning)
+        {
+            token.Cancel();
+        }
 
         if (info.ValidTarget())
         {

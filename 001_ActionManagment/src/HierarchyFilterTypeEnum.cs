@@ -5,5 +5,8 @@ public enum HierarchyFilterTypeEnum
 {
     None,
     FieldName,
-    Pattern
+    Pattern,
+    Name,
+    Contains,
+    SpecCharExcluded
 }

@@ -8,5 +8,7 @@ public enum HierarchySerachTypeEnum
     GetComponent,
     GetComponents,
     GetComponentInParent,
-    GetComponentsInParent
+    GetComponentsInParent,
+    Parent,
+    Recursive
 }

@@ -6,4 +6,6 @@ public enum JsonIgnoreWhen : int
     Never = 0,
     Serializing,
     Deserializing,
+    Always = Serializing | Deserializing,
+    DefaultValue = 4,
 }

@@ -52,9 +52,9 @@ public struct StaticActionTween : ITweenValue
 
     public void Finished()
     {
-        // The finish callback always receives 1, even after a reverse run that ended at 0.
+        // The finish callback receives the value the run ended at: 1 forwards, 0 after a reverse run.
         if (finishAction != null)
-            finishAction(Object, 1);
+            finishAction(Object, duration > 0 ? 1 : 0);
     }
 
      /// <summary>

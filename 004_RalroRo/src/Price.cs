@@ -29,7 +29,7 @@ public class Price
 	[ProtoMember(3)]
 	public string RealPriceID;
 
-	[JsonIgnore(JsonIgnoreWhen.serializing | JsonIgnoreWhen.deserializing)]
+	[JsonIgnore(JsonIgnoreWhen.Serializing | JsonIgnoreWhen.Deserializing)]
 	public string TagFormattedPrice {
 		// The text depends on PriceType. Any PriceType not listed here returns an empty string.
 		get {
@@ -66,7 +66,7 @@ public class Price
 	/// Gets a value indicating whether this instance is interactable.
 	/// </summary>
 	/// <value><c>true</c> if this instance is interactable; otherwise, <c>false</c>.</value>
-	[JsonIgnore(JsonIgnoreWhen.serializing | JsonIgnoreWhen.deserializing)]
+	[JsonIgnore(JsonIgnoreWhen.Serializing | JsonIgnoreWhen.Deserializing)]
 	public bool Interactable {
 		// This getter returns true for every PriceType, including values not listed.
 		get {

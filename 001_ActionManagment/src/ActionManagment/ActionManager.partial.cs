@@ -157,6 +157,7 @@ namespace ActionManagment
         public void Awake()
         {
             RegisterInternalInvokers();
+            StartCoroutine(ActionManagerWaitForEndOfFrame());
         }
 
         public static void DestroyInstance()

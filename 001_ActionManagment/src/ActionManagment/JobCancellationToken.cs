@@ -13,9 +13,9 @@ namespace ActionManagment
     }
 
     /// <summary>
-    /// True only while the job has not been reset since the token was made.
+    /// True only while the job has not been reset since the token was made and has not ended.
     /// </summary>
-    public bool isRunning { get { return this.runningJob != null && cancellationVersion == runningJob.CurrentVersion; } }
+    public bool isRunning { get { return this.runningJob != null && cancellationVersion == runningJob.CurrentVersion && !(runningJob is BaseJob job && !job.Active); } }
     
     public void Cancel()
     {

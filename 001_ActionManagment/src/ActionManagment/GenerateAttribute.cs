@@ -1,0 +1,18 @@
+using System;
+
+namespace ActionManagment
+{
+    /// <summary>
+    /// Marks a job member as a parameter of the generated register methods, in the given order.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public class GenerateAttribute : Attribute
+    {
+        public int Order;
+
+        public GenerateAttribute(int order)
+        {
+            Order = order;
+        }
+    }
+}
