@@ -39,7 +39,7 @@ public class AssetBundles : ScriptableObject
         get
         {
             if (instance == null)
-                instance = ScriptableObjectHelper.CreateOrLoadInstance<AssetBundles>( null );
+                instance = ScriptableObjectHelper.CreateOrLoadInstance<AssetBundles>( AssetName );
             return instance;
         }
     }

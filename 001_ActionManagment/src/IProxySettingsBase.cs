@@ -3,6 +3,6 @@
 /// </summary>
 public interface IProxySettingsBase
 {
-    bool Enabled { get; }
+    bool IsEnabled { get; }
     bool Allowed { get; }
 }

@@ -3,7 +3,7 @@ using RalroRo;
 using RalroRo.Extensions;
 
 public static class EditorSetupExtension {
-    public static void ApplyShadow(GameObject go)
+    public static void ApplyShadow(this GameObject go)
     {
        // The hierarchy must contain objects named "Shadow" and "Bip001 Spine"; the shadow then
        // follows the spine.

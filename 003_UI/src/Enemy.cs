@@ -1,5 +1,4 @@
 using System.Collections;
-using Common.Pool;
 using RalroRo;
 using RalroRo.Extensions;
 using RalroRo.Helpers;

@@ -1,6 +1,5 @@
 using RalroRo;
 using UnityEngine;
-using Common.Pool;
 
 [CreatePool]
 public class ExtraTime : StrikerPoolBase

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using RalroRo;
 using Debug = UnityEngine.Debug;

@@ -42,6 +42,10 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => m_GameObject.GetComponentsInChildren(type, includeInactive);
         public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
+        public void GetComponents<T>(System.Collections.Generic.List<T> results) => m_GameObject.GetComponents(results);
+        public void GetComponents(Type type, System.Collections.Generic.List<Component> results) => m_GameObject.GetComponents(type, results);
+        public void GetComponentsInChildren<T>(bool includeInactive, System.Collections.Generic.List<T> results) => m_GameObject.GetComponentsInChildren(includeInactive, results);
+        public void GetComponentsInParent<T>(bool includeInactive, System.Collections.Generic.List<T> results) => m_GameObject.GetComponentsInParent(includeInactive, results);
         public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_GameObject.GetComponentsInParent<T>(includeInactive);
         public Component[] GetComponentsInParent(Type type, bool includeInactive = false) => m_GameObject.GetComponentsInParent(type, includeInactive);
 

@@ -272,6 +272,10 @@ namespace UnityEngine
             Resources.Reset();
             PlayerPrefs.Reset();
             Application.Reset();
+            Screen.Reset();
+            GUI.Reset();
+            Shader.Reset();
+            AudioListener.Reset();
         }
 
         #endregion
@@ -366,33 +370,79 @@ namespace UnityEngine
             return clone;
         }
 
+        /// <summary>Copies the serialized fields (public or [SerializeField], not [NonSerialized]) the engine's way:
+        /// references into the cloned hierarchy point at the clone, serializable classes, arrays and lists are copied,
+        /// and the rest of the clone keeps its own initial values.</summary>
         private static void CopyFields(object source, object target, Dictionary<Object, Object> map)
         {
-            for (Type t = source.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            for (Type t = source.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    f.SetValue(target, Remap(f.GetValue(source), map));
+                    if (Serialized(f))
+                    {
+                        f.SetValue(target, Copy(f.GetValue(source), map));
+                    }
                 }
             }
         }
 
-        private static object Remap(object value, Dictionary<Object, Object> map)
+        private static bool Serialized(FieldInfo f)
         {
-            if (value is Object o && map.TryGetValue(o, out Object mapped))
+            return !f.IsNotSerialized && !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && Serializable(f.FieldType);
+        }
+
+        private static bool Serializable(Type type)
+        {
+            if (type.IsArray)
             {
-                return mapped;
+                return Serializable(type.GetElementType());
             }
-            if (value is Array array && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
             {
-                Array copy = (Array)array.Clone();
+                return Serializable(type.GetGenericArguments()[0]);
+            }
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom(type)
+                || (type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type) && !type.IsGenericType && type != typeof(object));
+        }
+
+        private static object Copy(object value, Dictionary<Object, Object> map)
+        {
+            if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum)
+            {
+                return value;
+            }
+            if (value is Object o)
+            {
+                return map.TryGetValue(o, out Object mapped) ? mapped : o;
+            }
+            Type type = value.GetType();
+            if (value is Array array)
+            {
+                Array copy = Array.CreateInstance(type.GetElementType(), array.Length);
                 for (int i = 0; i < copy.Length; i++)
                 {
-                    copy.SetValue(Remap(copy.GetValue(i), map), i);
+                    copy.SetValue(Copy(array.GetValue(i), map), i);
                 }
                 return copy;
             }
-            return value;
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                IList list = (IList)Activator.CreateInstance(type);
+                foreach (object item in (IList)value)
+                {
+                    list.Add(Copy(item, map));
+                }
+                return list;
+            }
+            object clone = type.IsValueType ? value : RuntimeHelpers.GetUninitializedObject(type);
+            ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            if (!type.IsValueType && ctor != null)
+            {
+                clone = ctor.Invoke(null);
+            }
+            CopyFields(value, clone, map);
+            return clone;
         }
 
         #endregion

@@ -87,15 +87,64 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            Component c = Engine.CreateComponent(type);
-            c.Attach(this);
-            if (type == typeof(RectTransform) || type.IsSubclassOf(typeof(Transform)))
+            if (typeof(Transform).IsAssignableFrom(type))
             {
+                if (type == typeof(RectTransform) && !(m_Transform is RectTransform))
+                {
+                    UseRectTransform();
+                }
                 return m_Transform;
             }
+            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                if (GetComponent(required.m_Type0) == null)
+                {
+                    AddComponent(required.m_Type0);
+                }
+            }
+            Component c = Engine.CreateComponent(type);
+            c.Attach(this);
             m_Components.Add(c);
             Engine.OnComponentAdded(c);
             return c;
+        }
+
+        /// <summary>Swaps the Transform for a RectTransform in place, as the engine does for UI objects.</summary>
+        private void UseRectTransform()
+        {
+            Transform old = m_Transform;
+            RectTransform rt = new RectTransform();
+            rt.Attach(this);
+            rt.localPosition = old.localPosition;
+            rt.localRotation = old.localRotation;
+            rt.localScale = old.localScale;
+            rt.Adopt(old);
+            m_Components[m_Components.IndexOf(old)] = rt;
+            m_Transform = rt;
+        }
+
+        public void GetComponents<T>(List<T> results)
+        {
+            results.Clear();
+            results.AddRange(GetComponents<T>());
+        }
+
+        public void GetComponents(Type type, List<Component> results)
+        {
+            results.Clear();
+            results.AddRange(GetComponents(type));
+        }
+
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
+        {
+            results.Clear();
+            results.AddRange(GetComponentsInChildren<T>(includeInactive));
+        }
+
+        public void GetComponentsInParent<T>(bool includeInactive, List<T> results)
+        {
+            results.Clear();
+            results.AddRange(GetComponentsInParent<T>(includeInactive));
         }
 
         public T GetComponent<T>()

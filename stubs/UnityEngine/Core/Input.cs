@@ -76,6 +76,14 @@ namespace UnityEngine
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
+        public TouchType type { get; set; }
+    }
+
+    public enum TouchType
+    {
+        Direct,
+        Indirect,
+        Stylus
     }
 
     public enum TouchPhase

@@ -57,6 +57,23 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Takes the place of another transform of the same object in the hierarchy.</summary>
+        internal void Adopt(Transform old)
+        {
+            m_Parent = old.m_Parent;
+            if (m_Parent != null)
+            {
+                m_Parent.m_Children[m_Parent.m_Children.IndexOf(old)] = this;
+            }
+            foreach (Transform child in old.m_Children)
+            {
+                child.m_Parent = this;
+                m_Children.Add(child);
+            }
+            old.m_Children.Clear();
+            old.m_Parent = null;
+        }
+
         private static float Div(float a, float b)
         {
             return b == 0f ? a : a / b;

@@ -56,6 +56,12 @@ namespace UnityEngine
             return value > max ? max : value;
         }
 
+        /// <summary>True when the two values differ by no more than float rounding would make them.</summary>
+        public static bool Approximately(float a, float b)
+        {
+            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1.1920929E-07f * 8f);
+        }
+
         public static float Clamp01(float value)
         {
             return Clamp(value, 0f, 1f);

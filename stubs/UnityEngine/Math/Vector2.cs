@@ -19,6 +19,8 @@ namespace UnityEngine
 
         public static Vector2 zero => new Vector2(0f, 0f);
 
+        public float magnitude => (float)System.Math.Sqrt(x * x + y * y);
+
         public static float Distance(Vector2 a, Vector2 b)
         {
             float dx = a.x - b.x;

@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine: UnityEngine.AnimationClip, a blank placeholder that holds its name, length and wrap
+// mode.
+namespace UnityEngine
+{
+    public class AnimationClip : Object
+    {
+        public AnimationClip()
+        {
+            name = string.Empty;
+        }
+
+        /// <summary>In seconds.</summary>
+        public float length { get; set; }
+        public float frameRate { get; set; } = 60f;
+        public WrapMode wrapMode { get; set; }
+        public bool legacy { get; set; } = true;
+    }
+}
