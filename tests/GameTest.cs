@@ -1,7 +1,6 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Reflection;
+using Player;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +8,7 @@ using Xunit;
 
 /// <summary>
 /// Base of the tests: a fresh engine and save folder for each test, and the game's
-/// BeforeSceneLoad initialisers run as the engine runs them.
+/// BeforeSceneLoad initialisers run as the player runs them.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -20,12 +19,14 @@ public abstract class GameTest : IDisposable
         Engine.Reset();
         string data = Path.Combine(Path.GetTempPath(), "striker-tests", Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("PLAYER_DATA", data);
-        foreach (MethodInfo m in typeof(ActionTweenRunner).Assembly.GetTypes()
-                     .SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                     .Where(m => m.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>()?.loadType == RuntimeInitializeLoadType.BeforeSceneLoad))
-        {
-            m.Invoke(null, null);
-        }
+        GameManager.BetweenSceneLoad(false);
+        GamePlayer.RunInitializers(RuntimeInitializeLoadType.BeforeSceneLoad);
+    }
+
+    /// <summary>Starts the whole game through the player, as `dotnet run --project stubs/Player` does.</summary>
+    protected static void Boot()
+    {
+        GamePlayer.Boot();
     }
 
     protected static void Frames(int count, float dt = Frame)

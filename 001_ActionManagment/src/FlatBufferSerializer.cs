@@ -17,7 +17,7 @@ public class FlatBufferSerializer : BasicSingleton<FlatBufferSerializer>, ISeria
 	/// <summary>
 	/// The builder starts at one byte, and FlatBufferBuilder grows its buffer as data is added.
 	/// </summary>
-	FlatBuffers.FlatBufferBuilder fbb = new FlatBuffers.FlatBufferBuilder(1);
+	Google.FlatBuffers.FlatBufferBuilder fbb = new Google.FlatBuffers.FlatBufferBuilder(1);
 	byte[] LoadFile(Type t, string fileName)
 	{
 		try

@@ -64,13 +64,16 @@ public class PlatformDependentEntry
     public string AmazonID;
 
     /// <summary>
-    /// Always returns GoogleID on every platform. IPhoneID and AmazonID are not read here.
+    /// The ID of the platform the game runs on: IPhoneID on iOS, else AmazonID or GoogleID by the
+    /// Android store of the settings.
     /// </summary>
     public string PlatformDependentID
     {
         get
         {
-            return GoogleID;
+            if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer)
+                return IPhoneID;
+            return GameCenterProxySettings.Instance.AndroidPlatform == AndroidPlatformEnum.Amazon ? AmazonID : GoogleID;
         }
     }
 }

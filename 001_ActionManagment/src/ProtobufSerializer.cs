@@ -99,9 +99,8 @@ public class ProtobufSerializer : BasicSingleton<ProtobufSerializer>, ISerialize
 	public bool TryLoad(Type t, ref object returnType, string fileName)
 	{
 		var data = LoadFile(t, fileName);
-		// Files of Version bytes or fewer (2, including an empty file) are rejected without
-		// parsing.
-		if (data != null && data.Length > ProtobufSerializer.Version)
+		// An empty file (a saved null) is rejected without parsing.
+		if (data != null && data.Length > 0)
 		{
 			try
 			{

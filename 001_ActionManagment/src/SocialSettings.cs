@@ -65,6 +65,10 @@ public class SocialSettings : ScriptableObject
                 this.leaderboardDictionary.Add(this.LeaderBoards[i].Name, this.LeaderBoards[i]);
             }
         }
-        return null;
+        // The platform's ID of the named leaderboard, or null when there is no such leaderboard.
+        SocialEntry entry;
+        if (!this.leaderboardDictionary.TryGetValue(leaderboardName, out entry))
+            return null;
+        return Application.platform == RuntimePlatform.IPhonePlayer ? entry.IPhoneID : entry.GoogleID;
     }
 }

@@ -2,7 +2,7 @@ using RalroRo.Tools.MySQL;
 using System;
 
 [Serializable]
-public class SyncableObject : IOnMerge, IOnInvalidate, IOnSave, IOnCreateNew, IOnReBuild
+public class SyncableObject : IOnMerge, IOnInvalidate, IOnSave, IOnCreateNew, IOnReBuild, ISyncableObject
 {
     /// <summary>
     /// Not stored as a database column.
@@ -14,6 +14,21 @@ public class SyncableObject : IOnMerge, IOnInvalidate, IOnSave, IOnCreateNew, IO
     /// </summary>
     [MySQLField(Length = "14", NotNull = true)]
     public string TimeStamp = "0";
+
+    public string GetTimeStamp()
+    {
+        return TimeStamp;
+    }
+
+    public void SetTimeStamp(string currentTime)
+    {
+        TimeStamp = currentTime;
+    }
+
+    public void SetCloudTimeStamp(string saveTimeStamp)
+    {
+        TimeStamp = saveTimeStamp;
+    }
 
     public virtual void OnReBuild() { }
     public virtual void OnCreateNew() { }

@@ -202,7 +202,7 @@ public sealed class ProtoSerializer : TypeModel
         return value;
     }
     /// <summary>
-    /// A Price with PriceType Lockpick writes no type field because Lockpick maps to 0. The reader
+    /// A Price with PriceType Token writes no type field because Token maps to 0. The reader
     /// then relies on its default(PriceType) starting value to recover it.
     /// </summary>
     private static void Write(Price value, ProtoWriter writer){
@@ -210,22 +210,22 @@ public sealed class ProtoSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(Price),value.GetType());
         {
             PriceType priceType = value.PriceType;
-            // This outer test and the Lockpick branch below mean the inner branch for 0 is never
+            // This outer test and the Token branch below mean the inner branch for 0 is never
             // taken from here. It is kept so the wire mapping stays written out in one place.
-            if(priceType != PriceType.Lockpick)
+            if(priceType != PriceType.Token)
             {
                 ProtoWriter.WriteFieldHeader(1,WireType.Variant,writer);
                 PriceType current = priceType;
                 // The enum is mapped to fixed wire numbers instead of casting its underlying
                 // value. Reordering the enum members in code does not change saved files. A member
                 // not listed throws instead of writing an unreadable number.
-                if(current == PriceType.Lockpick){
+                if(current == PriceType.Token){
                     ProtoWriter.WriteInt32(0,writer);
                 }else if(current == PriceType.Coin){
                     ProtoWriter.WriteInt32(1,writer);
-                }else if(current == PriceType.RealPrice){
+                }else if(current == PriceType.RealMoney){
                     ProtoWriter.WriteInt32(2,writer);
-                }else if(current == PriceType.Gem){
+                }else if(current == PriceType.VideoAD){
                     ProtoWriter.WriteInt32(3,writer);
                 }else ProtoWriter.ThrowEnumException(writer,current);
             }
@@ -265,13 +265,13 @@ public sealed class ProtoSerializer : TypeModel
                 // undefined enum value.
                 int rawType = reader.ReadInt32();{
                     if(rawType == 0){
-                        typeBuf = PriceType.Lockpick;
+                        typeBuf = PriceType.Token;
                     }else if(rawType == 1){
                         typeBuf = PriceType.Coin;
                     }else if(rawType == 2){
-                        typeBuf = PriceType.RealPrice;
+                        typeBuf = PriceType.RealMoney;
                     }else if(rawType == 3){
-                        typeBuf = PriceType.Gem;
+                        typeBuf = PriceType.VideoAD;
                     }else reader.ThrowEnumException(typeof (PriceType),rawType);
                 }
                 value.PriceType = typeBuf;
@@ -1705,18 +1705,18 @@ public sealed class ProtoSerializer : TypeModel
         return value;
     }
     /// <summary>
-    /// Unlike the Price member, the standalone enum is always written, including Lockpick as 0,
+    /// Unlike the Price member, the standalone enum is always written, including Token as 0,
     /// under field number 1.
     /// </summary>
     private static void Write(PriceType value, ProtoWriter writer){
         ProtoWriter.WriteFieldHeader(1,WireType.Variant,writer);
-        if(value == PriceType.Lockpick){
+        if(value == PriceType.Token){
             ProtoWriter.WriteInt32(0,writer);
         }else if(value == PriceType.Coin){
             ProtoWriter.WriteInt32(1,writer);
-        }else if(value == PriceType.RealPrice){
+        }else if(value == PriceType.RealMoney){
             ProtoWriter.WriteInt32(2,writer);
-        }else if(value == PriceType.Gem){
+        }else if(value == PriceType.VideoAD){
             ProtoWriter.WriteInt32(3,writer);
         }else ProtoWriter.ThrowEnumException(writer,value);
     }
@@ -1728,13 +1728,13 @@ public sealed class ProtoSerializer : TypeModel
         PriceType result = default(PriceType);
         int rawType = reader.ReadInt32();
         if(rawType == 0){
-            result = PriceType.Lockpick;
+            result = PriceType.Token;
         }else if(rawType == 1){
             result = PriceType.Coin;
         }else if(rawType == 2){
-            result = PriceType.RealPrice;
+            result = PriceType.RealMoney;
         }else if(rawType == 3){
-            result = PriceType.Gem;
+            result = PriceType.VideoAD;
         }else reader.ThrowEnumException(typeof (PriceType),rawType);
         return result;
     }

@@ -769,8 +769,8 @@ public class GameControl : BaseSingleton<GameControl> {
     /// </summary>
     public static void NotifyActionToUser( bool success ) {
         if (success)
-            FloatingText.SpawnYellow( LanguageManagerGenerated.success );
+            FloatingText.SpawnYellow( LanguageManagerGenerated.get_success );
         else
-            FloatingText.SpawnRed(LanguageManagerGenerated.failed);
+            FloatingText.SpawnRed(LanguageManagerGenerated.get_failed);
     }
 }

@@ -25,7 +25,7 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> AllGameObjects => s_GameObjects.Where(g => !g.m_Destroyed).ToArray();
 
         /// <summary>Every live root object, for the player's `show`.</summary>
-        public static GameObject[] RootObjects => AllGameObjects.Where(g => g.transform.parent == null).ToArray();
+        public static GameObject[] RootObjects => AllGameObjects.Where(g => g.transform.parent == null && !g.m_Asset).ToArray();
 
         internal static void Register(GameObject go)
         {
@@ -241,12 +241,18 @@ namespace UnityEngine
             c.m_Destroyed = true;
         }
 
+        /// <summary>Makes the object an asset (a prefab): outside every scene, never woken; its clones are scene objects.</summary>
+        public static void MarkAsset(GameObject go)
+        {
+            go.m_Asset = true;
+        }
+
         /// <summary>Destroys every object that is not marked DontDestroyOnLoad (a scene change).</summary>
         internal static void UnloadScene()
         {
             foreach (GameObject go in RootObjects)
             {
-                if (!go.m_Persistent)
+                if (!go.m_Persistent && !go.m_Asset)
                 {
                     DestroyNow(go);
                 }

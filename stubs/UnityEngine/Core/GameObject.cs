@@ -10,6 +10,7 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         internal bool m_ActiveSelf = true;
         internal bool m_Persistent;
+        internal bool m_Asset;
         internal string m_Scene;
         private Transform m_Transform;
 
@@ -56,7 +57,7 @@ namespace UnityEngine
                     return false;
                 }
                 Transform p = m_Transform.parent;
-                return m_ActiveSelf && (p == null || p.gameObject.activeInHierarchy);
+                return m_ActiveSelf && (p == null ? !m_Asset : p.gameObject.activeInHierarchy);
             }
         }
 

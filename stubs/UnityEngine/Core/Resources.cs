@@ -36,9 +36,9 @@ namespace UnityEngine
             }
             Object result = null;
             string file = Path.Combine(Folder, path + ".json");
-            if (typeof(ScriptableObject).IsAssignableFrom(systemTypeInstance) && File.Exists(file))
+            if (systemTypeInstance.IsAssignableFrom(typeof(ScriptableObject)) || typeof(ScriptableObject).IsAssignableFrom(systemTypeInstance) && File.Exists(file))
             {
-                Type type = systemTypeInstance.IsAbstract ? null : systemTypeInstance;
+                Type type = File.Exists(file) ? AssetType(file, systemTypeInstance) : null;
                 if (type != null)
                 {
                     ScriptableObject so = ScriptableObject.CreateInstance(type);
@@ -56,6 +56,25 @@ namespace UnityEngine
                 s_Loaded[key] = result;
             }
             return result;
+        }
+
+        /// <summary>The asset's class: the requested one, or the one its "m_Script" names, as an asset file names its script.</summary>
+        private static Type AssetType(string file, Type requested)
+        {
+            if (typeof(ScriptableObject).IsAssignableFrom(requested) && !requested.IsAbstract)
+            {
+                return requested;
+            }
+            string script = (string)Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(file))["m_Script"];
+            foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type type = assembly.GetType(script ?? string.Empty);
+                if (type != null && requested.IsAssignableFrom(type))
+                {
+                    return type;
+                }
+            }
+            return null;
         }
 
         public static T[] LoadAll<T>(string path) where T : Object

@@ -1,0 +1,162 @@
+// Stands in for the engine's player: what the editor would have saved into scenes and prefabs, as blank placeholders.
+// A component gets a child object for each field it binds ([HierarchyResolve] fields by name or pattern; null public or
+// [SerializeField] fields of a Component or GameObject type), as deep as needed, then its EditorSetup.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Player
+{
+    public static class Placeholders
+    {
+        private const int MaxDepth = 6;
+
+        /// <summary>Builds an inactive object named name (or takes the one given) holding the component with its bound children.</summary>
+        public static Component Build(Type type, string name, Transform parent, GameObject existing = null)
+        {
+            if (existing != null)
+            {
+                return Fill(existing, type, 0);
+            }
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            if (parent != null)
+            {
+                go.transform.SetParent(parent, false);
+            }
+            return Fill(go, type, 0);
+        }
+
+        private static Component Fill(GameObject go, Type type, int depth)
+        {
+            Component c = go.GetComponent(type) ?? go.AddComponent(type);
+            if (depth < MaxDepth)
+            {
+                Bind(c, depth);
+            }
+            MethodInfo setup = type.GetMethod("EditorSetup", BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
+            if (setup != null)
+            {
+                try
+                {
+                    setup.Invoke(c, null);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Debug.LogWarning("EditorSetup of " + type.Name + " on " + go.name + ": " + e.InnerException.Message);
+                }
+            }
+            return c;
+        }
+
+        private static void Bind(Component c, int depth)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly == GamePlayer.Game; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    HierarchyResolveAttribute resolve = f.GetCustomAttribute<HierarchyResolveAttribute>();
+                    if (resolve != null)
+                    {
+                        BindResolved(c, f, resolve, depth);
+                    }
+                    else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && Owned(f.FieldType) && f.GetValue(c) as Object == null)
+                    {
+                        f.SetValue(c, Child(c.transform, f.Name, f.FieldType, depth));
+                    }
+                }
+            }
+        }
+
+        /// <summary>A child under the owner (or under its reference object) named so that the attribute finds it.</summary>
+        private static void BindResolved(Component c, FieldInfo f, HierarchyResolveAttribute resolve, int depth)
+        {
+            if (resolve.SearchType != HierarchySerachTypeEnum.GetComponentsInChildren
+                && resolve.SearchType != HierarchySerachTypeEnum.GetComponentInChildren
+                && resolve.SearchType != HierarchySerachTypeEnum.Recursive)
+            {
+                return;
+            }
+            Type type = f.FieldType.IsArray ? f.FieldType.GetElementType()
+                : f.FieldType.IsGenericType ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
+            string[] names = resolve.NamePatterns(f);
+            string name = names.Length > 0 ? string.Join(" ", names) : f.Name;
+            Transform parent = c.transform;
+            if (!string.IsNullOrEmpty(resolve.ReferenceObjectName))
+            {
+                parent = parent.Find(resolve.ReferenceObjectName) ?? new GameObject(resolve.ReferenceObjectName).transform;
+                parent.SetParent(c.transform, false);
+            }
+            if (parent.Find(name) == null && (Owned(type) || type == typeof(Transform)))
+            {
+                Child(parent, name, type, depth);
+            }
+        }
+
+        private static bool Owned(Type type)
+        {
+            if (type == typeof(GameObject))
+            {
+                return true;
+            }
+            if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface || type == typeof(Transform) || type == typeof(RectTransform))
+            {
+                return false;
+            }
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                if (t.IsGenericType && (t.GetGenericTypeDefinition() == typeof(RalroRoSingleton<>) || t.GetGenericTypeDefinition() == typeof(BaseSingleton<>)))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        private static object Child(Transform parent, string name, Type type, int depth)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            if (type == typeof(GameObject))
+            {
+                return go;
+            }
+            if (type == typeof(Transform))
+            {
+                return go.transform;
+            }
+            return Fill(go, type, depth + 1);
+        }
+
+        /// <summary>Resources' provider: a blank texture, or a prefab carrying the component named by the path.</summary>
+        public static Object Asset(string path, Type type)
+        {
+            string name = path.Substring(path.LastIndexOf('/') + 1);
+            if (typeof(Texture).IsAssignableFrom(type))
+            {
+                return new Texture2D(2, 2) { name = name };
+            }
+            if (!(type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
+            {
+                return null;
+            }
+            Type component = typeof(Component).IsAssignableFrom(type) && type != typeof(Component) ? type
+                : GamePlayer.Game.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+            GameObject prefab;
+            if (component != null)
+            {
+                prefab = Build(component, name, null).gameObject;
+            }
+            else
+            {
+                prefab = new GameObject(name);
+            }
+            Engine.MarkAsset(prefab);
+            prefab.SetActive(true);
+            return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : prefab;
+        }
+    }
+}

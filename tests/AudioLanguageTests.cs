@@ -1,0 +1,68 @@
+using UnityEngine;
+using Xunit;
+
+public class AudioLanguageTests : GameTest
+{
+    [Fact]
+    public void MutingMusicLeavesEffectsPlayingAndUnMutingRestoresIt()
+    {
+        AudioSourceComp music = AudioManagerGenerated.MainMenuMusic.Play();
+        AudioSourceComp effect = AudioManagerGenerated.Trick.Play();
+
+        AudioManager.MuteMusic();
+        Frames(1);
+        Assert.True(music.Source.mute);
+        Assert.True(music.Source.isPlaying);
+        Assert.False(effect.Source.mute);
+        Assert.True(effect.Source.isPlaying);
+
+        AudioManager.UnMuteMusic();
+        Assert.False(music.Source.mute);
+    }
+
+    [Fact]
+    public void MutedGroupStaysSilentUntilUnMuted()
+    {
+        AudioManager.MuteSoundEffects();
+        AudioManager.MuteEverything();
+        AudioSourceComp effect = AudioManagerGenerated.Goal.Play();
+        Assert.True(effect.Source.mute);
+
+        AudioManager.UnMuteEverything();
+        Assert.True(effect.Source.mute);
+        Assert.False(AudioManagerGenerated.MainMenuMusic.Play().Source.mute);
+
+        AudioManager.UnMuteSoundEffects();
+        Assert.False(effect.Source.mute);
+    }
+
+    [Fact]
+    public void StopFadesOutThenStops()
+    {
+        AudioSourceComp music = AudioManagerGenerated.MainMenuMusic.Play();
+
+        music.Stop(0.5f);
+        Frames(15);
+        Assert.True(music.Source.isPlaying);
+        Assert.InRange(music.Source.volume, 0.01f, 0.99f);
+
+        Frames(30);
+        Assert.False(music.Source.isPlaying);
+    }
+
+    [Fact]
+    public void LanguageManagerGivesEnglishTexts()
+    {
+        Assert.Equal("Success!", LanguageManagerGenerated.get_success);
+        Assert.Equal("You earned 25 coins!", LanguageManager.GetFormat(LanguageManagerGenerated.rewarded_video_description, 25));
+        Assert.Equal("Czech Republic", new LanguageKey(LanguageManagerGenerated.team_czechrepublic_name).Value);
+    }
+
+    [Fact]
+    public void LanguageWithoutTextsFallsBackToEnglish()
+    {
+        Application.systemLanguage = SystemLanguage.Hungarian;
+
+        Assert.Equal("Overtime", LanguageManager.Get(LanguageManagerGenerated.overtime));
+    }
+}

@@ -1,0 +1,67 @@
+using RalroRo.Settings.Component;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class GameManagerTests : GameTest
+{
+    [Fact]
+    public void TimeScaleModifierAndBulletTimeOverlapAndRestoreNormalTime()
+    {
+        GameManager.AddTimeScaleModifier("Panel", 0.5f);
+        GameManager.BulletTime(0.1f, 0.5f);
+        Frames(40);
+        Assert.Equal(0.05f, Time.timeScale, 3);
+
+        GameManager.RemoveTimeScaleModifier("Panel");
+        Assert.Equal(0.1f, Time.timeScale, 3);
+        GameManager.BulletTime(1f, 0.5f);
+        Frames(15);
+        Assert.InRange(Time.timeScale, 0.2f, 0.8f);
+        Frames(30);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void PauseStopsScaledTimeAndResumeRestartsIt()
+    {
+        GameManager.Pause();
+        float paused = Time.time;
+        Frames(30);
+        Assert.Equal(paused, Time.time);
+
+        GameManager.Resume(0.25f);
+        Frames(10);
+        Assert.Equal(paused, Time.time);
+        Frames(10);
+        Assert.True(Time.time > paused);
+    }
+
+    [Fact]
+    public void ReloadLevelWithoutLoadingReloadsTheActiveScene()
+    {
+        Boot();
+        Frames(2);
+        GameObject placed = GameObject.Find("ApplicationStateManager");
+        GameObject sceneObject = new GameObject("SceneObject");
+        string scene = SceneManager.GetActiveScene().name;
+
+        GameManager.ReloadLevelWithoutLoading();
+        Frames(1);
+
+        Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        Assert.True(sceneObject == null);
+        Assert.True(placed != null);
+    }
+
+    [Fact]
+    public void SettingsAssetIsReadFromItsJsonOnceAndShared()
+    {
+        WebSocketProxySettings settings = WebSocketProxySettings.Instance;
+
+        Assert.Equal("127.0.0.1", settings.CurrentEntry.URL);
+        Assert.True(settings.HasValidSetting);
+        Assert.Same(settings, ScriptableObjectBase<WebSocketProxySettings>.Instance);
+        Assert.Equal(1, ScriptableObjectBase<ComponentSettings>.Instance.AppBuild);
+    }
+}
