@@ -21,6 +21,24 @@ public class AudioLanguageTests : GameTest
     }
 
     [Fact]
+    public void ChangeMusicSettingFlipsAppliesAndSavesTheFlag()
+    {
+        StorageManager.ClearAll();
+        StorageManager.Set(new StrikerData { MusicEnabled = true }, false);
+        AudioSourceComp music = AudioManagerGenerated.MainMenuMusic.Play();
+
+        Common.ChangeMusicSetting();
+
+        Assert.False(StrikerData.Instance.MusicEnabled);
+        Assert.True(music.Source.mute);
+        StorageManager.ClearAll();
+        Assert.False(StorageManager.Data<StrikerData>().MusicEnabled);
+
+        Common.ChangeMusicSetting();
+        Assert.False(music.Source.mute);
+    }
+
+    [Fact]
     public void MutedGroupStaysSilentUntilUnMuted()
     {
         AudioManager.MuteSoundEffects();

@@ -14,8 +14,10 @@ public class PlayerTests : GameTest
         Assert.Single(Object.FindObjectsOfType<ActionManagment.ActionManager>());
         Assert.Single(Object.FindObjectsOfType<AndroidInputChecker>());
 
-        GamePlayer.Frames(3);
-        Assert.Equal("1derlogo", SceneManager.GetActiveScene().name);
+        List<string> loaded = new List<string>();
+        SceneManager.sceneLoaded += (scene, mode) => loaded.Add(scene.name);
+        GamePlayer.Frames(10);
+        Assert.Equal(new[] { "1derlogo", "Menu_New" }, loaded);
         Assert.Single(Object.FindObjectsOfType<Managers.ApplicationStateManager>());
     }
 }

@@ -68,13 +68,14 @@ public class AssetBundles : ScriptableObject
         {
             var bundle = Instance.ExternalBundles[i];
 
-            // Progress is reported before each bundle starts, so it runs from 0 up to (n-1)/n and
-            // never reaches 1 here; with 4 bundles: 0, 0.25, 0.5, 0.75.
+            // Progress is reported before each bundle starts and once more, 1, after the last;
+            // with 4 bundles: 0, 0.25, 0.5, 0.75, 1.
             percentage("loading...", (float)i / Instance.ExternalBundles.Count );
             // Waits for each bundle before moving on, so downloads run one at a time in list
             // order.
             yield return bundle.Update( percentage, null, bundleWasLoaded );
         }
+        percentage("loading...", 1f );
     }
 
     public static void ClearCaches()

@@ -167,7 +167,7 @@ public static class CrashLogManager
     public static string GetMessageBody(string logEntry, string stackTrace, LogType logType)
     {
         var logDictionary = new Dictionary<string, string>();
-        logDictionary.Add("user_id", LoginManager.UserName);
+        logDictionary.Add("user_id", GameCenterProxy.UserName);
         logDictionary.Add("message", logEntry);
         logDictionary.Add("stack_trace", stackTrace);
         logDictionary.Add("log_level", logType.ToString());

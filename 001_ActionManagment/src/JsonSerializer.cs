@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using Newtonsoft.Json;
 using RalroRo.Helpers;
@@ -61,7 +60,7 @@ public class JsonSerializer : BasicSingleton<JsonSerializer>, ISerializer
 
     public bool IsSerializable(Type t)
     {
-        return (t.Attributes & TypeAttributes.Serializable) != 0;
+        return t.IsDefined(typeof(SerializableAttribute), false);
     }
 
     public byte[] SerializeObject(object o)

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-using FlatBuffers;
+using Google.FlatBuffers;
 
 [Serializable]
 public class RalroRoBundleManifest
@@ -9,7 +9,7 @@ public class RalroRoBundleManifest
     public string[] Keys;
     public RalroRoBundleManifestEntry[] Values;
 
-    public FlatBufferClasses.RalroRoBundleManifest manifest = null;
+    public FlatBufferClasses.RalroRoBundleManifest? manifest = null;
 
     /// <summary>
     /// Keys and Values are parallel arrays and must have the same length and order, since readers

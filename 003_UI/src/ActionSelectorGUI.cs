@@ -79,7 +79,7 @@ public class ActionSelectorGUI : BaseGUI<ActionSelectorGUI>
     {
         if (entry.HasEnoughCurrency)
         {
-            entry.Purchase();
+            entry.Purchase(delegate { }, delegate { });
             GameControl.InvokeIngameAction(entry);
         }
         else

@@ -215,7 +215,7 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
     {
         GoalKeeperEnemy = ObjectSpawner.Instance.SpawnOneEnemy();
         GoalKeeperEnemy.DefendIdle();
-        GoalKeeperEnemy.AddAdditionalPositionX();
+        GoalKeeperEnemy.AddAdditionalPositionX(0f);
     }
 
     /// <summary>
@@ -479,7 +479,7 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
         base.OnBallShootedEnd();
         if (WillDefend)
         {
-            GameControl.OnShootDefended();
+            GameControl.OnShootDefended(false);
             Ball.Instance.Catch(GoalKeeperEnemy.HandNode, new UnityEngine.Vector3(0.2f,0,0.1f));
             AudioManagerGenerated.EnemyGoal.Play();
         }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RalroRoScripts;
 
 public class BallMovement : MonoBehaviour
 {

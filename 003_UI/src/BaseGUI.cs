@@ -15,20 +15,24 @@ public class BaseGUI<T> : RalroRoSingleton<T> where T : BaseGUI<T>
 
     public HerpElement[] Herps;
 
+    public virtual void Start()
+    {
+    }
+
     public static void Show()
     {
         Instance.show();
     }
 
     /// <summary>
-    /// Returns false and does nothing while a transition is running. The flag clears when any one
-    /// tween or Herp callback finishes.
+    /// Returns false and does nothing while a transition is running. The flag is set only when a
+    /// tween or Herp starts, and clears when any one tween or Herp callback finishes.
     /// </summary>
     public virtual bool show()
     {
         if (isTransitioning)
             return false;
-        isTransitioning = true;
+        isTransitioning = Transitions;
 
         if ((TransitionType & TransitionTypeEnum.GroupFade) != 0)
             ActionTween.Start(this, ref GroupFadeRunner, p => { Group.alpha = p; }, FadeDuration, () => { isTransitioning = false; });
@@ -51,7 +55,7 @@ public class BaseGUI<T> : RalroRoSingleton<T> where T : BaseGUI<T>
     {
         if (isTransitioning)
             return false;
-        isTransitioning = true;
+        isTransitioning = Transitions;
 
         if ((TransitionType & TransitionTypeEnum.GroupFade) != 0)
             ActionTween.Start(this, ref GroupFadeRunner, p => { Group.alpha = p; }, -FadeDuration, () => { isTransitioning = false; });
@@ -63,5 +67,13 @@ public class BaseGUI<T> : RalroRoSingleton<T> where T : BaseGUI<T>
             }
         }
         return true;
+    }
+
+    /// <summary>
+    /// Whether show and hide start a tween or a Herp whose callback clears the flag.
+    /// </summary>
+    bool Transitions
+    {
+        get { return (TransitionType & TransitionTypeEnum.GroupFade) != 0 || ((TransitionType & TransitionTypeEnum.Herp) != 0 && Herps.Length > 0); }
     }
 }

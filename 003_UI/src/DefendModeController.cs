@@ -1,6 +1,5 @@
 using System.Collections;
 using ActionManagment;
-using FBS;
 using UnityEngine;
 
 /// <summary>

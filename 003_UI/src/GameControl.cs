@@ -3,7 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using FlatBuffers;
+using Google.FlatBuffers;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

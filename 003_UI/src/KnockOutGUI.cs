@@ -1,5 +1,6 @@
 using RalroRo;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class KnockOutGUI : RalroRoBehaviour, IPanelBecameVisible
 {

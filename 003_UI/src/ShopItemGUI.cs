@@ -49,7 +49,7 @@ public class ShopItemGUI : BaseBehaviour
     public void Update()
     {
         // Video items are greyed out and not clickable until an ad is ready to watch.
-        if (item != null && cGroup && item.Price.PriceType == PriceType.Video)
+        if (item != null && cGroup && item.Price.PriceType == PriceType.VideoAD)
         {
             if (StrikerAds.IsVideoReadyToWatch)
             {
@@ -84,7 +84,7 @@ public class ShopItemGUI : BaseBehaviour
             RalroRoSingleton<ShopGUI>.Instance.Repaint();
             // Setup runs again after success so a now-owned non-consumable is hidden.
             Setup(item);
-            if (item.Price.PriceType == PriceType.IAP)
+            if (item.Price.PriceType == PriceType.RealMoney)
                 PopUpGUI.Show("Store", "Thank you for purchasing", null, new System.Action(() => { }), "Yes", "OK", false);
             else
                 PopUpGUI.Hide();

@@ -178,10 +178,10 @@ public class TeamUpgradeGUI : TeamStatsGUI, IPanelBecameVisible {
 	public void OnNotenoughtCoin()
 	{
 		// Choosing yes scrolls the main menu to page 0.
-		PopUpGUI.Show("Coins", "You do not have enought coins, Do you want to get more?",yesAction: delegate {
+		PopUpGUI.Show("Coins", "You do not have enought coins, Do you want to get more?",OnYes: delegate {
 			RalroRoSingleton<MainMenuScrollableGUI>.Instance.CSR.SelectedIndex=0;;
-		},noAction: delegate {
-		});
+		},OnNo: delegate {
+		},YesText: "Yes");
 
 	}
 

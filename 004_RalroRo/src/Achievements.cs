@@ -9,7 +9,7 @@ public List<RalroRo.Achievement> AchievementList = new List<RalroRo.Achievement>
 /// <summary>
 /// The reporting backend is fixed once, in the static constructor.
 /// </summary>
-private static readonly AchievementsFactory factory;
+private static readonly RalroRo.AchievementsFactory factory;
     
 static Achievements()
 {

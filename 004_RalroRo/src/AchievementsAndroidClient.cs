@@ -2,7 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using SimpleJSON;
 
-public class AchievementsAndroidClient : AchievementsFactory
+public class AchievementsAndroidClient : RalroRo.AchievementsFactory
 {
     private const bool LogEnabled = true;
 

@@ -2,7 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using SimpleJSON;
 
-public class AchievementsDummyClient : AchievementsFactory
+public class AchievementsDummyClient : RalroRo.AchievementsFactory
 {
     /// <summary>
     /// Logs reports instead of sending them.

@@ -2,7 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using SimpleJSON;
 
-public class AchievementsFacebookClient : AchievementsFactory
+public class AchievementsFacebookClient : RalroRo.AchievementsFactory
 {
     private static string AchivementsURL = "https://graph.facebook.com/v2.2/{0}/achievements?access_token={1}&format=json&method=get&pretty=1&suppress_http_code=1";
 

@@ -216,6 +216,10 @@ public class AtlasNode {
 				child[1].Clear();
 			}
 		}
+		// The node becomes one free cell over its rect again.
+		child = null;
+		hasImage = imageLoaded = false;
+		BundleObject = bundleObj = null;
 	}
 	
 	public void RecalculateUvRect() {
@@ -246,11 +250,11 @@ public class AtlasNode {
 			Sprite = Sprite.Create(
 				Texture2D.blackTexture,
 				uvRect,
-				BundleObject.Manifest.Sprite.Pivot.vector,
-				BundleObject.Manifest.Sprite.PixelsPerUnit,
-				BundleObject.Manifest.Sprite.Extrude,
-				(SpriteMeshType)BundleObject.Manifest.Sprite.MeshTypeInternal,
-				BundleObject.Manifest.Sprite.Border.vector
+				BundleObject.Manifest.Sprite.Value.Pivot.Value.vector,
+				BundleObject.Manifest.Sprite.Value.PixelsPerUnit,
+				BundleObject.Manifest.Sprite.Value.Extrude,
+				(SpriteMeshType)BundleObject.Manifest.Sprite.Value.MeshTypeInternal,
+				BundleObject.Manifest.Sprite.Value.Border.Value.vector
 			);
 		}
 	}

@@ -55,6 +55,6 @@ public class CombreNativePlugins : MonoBehaviour
 	public static void AlertDialog (string title, string message, bool isToast)
 	{
 		object[] parameters = new string[3] {title, message, (isToast ? "true" : "false")};
-		combreNativePlugin.CallStatic ("InitCombreNative", parameters);
+		combreNativePlugin.CallStatic ("AlertDialog", parameters);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Plugins.External.Proxy;
 using UnityEngine;
 using UnityEngine.Advertisements;
 

@@ -108,11 +108,9 @@ public class WSMessage
     {
         if (index < Messages.Count)
         {
-            ws.SendAsync(Messages[index], b =>
-                {
-                    index++;
-                    send(ws, index);
-                });
+            // The library's SendAsync rests on delegate BeginInvoke, which .NET does not run.
+            ws.Send(Messages[index]);
+            send(ws, index + 1);
         }
     }
 

@@ -2,6 +2,14 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class FadeInOut : MonoBehaviour {
+	public Texture fadeOutTexture;
+	public float fadeSpeed;
+	public int drawDepth;
+	public int fadeDir;
+	public float nativeVerticalResolution;
+	public bool fadeIn_on_start;
+	private float alpha;
+
 	public FadeInOut(){
 		// A full fade takes 1 / 0.1 = 10 seconds.
 		this.fadeSpeed = 0.1f;

@@ -15,11 +15,11 @@ namespace Player
         private const int MaxDepth = 6;
 
         /// <summary>Builds an inactive object named name (or takes the one given) holding the component with its bound children.</summary>
-        public static Component Build(Type type, string name, Transform parent, GameObject existing = null)
+        public static Component Build(Type type, string name, Transform parent, GameObject existing = null, Action<Component> values = null)
         {
             if (existing != null)
             {
-                return Fill(existing, type, 0);
+                return Fill(existing, type, 0, values);
             }
             GameObject go = new GameObject(name);
             go.SetActive(false);
@@ -27,16 +27,17 @@ namespace Player
             {
                 go.transform.SetParent(parent, false);
             }
-            return Fill(go, type, 0);
+            return Fill(go, type, 0, values);
         }
 
-        private static Component Fill(GameObject go, Type type, int depth)
+        private static Component Fill(GameObject go, Type type, int depth, Action<Component> values = null)
         {
             Component c = go.GetComponent(type) ?? go.AddComponent(type);
             if (depth < MaxDepth)
             {
                 Bind(c, depth);
             }
+            values?.Invoke(c);
             MethodInfo setup = type.GetMethod("EditorSetup", BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
             if (setup != null)
             {
@@ -67,8 +68,63 @@ namespace Player
                     {
                         f.SetValue(c, Child(c.transform, f.Name, f.FieldType, depth));
                     }
+                    else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && f.GetValue(c) == null)
+                    {
+                        f.SetValue(c, NewSerialized(f.FieldType));
+                    }
                 }
             }
+        }
+
+        /// <summary>What the engine's serializer makes of an empty field of a serializable class or list: a new one;
+        /// a pool holder gets a prefab carrying the script its pooled objects name.</summary>
+        public static object NewSerialized(Type type)
+        {
+            if (type.Assembly != GamePlayer.Game && !(type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
+            {
+                return null;
+            }
+            if (!type.IsSerializable || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+            object value = Activator.CreateInstance(type);
+            Type script = PooledScript(type);
+            if (script != null)
+            {
+                // Kept inactive, so the pool's copies wake only when they are spawned.
+                GameObject prefab = Prefab(script, script.Name);
+                prefab.SetActive(false);
+                type.GetField("Prefab").SetValue(value, prefab);
+            }
+            return value;
+        }
+
+        private static Type PooledScript(Type holder)
+        {
+            for (Type t = holder; t != null; t = t.BaseType)
+            {
+                if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(PoolManagement.SerializableGameObjectPoolTemplate<>))
+                {
+                    for (Type p = t.GetGenericArguments()[0]; p != null; p = p.BaseType)
+                    {
+                        if (p.IsGenericType && p.GetGenericTypeDefinition() == typeof(PoolManagement.SerializablePooledGameObjectWithScript<>))
+                        {
+                            return p.GetGenericArguments()[0];
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>A prefab asset: outside the scenes, never woken; its copies are scene objects.</summary>
+        public static GameObject Prefab(Type component, string name)
+        {
+            GameObject prefab = component != null ? Build(component, name, null).gameObject : new GameObject(name);
+            Engine.MarkAsset(prefab);
+            prefab.SetActive(true);
+            return prefab;
         }
 
         /// <summary>A child under the owner (or under its reference object) named so that the attribute finds it.</summary>
@@ -145,17 +201,7 @@ namespace Player
             }
             Type component = typeof(Component).IsAssignableFrom(type) && type != typeof(Component) ? type
                 : GamePlayer.Game.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
-            GameObject prefab;
-            if (component != null)
-            {
-                prefab = Build(component, name, null).gameObject;
-            }
-            else
-            {
-                prefab = new GameObject(name);
-            }
-            Engine.MarkAsset(prefab);
-            prefab.SetActive(true);
+            GameObject prefab = Prefab(component, name);
             return typeof(Component).IsAssignableFrom(type) ? prefab.GetComponent(type) : prefab;
         }
     }

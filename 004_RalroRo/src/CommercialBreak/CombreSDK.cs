@@ -60,7 +60,8 @@ namespace CommercialBreak
 
 		void OnDestroy ()
 		{
-			instance = null;	
+			if (instance == this)
+				instance = null;
 		}
 
 		/// <summary>

@@ -77,6 +77,11 @@ namespace UnityEngine
             return null;
         }
 
+        public static Object[] LoadAll(string path)
+        {
+            return LoadAll<Object>(path);
+        }
+
         public static T[] LoadAll<T>(string path) where T : Object
         {
             List<T> result = new List<T>();

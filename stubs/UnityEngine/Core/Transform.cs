@@ -245,6 +245,19 @@ namespace UnityEngine
             Rotate(new Vector3(x, y, z));
         }
 
+        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
+        {
+            Quaternion q = Quaternion.Euler(new Vector3(xAngle, yAngle, zAngle));
+            if (relativeTo == Space.World)
+            {
+                rotation = q * rotation;
+            }
+            else
+            {
+                localRotation = localRotation * q;
+            }
+        }
+
         public void Rotate(Vector3 axis, float angle)
         {
             localRotation = localRotation * Quaternion.AngleAxis(angle, axis);

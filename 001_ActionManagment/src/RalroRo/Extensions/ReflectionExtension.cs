@@ -248,11 +248,11 @@ namespace RalroRo.Extensions
             if (asmBuilder == null)
             {
                 AssemblyName assemblyName = new AssemblyName("DynamicClassGeneration");
-                asmBuilder = AppDomain.CurrentDomain.DefineDynamicAssembly(assemblyName, AssemblyBuilderAccess.Run);
+                asmBuilder = AssemblyBuilder.DefineDynamicAssembly(assemblyName, AssemblyBuilderAccess.Run);
             }
             if (modBuilder == null)
             {
-                modBuilder = asmBuilder.DefineDynamicModule(asmBuilder.GetName().Name, false);
+                modBuilder = asmBuilder.DefineDynamicModule(asmBuilder.GetName().Name);
             }
 
             // Postfix increment, so the first unnamed type is "0". An explicit className equal to

@@ -16,6 +16,7 @@ namespace UnityEngine.UI
         public QuickMenuButtons PlayQuickButtons;
 
         QuickMenuButtons SelectedButtons;
+        QuickMenuButtons selectedRow;
         int previousIndex;
         int selectedIndex;
         int selectedQuickMenu;
@@ -33,21 +34,21 @@ namespace UnityEngine.UI
         }
 
         /// <summary>
-        /// Ignores a value equal to the current index before clamping, so an out-of-range value is
-        /// clamped first and then may still match. A target whose hotkey is inactive leaves
-        /// selection and target unchanged.
+        /// Clamps first, then ignores the index already selected on the same row. A target whose
+        /// hotkey is inactive leaves selection and target unchanged.
         /// </summary>
         void newSelectedIndex(int value)
         {
-            if (value == selectedIndex)
+            value = Mathf.Clamp(value, 0, SelectedButtons.Panels.Length - 1);
+            if (value == selectedIndex && SelectedButtons == selectedRow)
             {
                 return;
             }
-            value = Mathf.Clamp(value, 0, SelectedButtons.Panels.Length - 1);
             if (!SelectedButtons.Hotkeys[value].Active) return;
 
             previousIndex = selectedIndex;
             selectedIndex = value;
+            selectedRow = SelectedButtons;
 
             // Only the target is stored here; the caller decides whether to tween (SelectedIndex)
             // or snap (JumpToIndex).

@@ -319,7 +319,7 @@ namespace UnityEngine.UI
             // a 2:1 sprite in a 100×100 rect gets height 50, and pivot y 0.5 moves it up 25.
             if (preserveAspect)
             {
-                var spriteSize = textureObj.Manifest.Sprite.Rect.vector.size;
+                var spriteSize = textureObj.Manifest.Sprite.Value.Rect.Value.vector.size;
                 float spriteRatio = spriteSize.x / spriteSize.y;
                 float rectRatio = pixelAdjustedRect.width / pixelAdjustedRect.height;
 
