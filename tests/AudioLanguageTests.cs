@@ -24,7 +24,7 @@ public class AudioLanguageTests : GameTest
     public void ChangeMusicSettingFlipsAppliesAndSavesTheFlag()
     {
         StorageManager.ClearAll();
-        StorageManager.Set(new StrikerData { MusicEnabled = true }, false);
+        StorageManager.Set(new StrikerData { MusicEnabled = true, SerializedCoins = 1000 }, false);
         AudioSourceComp music = AudioManagerGenerated.MainMenuMusic.Play();
 
         Common.ChangeMusicSetting();

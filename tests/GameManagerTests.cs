@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using RalroRo.Settings.Component;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -52,6 +53,23 @@ public class GameManagerTests : GameTest
         Assert.Equal(scene, SceneManager.GetActiveScene().name);
         Assert.True(sceneObject == null);
         Assert.True(placed != null);
+    }
+
+    [Fact]
+    public void LoadingPipelinePassesThroughTheLoadingSceneToTheTargetAndFinishesOnce()
+    {
+        Boot();
+        Frames(10);
+        List<string> loaded = new List<string>();
+        SceneManager.sceneLoaded += (scene, mode) => loaded.Add(scene.name);
+        int finished = 0;
+        GameManager.NextScene = "Test";
+
+        LoadingGUI.StartLoadingMethod(() => finished++, true);
+        Frames(20);
+
+        Assert.Equal(new[] { "Loading", "Test" }, loaded);
+        Assert.Equal(1, finished);
     }
 
     [Fact]

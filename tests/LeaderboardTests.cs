@@ -1,9 +1,13 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Player;
 using Server;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -30,9 +34,9 @@ public class LeaderboardTests : GameTest
     [Fact]
     public void TwoWinsAndALossComeBackFromAFetch()
     {
-        Report(4, 1, 0, 0);
-        Report(4, 1, 0, 0);
-        Report(4, 0, 0, 1);
+        GamePlayer.Call("SRTLeaderboard.ReportWin", new[] { "4" });
+        GamePlayer.Call("SRTLeaderboard.ReportWin", new[] { "4" });
+        GamePlayer.Call("SRTLeaderboard.ReportLose", new[] { "4" });
 
         SRTLeaderboardEntry entry = new SRTLeaderboardEntry() { ID = 4 };
         SRTLeaderboardEntry updated = null;
@@ -45,9 +49,36 @@ public class LeaderboardTests : GameTest
     }
 
     [Fact]
+    public void TheLeaderboardRanksTheTeamsByWinsAndMarksThePlayersTeam()
+    {
+        int player = StrikerData.Instance.PlayerTeamIndex;
+        int other = (player + 1) % TeamCatalog.Instance.Teams.Count;
+        GamePlayer.Call("SRTLeaderboard.ReportWin", new[] { other.ToString() });
+        GamePlayer.Call("SRTLeaderboard.ReportWin", new[] { other.ToString() });
+        GamePlayer.Call("SRTLeaderboard.ReportWin", new[] { player.ToString() });
+
+        LeaderboardGUI page = (LeaderboardGUI)Placeholders.Build(typeof(LeaderboardGUI), "Leaderboard", new GameObject("Canvas", typeof(Canvas)).transform);
+        page.LeaderboardPool.Template.gameObject.AddComponent<RuntimeImage>();
+        // The engine leaves a list of a non-serializable class null; the placeholder made one.
+        page.SortedList = null;
+        page.gameObject.SetActive(true);
+        page.PanelBecameVisible();
+        // The teams' replies come one after another; those two are enough to rank.
+        WaitFor(() => page.SortedList.Exists(e => e.ID == player) && page.SortedList.Exists(e => e.ID == other));
+
+        Assert.Equal(new[] { other, player }, page.SortedList.Take(2).Select(e => e.ID));
+        LeaderboardEntryGUI first = page.LeaderboardPool.Container.Single(r => r.Rank.text == "1");
+        LeaderboardEntryGUI second = page.LeaderboardPool.Container.Single(r => r.Rank.text == "2");
+        Assert.Equal(new[] { "2", "1" }, new[] { first.Wins.text, second.Wins.text });
+        Assert.Equal((string)TeamCatalog.Instance.Teams[player].Name, second.Country.text);
+        Assert.Equal(LeaderboardEntryGUI.highlighColor, second.GetComponent<RuntimeImage>().color);
+        Assert.Equal(LeaderboardEntryGUI.normalColor, first.GetComponent<RuntimeImage>().color);
+    }
+
+    [Fact]
     public void AMessageWithNoCallbackIsDelivered()
     {
-        Report(7, 0, 1, 0);
+        GamePlayer.Call("SRTLeaderboard.ReportDraw", new[] { "7" });
 
         // No frame runs: delivery does not wait for the main thread.
         Stopwatch clock = Stopwatch.StartNew();
@@ -76,16 +107,6 @@ public class LeaderboardTests : GameTest
         entry.Fetch();
         WaitFor(() => updated);
         Assert.Equal("0", entry.Played);
-    }
-
-    /// <summary>What SRTLeaderboard.Increase sends: method 2, id, played 1, wins, draws, loses, no callback.</summary>
-    private static void Report(int team, int win, int draw, int lose)
-    {
-        WebSocketProxy.Send(null, new byte[] { SRTLeaderboardEntry.MethodAdd }, new[]
-        {
-            WebSocketProxy.Encode(team.ToString()), WebSocketProxy.Encode("1"), WebSocketProxy.Encode(win.ToString()),
-            WebSocketProxy.Encode(draw.ToString()), WebSocketProxy.Encode(lose.ToString())
-        });
     }
 
     private void StartServer()

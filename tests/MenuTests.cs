@@ -83,9 +83,10 @@ public class MenuTests : GameTest
     /// <summary>A row of pages at x = 0, 10, 20... with a probe under each page and a hotkey for each.</summary>
     private static QuickMenuButtons Row(string name, float y, int pages)
     {
-        QuickMenuButtons row = (QuickMenuButtons)Placeholders.Build(typeof(QuickMenuButtons), name, null);
-        row.gameObject.AddComponent<RuntimeRawImage>();
-        Object.DestroyImmediate(row.transform.Find("HotkeyButton").gameObject);
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        go.AddComponent<RuntimeRawImage>();
+        QuickMenuButtons row = go.AddComponent<QuickMenuButtons>();
         row.Panels = new Transform[pages];
         for (int i = 0; i < pages; i++)
         {

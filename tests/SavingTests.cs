@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Player;
@@ -56,5 +57,55 @@ public class SavingTests : GameTest
 
         StorageManager.ClearAll();
         Assert.Equal(report, LogManagerData.Instance.PreviousMessage);
+    }
+
+    [Fact]
+    public void StrikerDataSavesAndLoadsBackEqualThroughProtoSerializer()
+    {
+        StrikerData data = new StrikerData { PlayerTeamIndex = 3, EnemyTeamIndex = 7, ReactionSkillLevel = 2, AdFree = true };
+        data.Coins = 1234;
+        data.teamStats = new List<TeamStat> { new TeamStat { TeamID = 0, Played = 3, Wins = 2, Goals = 7 }, new TeamStat { TeamID = 1 } };
+        data.Tournament = new Tournament
+        {
+            PlayerTeamIndex = 3,
+            Phase = 1,
+            Teams = new[] { new TournamentTeam { ID = 3, Played = 1, Won = 1, GF = 2, Points = 3, HistoryIDs = { 0 } } },
+            History = { new MatchHistory { TeamA = 3, TeamB = 9, ScoreA = 2 } },
+            GroupHierarchy = new[] { 0, 1, 2, 3 }
+        };
+        data.Stats.Add(new GameStat { PlayerGoals = 3, EnemyGoals = 1, Points = 30, Duration = 90.5f });
+        data.CompletedAchievements.Add("FirstGoal");
+        data.AchievementTypeCount[258] = 4;
+
+        StorageManager.Set(data);
+        StorageManager.ClearAll();
+        StrikerData loaded = StorageManager.Data<StrikerData>();
+
+        Assert.NotSame(data, loaded);
+        Assert.Equal(JsonUtility.ToJson(data), JsonUtility.ToJson(loaded));
+    }
+
+    [Fact]
+    public void RateHelperWhoseFileIsTwoBytesLoadsItsCount()
+    {
+        File.WriteAllBytes(StorageManager.GetFileName(typeof(RateHelper)), new byte[] { 0x10, 3 });
+
+        Assert.Equal(3, StorageManager.Data<RateHelper>().CurrentEventCount);
+    }
+
+    [Fact]
+    public void CorruptStrikerDataFileGivesAFreshPlayer()
+    {
+        List<TeamEntry> catalog = TeamCatalog.Instance.Teams;
+        TeamCatalog.Instance.Teams = new List<TeamEntry> { new TeamEntry(), new TeamEntry { DefaultLanguage = SystemLanguage.Hungarian }, new TeamEntry() };
+        Application.systemLanguage = SystemLanguage.Hungarian;
+        File.WriteAllBytes(StorageManager.GetFileName(typeof(StrikerData)), new byte[] { 0xFF, 0xFF, 0xFF });
+
+        StrikerData fresh = StorageManager.Data<StrikerData>();
+        TeamCatalog.Instance.Teams = catalog;
+
+        Assert.Equal(1000, fresh.Coins);
+        Assert.True(fresh.SoundEnabled);
+        Assert.Equal(1, fresh.PlayerTeamIndex);
     }
 }

@@ -80,6 +80,11 @@ public static class WebSocketProxy
     {
         if (pump == null)
         {
+            // Callbacks left from a game that was reset have nothing to go back to.
+            lock (sync)
+            {
+                mainThreadActions.Clear();
+            }
             GameObject go = new GameObject("WebSocketProxy");
             UnityEngine.Object.DontDestroyOnLoad(go);
             pump = go.AddComponent<WebSocketBehaviour>();

@@ -136,8 +136,9 @@ namespace Player
             {
                 return "no type " + target.Substring(0, dot);
             }
+            object[] values = null;
             MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy)
-                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
+                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length && TryConvert(args, m.GetParameters(), out values));
             if (method == null)
             {
                 return "no method " + target + " with " + args.Length + " arguments";
@@ -151,7 +152,6 @@ namespace Player
                     return "no " + type.Name + " in the scene";
                 }
             }
-            object[] values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
             try
             {
                 object result = method.Invoke(instance, values);
@@ -165,14 +165,27 @@ namespace Player
             }
         }
 
-        private static object Convert(string value, Type type)
+        private static bool TryConvert(string[] args, ParameterInfo[] parameters, out object[] values)
         {
-            return type.IsEnum ? Enum.Parse(type, value, true) : System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            values = new object[args.Length];
+            try
+            {
+                for (int i = 0; i < args.Length; i++)
+                {
+                    Type type = parameters[i].ParameterType;
+                    values[i] = type.IsEnum ? Enum.Parse(type, args[i], true) : System.Convert.ChangeType(args[i], type, CultureInfo.InvariantCulture);
+                }
+                return true;
+            }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is ArgumentException || e is OverflowException)
+            {
+                return false;
+            }
         }
 
         public static Type FindType(string name)
         {
-            return Game.GetType(name) ?? Game.GetTypes().FirstOrDefault(t => t.Name == name)
+            return Game.GetType(name) ?? typeof(GameObject).Assembly.GetType(name) ?? Game.GetTypes().FirstOrDefault(t => t.Name == name)
                 ?? typeof(GameObject).Assembly.GetTypes().FirstOrDefault(t => t.Name == name);
         }
 

@@ -14,20 +14,34 @@ namespace Player
     {
         private const int MaxDepth = 6;
 
+        /// <summary>How many objects an array field of the component being built holds (the scene table's lengths).</summary>
+        private static IDictionary<string, int> s_Counts = new Dictionary<string, int>();
+
         /// <summary>Builds an inactive object named name (or takes the one given) holding the component with its bound children.</summary>
-        public static Component Build(Type type, string name, Transform parent, GameObject existing = null, Action<Component> values = null)
+        public static Component Build(Type type, string name, Transform parent, GameObject existing = null, Action<Component> values = null, IDictionary<string, int> counts = null)
         {
-            if (existing != null)
+            s_Counts = counts ?? new Dictionary<string, int>();
+            try
             {
-                return Fill(existing, type, 0, values);
+                GameObject go = existing;
+                if (go == null)
+                {
+                    go = new GameObject(name);
+                    go.SetActive(false);
+                    go.transform.SetParent(parent, false);
+                }
+                return Fill(go, type, 0, values);
             }
-            GameObject go = new GameObject(name);
-            go.SetActive(false);
-            if (parent != null)
+            finally
             {
-                go.transform.SetParent(parent, false);
+                s_Counts = new Dictionary<string, int>();
             }
-            return Fill(go, type, 0, values);
+        }
+
+        private static int Count(Component c, FieldInfo f, int depth)
+        {
+            int count;
+            return depth == 0 && s_Counts.TryGetValue(f.Name, out count) ? count : 1;
         }
 
         private static Component Fill(GameObject go, Type type, int depth, Action<Component> values = null)
@@ -64,9 +78,23 @@ namespace Player
                     {
                         BindResolved(c, f, resolve, depth);
                     }
-                    else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && Owned(f.FieldType) && f.GetValue(c) as Object == null)
+                    else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && (Owned(f.FieldType) || typeof(Transform).IsAssignableFrom(f.FieldType)) && f.GetValue(c) as Object == null)
                     {
                         f.SetValue(c, Child(c.transform, f.Name, f.FieldType, depth));
+                    }
+                    else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && f.FieldType.IsArray && (Owned(f.FieldType.GetElementType()) || f.FieldType.GetElementType() == typeof(Transform))
+                             && depth == 0 && s_Counts.ContainsKey(f.Name))
+                    {
+                        Array array = Array.CreateInstance(f.FieldType.GetElementType(), s_Counts[f.Name]);
+                        for (int i = 0; i < array.Length; i++)
+                        {
+                            array.SetValue(Child(c.transform, f.Name + " " + i, f.FieldType.GetElementType(), depth), i);
+                        }
+                        f.SetValue(c, array);
+                    }
+                    else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && f.GetValue(c) as Object == null && Art(f.FieldType) != null)
+                    {
+                        f.SetValue(c, Art(f.FieldType));
                     }
                     else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && f.GetValue(c) == null)
                     {
@@ -121,7 +149,12 @@ namespace Player
         /// <summary>A prefab asset: outside the scenes, never woken; its copies are scene objects.</summary>
         public static GameObject Prefab(Type component, string name)
         {
-            GameObject prefab = component != null ? Build(component, name, null).gameObject : new GameObject(name);
+            GameObject prefab = new GameObject(name);
+            prefab.SetActive(false);
+            if (component != null)
+            {
+                Build(component, name, null, prefab, SceneTable.PrefabContent(component, prefab));
+            }
             Engine.MarkAsset(prefab);
             prefab.SetActive(true);
             return prefab;
@@ -146,10 +179,45 @@ namespace Player
                 parent = parent.Find(resolve.ReferenceObjectName) ?? new GameObject(resolve.ReferenceObjectName).transform;
                 parent.SetParent(c.transform, false);
             }
-            if (parent.Find(name) == null && (Owned(type) || type == typeof(Transform)))
+            if (!Owned(type) && !typeof(Transform).IsAssignableFrom(type))
             {
-                Child(parent, name, type, depth);
+                return;
             }
+            int count = Count(c, f, depth);
+            for (int i = 0; i < count; i++)
+            {
+                string childName = count > 1 ? name + " " + i : name;
+                if (parent.Find(childName) == null)
+                {
+                    Child(parent, childName, type, depth);
+                }
+                else if (Owned(type) && type != typeof(GameObject) && parent.Find(childName).GetComponent(type) == null)
+                {
+                    Fill(parent.Find(childName).gameObject, type, depth + 1);
+                }
+            }
+        }
+
+        /// <summary>Blank art for an empty field of an art type: a material, texture, sprite or clip that shows nothing.</summary>
+        private static Object Art(Type type)
+        {
+            if (type == typeof(Material))
+            {
+                return new Material((Shader)null) { name = "Placeholder" };
+            }
+            if (type == typeof(Texture) || type == typeof(Texture2D))
+            {
+                return new Texture2D(2, 2) { name = "Placeholder" };
+            }
+            if (type == typeof(Sprite))
+            {
+                return Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), new Vector2(0.5f, 0.5f));
+            }
+            if (type == typeof(AudioClip))
+            {
+                return new AudioClip { name = "Placeholder" };
+            }
+            return null;
         }
 
         private static bool Owned(Type type)
@@ -180,9 +248,9 @@ namespace Player
             {
                 return go;
             }
-            if (type == typeof(Transform))
+            if (typeof(Transform).IsAssignableFrom(type))
             {
-                return go.transform;
+                return go.AddComponent(type);
             }
             return Fill(go, type, depth + 1);
         }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: UnityEngine.Debug, writing to the console and to Application.logMessageReceived.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -57,7 +58,13 @@ namespace UnityEngine
                 return;
             }
             string text = message?.ToString() ?? "Null";
-            Console.WriteLine(type == LogType.Log ? text : "[" + type + "] " + text);
+            string shown = type == LogType.Log ? text : "[" + type + "] " + text;
+            if (type == LogType.Exception)
+            {
+                // The first frames of the stack, as the engine's console shows under the message.
+                shown += Environment.NewLine + string.Join(Environment.NewLine, stackTrace.Split('\n').Take(3)).TrimEnd();
+            }
+            Console.WriteLine(shown);
             Application.RaiseLog(text, stackTrace, type);
         }
     }
