@@ -17,8 +17,17 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Engine.Reset();
-        string data = Path.Combine(Path.GetTempPath(), "striker-tests", Guid.NewGuid().ToString("N"));
+        // One save folder for the run (the game keeps its file names), emptied for each test.
+        string data = Path.Combine(Path.GetTempPath(), "striker-tests", Environment.ProcessId.ToString());
+        if (Directory.Exists(data))
+        {
+            foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
+            {
+                File.Delete(file);
+            }
+        }
         Environment.SetEnvironmentVariable("PLAYER_DATA", data);
+        StorageManager.ClearAll();
         GameManager.BetweenSceneLoad(false);
         GamePlayer.RunInitializers(RuntimeInitializeLoadType.BeforeSceneLoad);
     }

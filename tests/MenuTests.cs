@@ -1,6 +1,8 @@
+using System;
 using System.Linq;
 using Player;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -10,11 +12,79 @@ using Xunit;
 /// </summary>
 public class MenuTests : GameTest
 {
-    private static T Place<T>(string name) where T : Component
+    private class Probe : MonoBehaviour, IPanelBecameVisible
     {
-        T c = (T)Placeholders.Build(typeof(T), name, null);
+        public int Calls;
+
+        public void PanelBecameVisible()
+        {
+            Calls++;
+        }
+    }
+
+    /// <summary>An inactive placed object holding the components in order, as the scene table builds a root.</summary>
+    private static T Root<T>(string name, params Type[] before) where T : Component
+    {
+        GameObject go = null;
+        foreach (Type type in before.Concat(new[] { typeof(T) }))
+        {
+            go = Placeholders.Build(type, name, null, go).gameObject;
+        }
+        return go.GetComponent<T>();
+    }
+
+    private static T Place<T>(string name, params Type[] before) where T : Component
+    {
+        T c = Root<T>(name, before);
         c.gameObject.SetActive(true);
         return c;
+    }
+
+    /// <summary>A row of pages at x = 0, 10, 20... with a probe under each page and a hotkey for each.</summary>
+    private static QuickMenuButtons Row(string name, float y, int pages)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        go.AddComponent<Canvas>();
+        go.AddComponent<RuntimeRawImage>();
+        QuickMenuButtons row = go.AddComponent<QuickMenuButtons>();
+        row.Panels = new Transform[pages];
+        for (int i = 0; i < pages; i++)
+        {
+            MainMenuHotkeyGUI hotkey = (MainMenuHotkeyGUI)Placeholders.Build(typeof(MainMenuHotkeyGUI), "HotkeyButton", row.transform);
+            hotkey.gameObject.AddComponent<Button>();
+            hotkey.Index = i;
+            hotkey.HotkeyCount = pages;
+            hotkey.gameObject.SetActive(true);
+            GameObject page = new GameObject(name + " page " + i);
+            page.transform.position = new Vector3(10f * i, y, 0f);
+            new GameObject("probe").AddComponent<Probe>().transform.SetParent(page.transform);
+            row.Panels[i] = page.transform;
+        }
+        row.gameObject.SetActive(true);
+        return row;
+    }
+
+    private static StrikerScrollRect Scroller()
+    {
+        StrikerScrollRect scroller = Root<StrikerScrollRect>("CSR");
+        scroller.MainQuickButtons = Row("Main", 0f, 3);
+        scroller.PlayQuickButtons = Row("Play", -20f, 3);
+        scroller.gameObject.SetActive(true);
+        return scroller;
+    }
+
+    private static int[] Calls(QuickMenuButtons row)
+    {
+        return row.Panels.Select(p => p.GetComponentInChildren<Probe>(true).Calls).ToArray();
+    }
+
+    private static PopUpGUI PopUp()
+    {
+        PopUpGUI popUp = Root<PopUpGUI>("PopUpGUI", typeof(Canvas));
+        popUp.blur.blurMaterial = new Material((Shader)null);
+        popUp.gameObject.SetActive(true);
+        return popUp;
     }
 
     [Fact]
@@ -70,52 +140,10 @@ public class MenuTests : GameTest
         Assert.Equal(3, list.content.childCount);
     }
 
-    private class Probe : MonoBehaviour, IPanelBecameVisible
-    {
-        public int Calls;
-
-        public void PanelBecameVisible()
-        {
-            Calls++;
-        }
-    }
-
-    /// <summary>A row of pages at x = 0, 10, 20... with a probe under each page and a hotkey for each.</summary>
-    private static QuickMenuButtons Row(string name, float y, int pages)
-    {
-        GameObject go = new GameObject(name);
-        go.SetActive(false);
-        go.AddComponent<RuntimeRawImage>();
-        QuickMenuButtons row = go.AddComponent<QuickMenuButtons>();
-        row.Panels = new Transform[pages];
-        for (int i = 0; i < pages; i++)
-        {
-            MainMenuHotkeyGUI hotkey = (MainMenuHotkeyGUI)Placeholders.Build(typeof(MainMenuHotkeyGUI), "HotkeyButton", row.transform);
-            hotkey.gameObject.AddComponent<Button>();
-            hotkey.Index = i;
-            hotkey.HotkeyCount = pages;
-            hotkey.gameObject.SetActive(true);
-            GameObject page = new GameObject(name + " page " + i);
-            page.transform.position = new Vector3(10f * i, y, 0f);
-            new GameObject("probe").AddComponent<Probe>().transform.SetParent(page.transform);
-            row.Panels[i] = page.transform;
-        }
-        row.gameObject.SetActive(true);
-        return row;
-    }
-
-    private static int[] Calls(QuickMenuButtons row)
-    {
-        return row.Panels.Select(p => p.GetComponentInChildren<Probe>(true).Calls).ToArray();
-    }
-
     [Fact]
     public void SelectingAPageNotifiesThePanelsUnderItAlsoAfterARowChange()
     {
-        StrikerScrollRect scroller = (StrikerScrollRect)Placeholders.Build(typeof(StrikerScrollRect), "CSR", null);
-        scroller.MainQuickButtons = Row("Main", 0f, 3);
-        scroller.PlayQuickButtons = Row("Play", -20f, 3);
-        scroller.gameObject.SetActive(true);
+        StrikerScrollRect scroller = Scroller();
 
         scroller.SelectedQuickMenu = 0;
         scroller.JumpToIndex = 1;
@@ -130,9 +158,27 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void SwipeTurnsToTheNextPage()
+    {
+        Place<StrikerInputModule>("EventSystem", typeof(EventSystem));
+        PopUp();
+        StrikerScrollRect scroller = Scroller();
+        scroller.SelectedQuickMenu = 0;
+        scroller.JumpToIndex = 0;
+        Frames(2);
+
+        GamePlayer.Command("swipe -300 0");
+        Frames(60);
+
+        Assert.Equal(1, scroller.SelectedIndex);
+        Assert.Equal(new[] { 1, 1, 0 }, Calls(scroller.MainQuickButtons));
+        Assert.Equal(10f, scroller.transform.position.x, 3);
+    }
+
+    [Fact]
     public void PopUpWithoutANoActionShowsOnlyItsYesButtonWhichRunsTheActionOnce()
     {
-        PopUpGUI popUp = Place<PopUpGUI>("PopUpGUI");
+        PopUpGUI popUp = PopUp();
         int yes = 0;
 
         PopUpGUI.Show("Store", "Thank you for purchasing", () => yes++, null, "OK");

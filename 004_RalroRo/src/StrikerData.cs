@@ -7,7 +7,7 @@ using UnityEngine;
 /// Protobuf field numbers identify saved values; reusing or renumbering them breaks existing saves.
 /// </summary>
 [ProtoContract]
-public class StrikerData : IOnCreateNew
+public class StrikerData : IOnCreateNew, IOnInvalidate
 {
     private static StrikerData instance;
     [ProtoMember(8)]
@@ -116,6 +116,14 @@ public class StrikerData : IOnCreateNew
     }
 
     #endregion
+
+    /// <summary>
+    /// The stored data was replaced or cleared, so the next access loads it again.
+    /// </summary>
+    public void OnInvalidate()
+    {
+        instance = null;
+    }
 
     /// <summary>
     /// Runs only for a fresh save: a team matching the device language is preferred, else a random

@@ -108,7 +108,8 @@ namespace Player
         /// a pool holder gets a prefab carrying the script its pooled objects name.</summary>
         public static object NewSerialized(Type type)
         {
-            if (type.Assembly != GamePlayer.Game && !(type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
+            bool list = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+            if (list ? !Serializable(type.GetGenericArguments()[0]) : type.Assembly != GamePlayer.Game)
             {
                 return null;
             }
@@ -126,6 +127,12 @@ namespace Player
                 type.GetField("Prefab").SetValue(value, prefab);
             }
             return value;
+        }
+
+        /// <summary>What the engine serializes as a list element: plain values, engine objects and serializable classes.</summary>
+        private static bool Serializable(Type type)
+        {
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || typeof(Object).IsAssignableFrom(type) || type.IsSerializable;
         }
 
         private static Type PooledScript(Type holder)
