@@ -38,4 +38,18 @@ public class PlayerTests : GameTest
         Assert.Equal("Clocks", gui.ClockImages[0].transform.parent.name);
         Assert.Equal(8, Object.FindObjectOfType<KickOffAnimator>().p1.Length);
     }
+
+    [Fact]
+    public void PlayButtonOfTheMenuTurnsToTheTeamSelectPageAndShowsIt()
+    {
+        Boot();
+        GamePlayer.Frames(20);
+        UnityEngine.UI.StrikerScrollRect scroller = Object.FindObjectOfType<UnityEngine.UI.StrikerScrollRect>();
+        Assert.Equal(2, scroller.SelectedIndex);
+
+        GamePlayer.Command("call MainMenuGUI.OnPlayButton");
+
+        Assert.Equal((1, 1), (scroller.SelectedQuickMenu, scroller.SelectedIndex));
+        Assert.Equal("Select your team", Object.FindObjectOfType<TeamSelectPanelGUI>().TitleText.text);
+    }
 }

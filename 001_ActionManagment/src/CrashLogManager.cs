@@ -9,8 +9,8 @@ using Facebook.MiniJSON;
 
 /// <summary>
 /// Static crash reporter. On the first exception it loads the "Error" scene and then sends a JSON
-/// report. If the connectivity check fails, the report is stored in LogManagerData for the next
-/// start.
+/// report. If the connectivity check or the upload fails, the report is stored in LogManagerData
+/// for the next start.
 /// </summary>
 public static class CrashLogManager
 {
@@ -95,14 +95,13 @@ public static class CrashLogManager
                 { "Content-Type", "application/json"}
             };
 
-            var crashUrl = "https://a:b@perf-events.cloud.unity3d.com/api/projects/"
-                + ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashReportId
-                + "/crash_log";
+            var crashUrl = string.Format(ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashReportUrl,
+                ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashReportId);
 
-            RalroRoSingleton<CoroutineHandler>.Instance.StartCoroutine(Sendcoroutine(crashUrl, message, headers, () =>
+            RalroRoSingleton<CoroutineHandler>.Instance.StartCoroutine(Sendcoroutine(crashUrl, message, headers, sent =>
             {
-                // The stored report is cleared only once the request has completed.
-                LogManagerData.Instance.PreviousMessage = null;
+                // The stored report is cleared once it is sent; a failed upload keeps it for the next start.
+                LogManagerData.Instance.PreviousMessage = sent ? null : message;
                 LogManagerData.Save();
                 if (crashAfter)
                 {
@@ -133,8 +132,8 @@ public static class CrashLogManager
 
         startTime = Time.timeSinceLevelLoad;
 
-        // Ping a public host
-        Ping www = new Ping("8.8.8.8");
+        // Ping the host of the settings (a public one by default)
+        Ping www = new Ping(ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashPingAddress);
 
         // wait until the ping is done
         while (www.isDone == false)
@@ -150,13 +149,13 @@ public static class CrashLogManager
         onFinish(true);
     }
 
-    static IEnumerator Sendcoroutine(string url, byte[] body, Dictionary<string, string> headers, Action OnFinish)
+    static IEnumerator Sendcoroutine(string url, byte[] body, Dictionary<string, string> headers, Action<bool> OnFinish)
     {
         using (var www = new WWW(url, body, headers))
         {
             yield return www;
 
-            OnFinish.Invoke();
+            OnFinish.Invoke(www.error == null);
         }
     }
 

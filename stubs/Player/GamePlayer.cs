@@ -61,6 +61,22 @@ namespace Player
             }
         }
 
+        /// <summary>Runs frames for that many seconds of real time, as a phone would (replies from servers take real time).</summary>
+        public static void Wait(float seconds)
+        {
+            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+            int count = (int)Math.Ceiling(seconds / FrameTime);
+            for (int i = 1; i <= count; i++)
+            {
+                Engine.Step(FrameTime);
+                int ahead = (int)(i * FrameTime * 1000 - clock.ElapsedMilliseconds);
+                if (ahead > 0)
+                {
+                    System.Threading.Thread.Sleep(ahead);
+                }
+            }
+        }
+
         /// <summary>Runs one command line; false after quit.</summary>
         public static bool Command(string line)
         {
@@ -75,7 +91,7 @@ namespace Player
                         Console.WriteLine("frame " + Time.frameCount);
                         break;
                     case "wait":
-                        Frames((int)Math.Ceiling(float.Parse(args[0], CultureInfo.InvariantCulture) / FrameTime));
+                        Wait(float.Parse(args[0], CultureInfo.InvariantCulture));
                         Console.WriteLine("time " + Time.realtimeSinceStartup.ToString("0.00", CultureInfo.InvariantCulture));
                         break;
                     case "call":
@@ -257,9 +273,10 @@ namespace Player
                 sb.Append(" \"").Append(text.text).Append('"');
             }
             RawImage raw = go.GetComponent<RawImage>();
-            if (raw != null)
+            RuntimeRawImage runtime = go.GetComponent<RuntimeRawImage>();
+            if (raw != null || (runtime != null && runtime.ImageLoaded))
             {
-                Rect r = raw.uvRect;
+                Rect r = raw != null ? raw.uvRect : runtime.uvRect;
                 sb.AppendFormat(CultureInfo.InvariantCulture, " uv({0:0.###},{1:0.###},{2:0.###},{3:0.###})", r.x, r.y, r.width, r.height);
             }
             sb.AppendLine();

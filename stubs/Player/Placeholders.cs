@@ -14,12 +14,18 @@ namespace Player
     {
         private const int MaxDepth = 6;
 
-        /// <summary>How many objects an array field of the component being built holds (the scene table's lengths).</summary>
+        /// <summary>How many objects an array field of the object being built holds (the scene table's lengths, by Key).</summary>
         private static IDictionary<string, int> s_Counts = new Dictionary<string, int>();
+
+        /// <summary>The object being built, where the keys of s_Counts start.</summary>
+        private static Transform s_Root;
 
         /// <summary>Builds an inactive object named name (or takes the one given) holding the component with its bound children.</summary>
         public static Component Build(Type type, string name, Transform parent, GameObject existing = null, Action<Component> values = null, IDictionary<string, int> counts = null)
         {
+            // A prefab built on the way (a pool's) has its own lengths; the outer object's are kept for after it.
+            IDictionary<string, int> outerCounts = s_Counts;
+            Transform outerRoot = s_Root;
             s_Counts = counts ?? new Dictionary<string, int>();
             try
             {
@@ -30,22 +36,43 @@ namespace Player
                     go.SetActive(false);
                     go.transform.SetParent(parent, false);
                 }
+                s_Root = go.transform;
                 return Fill(go, type, 0, values);
             }
             finally
             {
-                s_Counts = new Dictionary<string, int>();
+                s_Counts = outerCounts;
+                s_Root = outerRoot;
             }
         }
 
-        private static int Count(Component c, FieldInfo f, int depth)
+        /// <summary>A field's key in the table's lengths: its name after the names of the placeholder children down to
+        /// its component, which are those of the fields holding them ("CSR.MainQuickButtons.Hotkeys").</summary>
+        private static string Key(Component c, FieldInfo f)
+        {
+            string key = f.Name;
+            for (Transform t = c.transform; t != s_Root && t != null; t = t.parent)
+            {
+                key = t.name + "." + key;
+            }
+            return key;
+        }
+
+        private static int Count(Component c, FieldInfo f)
         {
             int count;
-            return depth == 0 && s_Counts.TryGetValue(f.Name, out count) ? count : 1;
+            return s_Counts.TryGetValue(Key(c, f), out count) ? count : 1;
         }
 
         private static Component Fill(GameObject go, Type type, int depth, Action<Component> values = null)
         {
+            foreach (Type beside in SceneTable.Beside(type))
+            {
+                if (go.GetComponent(beside) == null)
+                {
+                    go.AddComponent(beside);
+                }
+            }
             Component c = go.GetComponent(type) ?? go.AddComponent(type);
             if (depth < MaxDepth)
             {
@@ -83,9 +110,9 @@ namespace Player
                         f.SetValue(c, Child(c.transform, f.Name, f.FieldType, depth));
                     }
                     else if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && f.FieldType.IsArray && (Owned(f.FieldType.GetElementType()) || f.FieldType.GetElementType() == typeof(Transform))
-                             && depth == 0 && s_Counts.ContainsKey(f.Name))
+                             && s_Counts.ContainsKey(Key(c, f)))
                     {
-                        Array array = Array.CreateInstance(f.FieldType.GetElementType(), s_Counts[f.Name]);
+                        Array array = Array.CreateInstance(f.FieldType.GetElementType(), s_Counts[Key(c, f)]);
                         for (int i = 0; i < array.Length; i++)
                         {
                             array.SetValue(Child(c.transform, f.Name + " " + i, f.FieldType.GetElementType(), depth), i);
@@ -190,7 +217,7 @@ namespace Player
             {
                 return;
             }
-            int count = Count(c, f, depth);
+            int count = Count(c, f);
             for (int i = 0; i < count; i++)
             {
                 string childName = count > 1 ? name + " " + i : name;

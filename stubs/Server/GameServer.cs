@@ -1,11 +1,13 @@
 // Stands in for the game server: one HTTP listener on 127.0.0.1 that takes the leaderboard web
-// socket at "/". Tests start it in-process. (.NET's own listener: websocket-sharp's server drops a
+// socket at "/" and the crash reports posted to /api/projects/ID/crash_log. Tests start it in-process. (.NET's own listener: websocket-sharp's server drops a
 // connection whose first frames arrive while it is still opening, as it hands them on through
 // delegate BeginInvoke, which .NET does not run.)
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.WebSockets;
+using System.Text;
 using System.Threading.Tasks;
 
 namespace Server
@@ -17,6 +19,9 @@ namespace Server
 
         /// <summary>The team stats the leaderboard stores, shared by every connection.</summary>
         public readonly TeamStatsStore Leaderboard = new TeamStatsStore();
+
+        /// <summary>The crash reports posted to the server.</summary>
+        public readonly CrashReportStore CrashReports = new CrashReportStore();
 
         public GameServer(int port)
         {
@@ -56,9 +61,14 @@ namespace Server
                 {
                     return;
                 }
+                string project = CrashReportProject(context.Request);
                 if (context.Request.IsWebSocketRequest)
                 {
                     _ = Serve(context);
+                }
+                else if (project != null)
+                {
+                    _ = ReceiveCrashReport(context, project);
                 }
                 else
                 {
@@ -66,6 +76,28 @@ namespace Server
                     context.Response.Close();
                 }
             }
+        }
+
+        /// <summary>The project id of a crash-report post (POST /api/projects/ID/crash_log); null for any other request.</summary>
+        private static string CrashReportProject(HttpListenerRequest request)
+        {
+            string[] parts = request.Url.AbsolutePath.Trim('/').Split('/');
+            bool crashPost = request.HttpMethod == "POST" && parts.Length == 4 && parts[0] == "api" && parts[1] == "projects" && parts[3] == "crash_log";
+            return crashPost ? parts[2] : null;
+        }
+
+        /// <summary>Stores and prints the posted report (the game's JSON, as UTF-8 text).</summary>
+        private async Task ReceiveCrashReport(HttpListenerContext context, string project)
+        {
+            string report;
+            using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+            {
+                report = await reader.ReadToEndAsync();
+            }
+            CrashReports.Add(project, report);
+            Console.WriteLine("crash report for project " + project + ": " + report);
+            context.Response.StatusCode = 200;
+            context.Response.Close();
         }
 
         private async Task Serve(HttpListenerContext context)

@@ -13,6 +13,10 @@ namespace RalroRo.Settings.Component
 		public string AndroidStoreID;
 		public bool CrashReport;
 		public string CrashReportId;
+		/// <summary>The host pinged to check the connection before a crash report is sent.</summary>
+		public string CrashPingAddress = "8.8.8.8";
+		/// <summary>Where crash reports are posted; {0} is CrashReportId.</summary>
+		public string CrashReportUrl = "https://a:b@perf-events.cloud.unity3d.com/api/projects/{0}/crash_log";
 		public int AppBuild;
 	}
 }
