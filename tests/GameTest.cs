@@ -18,7 +18,7 @@ public abstract class GameTest : IDisposable
     {
         Engine.Reset();
         // One save folder for the run (the game keeps its file names), emptied for each test.
-        string data = Path.Combine(Path.GetTempPath(), "striker-tests", Environment.ProcessId.ToString());
+        string data = Path.Combine(Path.GetTempPath(), "game-tests", Environment.ProcessId.ToString());
         if (Directory.Exists(data))
         {
             foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
