@@ -79,25 +79,4 @@ public class CrashReportTests : GameTest
         server = new GameServer(port);
         server.Start();
     }
-
-    /// <summary>Runs frames until the condition holds (the ping and the upload run on other threads).</summary>
-    private static void WaitFor(Func<bool> condition)
-    {
-        Stopwatch clock = Stopwatch.StartNew();
-        while (!condition() && clock.ElapsedMilliseconds < 5000)
-        {
-            Frames(1);
-            Thread.Sleep(5);
-        }
-        Assert.True(condition());
-    }
-
-    private static int FreePort()
-    {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int free = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return free;
-    }
 }

@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -44,6 +48,28 @@ public abstract class GameTest : IDisposable
         {
             Engine.Step(dt);
         }
+    }
+
+    /// <summary>Runs frames until the condition holds: server replies, pings and uploads come on other threads.</summary>
+    protected static void WaitFor(Func<bool> condition)
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        while (!condition() && clock.ElapsedMilliseconds < 5000)
+        {
+            Frames(1);
+            Thread.Sleep(5);
+        }
+        Assert.True(condition());
+    }
+
+    /// <summary>A loopback port nothing listens on, for a server a test starts.</summary>
+    protected static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int free = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return free;
     }
 
     public virtual void Dispose()
