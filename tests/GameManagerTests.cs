@@ -39,6 +39,26 @@ public class GameManagerTests : GameTest
     }
 
     [Fact]
+    public void PauseThenMenuThenANewMatchRunsAtNormalSpeed()
+    {
+        Boot();
+        Frames(10);
+        Player.GamePlayer.Command("call SceneManager.LoadScene Test");
+        Frames(60);
+        GameManager.BulletTime(0.1f, 0f);
+        Player.GamePlayer.Command("call InGameGUI.OnPauseButton");
+        Assert.Equal(0f, Time.timeScale);
+
+        Player.GamePlayer.Command("call PauseGUI.OnMenuButton");
+        Frames(2);
+        Player.GamePlayer.Command("call SceneManager.LoadScene Test");
+        Frames(2);
+
+        Assert.Equal("Test", SceneManager.GetActiveScene().name);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
     public void ReloadLevelWithoutLoadingReloadsTheActiveScene()
     {
         Boot();

@@ -94,6 +94,16 @@ public static class GameManager
     }
 
     /// <summary>
+    /// The game changes scenes straight through SceneManager too, so every loaded scene starts
+    /// with the time state cleared.
+    /// </summary>
+    [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.BeforeSceneLoad)]
+    private static void ClearTimeOnSceneLoad()
+    {
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => BetweenSceneLoad(false);
+    }
+
+    /// <summary>
     /// Called between two scenes; unless the time state is kept, every modifier goes and the next
     /// scene starts at normal speed.
     /// </summary>
