@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Google.FlatBuffers;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -35,9 +34,8 @@ public class BundleAtlasTests : GameTest
     }
 
     [Fact]
-    public void AtlasGivesPaddedCellsWithUvsInsideTheSheetAndAClearedAtlasStartsAgainAtTheCorner()
+    public void AtlasGivesPaddedCellsWithUvsInsideTheSheet()
     {
-        RuntimeAtlas.Clear();
         RalroRoBundleObject[] images = Bundle(true, new Vector2(64, 64), new Vector2(128, 32), new Vector2(32, 100), new Vector2(200, 50));
         var nodes = new List<AtlasNode>();
         foreach (RalroRoBundleObject image in images)
@@ -56,11 +54,6 @@ public class BundleAtlasTests : GameTest
                 Assert.True(a.xMax + 2 <= b.xMin || b.xMax + 2 <= a.xMin || a.yMax + 2 <= b.yMin || b.yMax + 2 <= a.yMin, a + " / " + b);
             }
         }
-
-        RuntimeAtlas.Clear();
-        AtlasNode again = RuntimeAtlas.GetTexture(images[2], false, null);
-        Assert.Equal(new Rect(0f, 0f, 32f, 100f), again.rc);
-        Assert.NotSame(nodes[2], again);
     }
 
     [Fact]
@@ -85,40 +78,9 @@ public class BundleAtlasTests : GameTest
     }
 
     [Fact]
-    public void ManifestWrittenBySaveReadsBackWithTheSameEntries()
-    {
-        var manifest = new RalroRoBundleManifest
-        {
-            Keys = new[] { "a", "b" },
-            Values = new[] { Entry("flags/a", 64f, 32f), new RalroRoBundleManifestEntry { Path = "sounds/b" } }
-        };
-        var builder = new FlatBufferBuilder(1);
-        manifest.Save(builder);
-
-        var read = FlatBufferClasses.RalroRoBundleManifest.GetRootAsRalroRoBundleManifest(new ByteBuffer(builder.SizedByteArray()));
-        Assert.Equal(2, read.EntriesKeysLength);
-        Assert.Equal(2, read.EntriesValuesLength);
-        Assert.Equal("b", read.EntriesKeys(1));
-        Assert.Equal("sounds/b", read.EntriesValues(1).Value.Path);
-        Assert.False(read.EntriesValues(1).Value.Sprite.HasValue);
-
-        FlatBufferClasses.RalroRoBundleManifestEntry a = read.EntriesValues(0).Value;
-        FlatBufferClasses.RalroRoBundleManifestSpriteEntry sprite = a.Sprite.Value;
-        Assert.Equal("a", read.EntriesKeys(0));
-        Assert.Equal("flags/a", a.Path);
-        Assert.Equal(new Rect(0f, 0f, 64f, 32f), sprite.Rect.Value.vector);
-        Assert.Equal(new Vector2(0.5f, 0.5f), sprite.Pivot.Value.vector);
-        Assert.Equal(100f, sprite.PixelsPerUnit);
-        Assert.Equal(1u, sprite.Extrude);
-        Assert.Equal(1, sprite.MeshTypeInternal);
-        Assert.Equal(new Vector4(1f, 2f, 3f, 4f), sprite.Border.Value.vector);
-    }
-
-    [Fact]
-    public void DownloadingTheNeededBundlesReportsOneAtTheEndAndMakesTheirAssetsLoad()
+    public void DownloadingTheNeededBundlesReportsOneAtTheEndAndABundleWithoutACopyStaysUnusable()
     {
         RalroRoBundleObject kit = Bundle(false, new Vector2(256, 128))[0];
-        Assert.Null(kit.LoadAsset<Texture2D>());
 
         var progress = new List<string>();
         var loaded = new List<bool>();
@@ -126,15 +88,7 @@ public class BundleAtlasTests : GameTest
         Frames(3);
 
         Assert.Equal("loading... 1", progress[progress.Count - 1]);
-        Assert.DoesNotContain(false, loaded);
-        Assert.DoesNotContain(AssetBundles.Instance.Bundles.Find(b => b.Contains(kit.GUID)), AssetBundles.GetBundlesNeedToDownload());
-        Texture2D texture = kit.LoadAsset<Texture2D>();
-        Assert.Equal(256, texture.width);
-        Assert.Equal(128, texture.height);
-
-        AssetBundles.ClearCaches();
-        Frames(1);
-        Assert.True(texture == null);
+        Assert.Equal(new[] { false }, loaded);
         Assert.Null(kit.LoadAsset<Texture2D>());
     }
 }

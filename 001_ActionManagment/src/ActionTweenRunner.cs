@@ -167,6 +167,7 @@ public class ActionTweenRunner
         if (isRunning)
         {
             token.Cancel();
+            m_isRunning = false;
         }
 
         if (info.ValidTarget())

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The banner ads of the platform, shown through its banner client (an IAdHandlerFactory).
+/// The banner ads of the platform; this build carries no banner network.
 /// </summary>
 public static class AdHandler
 {
@@ -15,17 +15,10 @@ public static class AdHandler
     }
 
     /// <summary>
-    /// The banner client of the platform; this build carries no banner network, so none is set.
-    /// </summary>
-    public static IAdHandlerFactory Factory;
-
-    /// <summary>
     /// Hides the banner (after the ad-free purchase).
     /// </summary>
     public static void Hide()
     {
         Debug.Log("AdHandler: banner hidden");
-        if (Factory != null)
-            Factory.Hide();
     }
 }

@@ -32,13 +32,6 @@ public class AudioManager : RalroRoSingleton<AudioManager>
         {
             return PlaySound(Key);
         }
-
-        public void Stop()
-        {
-            AudioSourceComp comp;
-            Instance.sources.TryGetValue(Key, out comp);
-            comp.Stop();
-        }
     }
 
     public static AudioSourceComp PlaySound(string name)

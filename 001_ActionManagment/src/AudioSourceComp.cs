@@ -14,7 +14,9 @@ public class AudioSourceComp : MonoBehaviour
 
     private void Awake()
     {
-        Source = GetComponent<AudioSource>() ?? gameObject.AddComponent<AudioSource>();
+        Source = GetComponent<AudioSource>();
+        if (Source == null)
+            Source = gameObject.AddComponent<AudioSource>();
         Source.playOnAwake = false;
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using RalroRo.Attributes;
 using UnityEngine;
 
@@ -13,8 +12,6 @@ public class CoroutineHandler : RalroRoSingleton<CoroutineHandler>
 {
     public static event Action<bool> OnApplicationPauseEvent;
 
-    private readonly Dictionary<string, Coroutine> keyedInvokes = new Dictionary<string, Coroutine>();
-
     private void OnApplicationPause(bool pause)
     {
         if (OnApplicationPauseEvent != null)
@@ -22,19 +19,11 @@ public class CoroutineHandler : RalroRoSingleton<CoroutineHandler>
     }
 
     /// <summary>
-    /// Runs the action after the delay (in real time when unscaled). An invoke with a key replaces
-    /// the pending one of the same key.
+    /// Runs the action after the delay (in real time when unscaled).
     /// </summary>
     public static void Invoke(Action action, float delay, string key, bool unscaled)
     {
-        CoroutineHandler handler = Instance;
-        Coroutine pending;
-        if (!string.IsNullOrEmpty(key) && handler.keyedInvokes.TryGetValue(key, out pending))
-            handler.StopCoroutine(pending);
-
-        Coroutine started = handler.StartCoroutine(InvokeCoroutine(action, delay, unscaled));
-        if (!string.IsNullOrEmpty(key))
-            handler.keyedInvokes[key] = started;
+        Instance.StartCoroutine(InvokeCoroutine(action, delay, unscaled));
     }
 
     private static IEnumerator InvokeCoroutine(Action action, float delay, bool unscaled)

@@ -3,22 +3,22 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Plain HTTP requests, sent in the background by the coroutine host; the callback hears whether
-/// the request succeeded, and the answer.
+/// Plain HTTP requests, sent in the background by the coroutine host; a failure is logged. The
+/// callers pass no callback.
 /// </summary>
 public static class NetworkController
 {
     public static void GET(string url, Action<bool, WWW> callback)
     {
-        CoroutineHandler.Instance.StartCoroutine(Request(new WWW(url), callback));
+        CoroutineHandler.Instance.StartCoroutine(Request(new WWW(url)));
     }
 
     public static void POST(string url, byte[] body, Action<bool, WWW> callback)
     {
-        CoroutineHandler.Instance.StartCoroutine(Request(new WWW(url, body), callback));
+        CoroutineHandler.Instance.StartCoroutine(Request(new WWW(url, body)));
     }
 
-    private static IEnumerator Request(WWW www, Action<bool, WWW> callback)
+    private static IEnumerator Request(WWW www)
     {
         using (www)
         {
@@ -26,9 +26,6 @@ public static class NetworkController
 
             if (!string.IsNullOrEmpty(www.error))
                 Debug.LogWarning("Request to " + www.url + " failed: " + www.error);
-
-            if (callback != null)
-                callback(string.IsNullOrEmpty(www.error), www);
         }
     }
 }

@@ -8,8 +8,7 @@ using UnityEngine;
 /// <summary>
 /// One asset bundle: the assets its manifest lists by GUID. A bundle in the build is read from the
 /// build; any other is read from its downloaded copy in the cache, whose version RalroRoBundleData
-/// keeps. The art is not here: every asset a bundle gives is a blank placeholder of the size its
-/// manifest gives.
+/// keeps. The engine's AssetBundle gives the assets by their manifest paths.
 /// </summary>
 [Serializable]
 public class RalroRoBundle
@@ -24,6 +23,7 @@ public class RalroRoBundle
     public RalroRoBundleManifest Manifest;
 
     [NonSerialized] private Dictionary<string, int> entryIndex;
+    [NonSerialized] private AssetBundle assetBundle;
     [NonSerialized] private Dictionary<string, UnityEngine.Object> assets = new Dictionary<string, UnityEngine.Object>();
 
     private string CachePath
@@ -49,9 +49,9 @@ public class RalroRoBundle
     }
 
     /// <summary>
-    /// Downloads the bundle when it needs it, reporting its progress under its name, and stores the
-    /// version of the copy. loaded gets whether the bundle can be used; an unmet dependency stops
-    /// the download.
+    /// Makes the bundle ready for use; loaded gets whether it can be used. An unmet dependency
+    /// stops it, and since no server is named for the bundles outside the build, only a copy
+    /// already in the cache can be used.
     /// </summary>
     public IEnumerator Update(Action<string, float> progress, DownloadDependency dependency, Action<bool> loaded)
     {
@@ -61,21 +61,7 @@ public class RalroRoBundle
             yield break;
         }
 
-        if (NeedToDownload)
-        {
-            progress(Name, 0f);
-            // The transfer takes a frame; the copy is the bundle file its build writes.
-            yield return null;
-            Directory.CreateDirectory(Path.GetDirectoryName(CachePath));
-            File.WriteAllBytes(CachePath, Build());
-            RalroRoBundleData.Instance.OfflineBundleVersion[ID] = Version;
-            RalroRoBundleData.Save();
-            // A copy read before the download is read again on the next use.
-            Unload();
-            progress(Name, 1f);
-        }
-
-        loaded(true);
+        loaded(!NeedToDownload);
     }
 
     /// <summary>
@@ -92,6 +78,7 @@ public class RalroRoBundle
                 return false;
 
             var manifest = FlatBufferClasses.RalroRoBundleManifest.GetRootAsRalroRoBundleManifest(new ByteBuffer(data));
+            assetBundle = AssetBundle.LoadFromMemory(data);
             entryIndex = new Dictionary<string, int>();
             for (int i = 0; i < manifest.EntriesKeysLength; i++)
                 entryIndex[manifest.EntriesKeys(i)] = i;
@@ -115,8 +102,8 @@ public class RalroRoBundle
     }
 
     /// <summary>
-    /// Loads the asset once and keeps it until unloaded: a blank texture or sprite of the manifest's
-    /// sprite rect, or a blank clip. Null when the bundle cannot give it.
+    /// Loads the asset once from the bundle and keeps it until unloaded. Null when the bundle
+    /// cannot give it.
     /// </summary>
     public T LoadAsset<T>(string guid) where T : UnityEngine.Object
     {
@@ -128,22 +115,9 @@ public class RalroRoBundle
         if (!TryGetEntry(guid, out entry))
             return null;
 
-        UnityEngine.Object asset = null;
-        var sprite = entry.Sprite;
-        Rect rect = sprite.HasValue ? sprite.Value.Rect.Value.vector : new Rect();
-        if (typeof(T) == typeof(Sprite))
-        {
-            var texture = new Texture2D((int)rect.width, (int)rect.height) { name = entry.Path };
-            asset = Sprite.Create(texture, new Rect(0f, 0f, rect.width, rect.height), sprite.Value.Pivot.Value.vector, sprite.Value.PixelsPerUnit,
-                sprite.Value.Extrude, (SpriteMeshType)sprite.Value.MeshTypeInternal, sprite.Value.Border.Value.vector);
-        }
-        else if (typeof(T).IsAssignableFrom(typeof(Texture2D)))
-            asset = new Texture2D((int)rect.width, (int)rect.height) { name = entry.Path };
-        else if (typeof(T) == typeof(AudioClip))
-            asset = AudioClip.Create(entry.Path, 0, 1, 44100, false);
-
+        T asset = assetBundle.LoadAsset<T>(entry.Path);
         assets[guid] = asset;
-        return asset as T;
+        return asset;
     }
 
     /// <summary>

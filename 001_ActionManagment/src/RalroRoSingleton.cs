@@ -22,7 +22,9 @@ public class RalroRoSingleton<T> : RalroRoBehaviour where T : MonoBehaviour
         {
             if (s_Instance == null)
             {
-                s_Instance = FindObjectOfType<T>() ?? Create();
+                s_Instance = FindObjectOfType<T>();
+                if (s_Instance == null)
+                    s_Instance = Create();
             }
             return s_Instance;
         }
@@ -60,7 +62,9 @@ public class RalroRoSingleton<T> : RalroRoBehaviour where T : MonoBehaviour
             go = new GameObject(typeof(T).Name);
         }
 
-        T result = go.GetComponent<T>() ?? go.AddComponent<T>();
+        T result = go.GetComponent<T>();
+        if (result == null)
+            result = go.AddComponent<T>();
         if (options.DontDestroyOnLoad)
             DontDestroyOnLoad(go);
         return result;

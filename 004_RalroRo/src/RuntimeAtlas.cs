@@ -78,16 +78,6 @@ public static class RuntimeAtlas
         return node;
     }
 
-    /// <summary>
-    /// Empties the atlas; the next requests take their cells again from the corner.
-    /// </summary>
-    public static void Clear()
-    {
-        root.Clear();
-        nodes.Clear();
-        TellChanged();
-    }
-
     public static void DrawGizmos()
     {
         root.DrawGizmos();

@@ -9,15 +9,8 @@ namespace ActionManagment
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class CompileClassAttribute : Attribute
     {
-        public string WorkerName;
-        public InvokeTypeEnum InvokeType;
-        public bool ScaledPair;
-
         public CompileClassAttribute(string workerName, InvokeTypeEnum invokeType, bool scaledPair = false)
         {
-            WorkerName = workerName;
-            InvokeType = invokeType;
-            ScaledPair = scaledPair;
         }
     }
 }

@@ -8,11 +8,8 @@ namespace ActionManagment
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public class GenerateAttribute : Attribute
     {
-        public int Order;
-
         public GenerateAttribute(int order)
         {
-            Order = order;
         }
     }
 }

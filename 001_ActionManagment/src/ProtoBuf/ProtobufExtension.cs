@@ -53,12 +53,4 @@ public static class ProtobufExtension
             return serializer.Deserialize(stream, null, t);
         }
     }
-
-    /// <summary>
-    /// Tells in a log line whether the model is there.
-    /// </summary>
-    public static string PrintIsNull(this ProtoBuf.Meta.TypeModel serializer)
-    {
-        return serializer == null ? "serializer: null" : "serializer: " + serializer.GetType().Name;
-    }
 }

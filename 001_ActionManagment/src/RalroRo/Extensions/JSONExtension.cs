@@ -7,24 +7,18 @@ namespace RalroRo.Extensions
     /// </summary>
     public static class JSONExtension
     {
-        /// <summary>
-        /// Reads the object back; "$type" entries written by ToJsonPretty(true) give the stored
-        /// subclasses.
-        /// </summary>
         public static T FromJsonString<T>(this string json)
         {
             JsonSerializerSettings settings = global::JsonSerializer.Settings;
             return JsonConvert.DeserializeObject<T>(json, new JsonSerializerSettings
             {
                 ContractResolver = settings.ContractResolver,
-                ObjectCreationHandling = settings.ObjectCreationHandling,
-                TypeNameHandling = TypeNameHandling.Auto
+                ObjectCreationHandling = settings.ObjectCreationHandling
             });
         }
 
         /// <summary>
-        /// Indented JSON; with typeNames a member holding a subclass of its declared type also
-        /// writes "$type".
+        /// Indented JSON; the parameter is the callers' type-name switch, and they write none.
         /// </summary>
         public static string ToJsonPretty<T>(this T o, bool typeNames)
         {
@@ -32,8 +26,7 @@ namespace RalroRo.Extensions
             return JsonConvert.SerializeObject(o, typeof(T), new JsonSerializerSettings
             {
                 ContractResolver = settings.ContractResolver,
-                Formatting = Formatting.Indented,
-                TypeNameHandling = typeNames ? TypeNameHandling.Auto : TypeNameHandling.None
+                Formatting = Formatting.Indented
             });
         }
     }

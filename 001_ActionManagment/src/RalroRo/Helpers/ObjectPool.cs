@@ -31,9 +31,6 @@ namespace RalroRo.Helpers
 
         public void Release(T element)
         {
-            if (m_Stack.Contains(element))
-                return;
-
             if (m_ActionOnRelease != null)
                 m_ActionOnRelease(element);
 

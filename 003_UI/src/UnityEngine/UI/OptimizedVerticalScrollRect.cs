@@ -41,7 +41,11 @@ namespace UnityEngine.UI
                 child = new GameObject("Content").transform;
                 child.SetParent(transform, false);
             }
-            content = child.gameObject.GetComponent<RectTransform>() ?? child.gameObject.AddComponent<RectTransform>();
+            content = child.gameObject.GetComponent<RectTransform>();
+            if (content == null)
+            {
+                content = child.gameObject.AddComponent<RectTransform>();
+            }
         }
 
         protected override void Awake()
