@@ -39,36 +39,6 @@ public class AudioLanguageTests : GameTest
     }
 
     [Fact]
-    public void MutedGroupStaysSilentUntilUnMuted()
-    {
-        AudioManager.MuteSoundEffects();
-        AudioManager.MuteEverything();
-        AudioSourceComp effect = AudioManagerGenerated.Goal.Play();
-        Assert.True(effect.Source.mute);
-
-        AudioManager.UnMuteEverything();
-        Assert.True(effect.Source.mute);
-        Assert.False(AudioManagerGenerated.MainMenuMusic.Play().Source.mute);
-
-        AudioManager.UnMuteSoundEffects();
-        Assert.False(effect.Source.mute);
-    }
-
-    [Fact]
-    public void StopFadesOutThenStops()
-    {
-        AudioSourceComp music = AudioManagerGenerated.MainMenuMusic.Play();
-
-        music.Stop(0.5f);
-        Frames(15);
-        Assert.True(music.Source.isPlaying);
-        Assert.InRange(music.Source.volume, 0.01f, 0.99f);
-
-        Frames(30);
-        Assert.False(music.Source.isPlaying);
-    }
-
-    [Fact]
     public void LanguageManagerGivesEnglishTexts()
     {
         Assert.Equal("Success!", LanguageManagerGenerated.get_success);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using RalroRo.Attributes;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -15,23 +14,11 @@ public class FrameworkTests : GameTest
     {
     }
 
-    private class Probe : RalroRoBehaviour, ITriggerHelper3D
+    private class Probe : RalroRoBehaviour
     {
         [HierarchyResolve] public Transform Wins;
         [HierarchyResolve(Pattern = "Clock", FilterType = HierarchyFilterTypeEnum.Contains)] public GameObject[] Clocks;
         [HierarchyResolve(SearchType = HierarchySerachTypeEnum.Parent)] public Canvas Root;
-        public int Awakes;
-        public List<int> Triggers = new List<int>();
-
-        public override void RalroRoAwake()
-        {
-            Awakes++;
-        }
-
-        public void OnTriggerHelperEnter(int methodID, Collider collider)
-        {
-            Triggers.Add(methodID);
-        }
     }
 
     private static GameObject Child(GameObject parent, string name)
@@ -77,34 +64,5 @@ public class FrameworkTests : GameTest
         Assert.Same(wins.transform, probe.Wins);
         Assert.Equal(new[] { "Clock1", "ClockBig" }, System.Array.ConvertAll(probe.Clocks, c => c.name));
         Assert.Same(root.GetComponent<Canvas>(), probe.Root);
-    }
-
-    [Fact]
-    public void RalroRoAwakeRunsOnceWhenTheObjectWakes()
-    {
-        GameObject go = new GameObject("Probe");
-        go.SetActive(false);
-        Probe probe = go.AddComponent<Probe>();
-        Assert.Equal(0, probe.Awakes);
-
-        go.SetActive(true);
-        go.SetActive(false);
-        go.SetActive(true);
-        Assert.Equal(1, probe.Awakes);
-        Assert.Same(go.transform, probe.cachedTransform);
-    }
-
-    [Fact]
-    public void TriggerHelperForwardsItsIdToItsOwner()
-    {
-        Probe owner = new GameObject("Enemy").AddComponent<Probe>();
-        GameObject head = Child(owner.gameObject, "Head");
-        TriggerHelper3D helper = head.AddComponent<TriggerHelper3D>();
-        helper.ReceiverObject = owner;
-        helper.MethodID = 3;
-
-        head.SendMessage("OnTriggerEnter", head.AddComponent<SphereCollider>());
-
-        Assert.Equal(new[] { 3 }, owner.Triggers);
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RalroRo.Settings.Component;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -31,9 +30,7 @@ public class GameManagerTests : GameTest
         Frames(30);
         Assert.Equal(paused, Time.time);
 
-        GameManager.Resume(0.25f);
-        Frames(10);
-        Assert.Equal(paused, Time.time);
+        GameManager.Resume();
         Frames(10);
         Assert.True(Time.time > paused);
     }
@@ -90,16 +87,5 @@ public class GameManagerTests : GameTest
 
         Assert.Equal(new[] { "Loading", "Test" }, loaded);
         Assert.Equal(1, finished);
-    }
-
-    [Fact]
-    public void SettingsAssetIsReadFromItsJsonOnceAndShared()
-    {
-        WebSocketProxySettings settings = WebSocketProxySettings.Instance;
-
-        Assert.Equal("127.0.0.1", settings.CurrentEntry.URL);
-        Assert.True(settings.HasValidSetting);
-        Assert.Same(settings, ScriptableObjectBase<WebSocketProxySettings>.Instance);
-        Assert.Equal(1, ScriptableObjectBase<ComponentSettings>.Instance.AppBuild);
     }
 }

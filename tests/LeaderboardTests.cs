@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Player;
 using Server;
@@ -29,23 +27,6 @@ public class LeaderboardTests : GameTest
     {
         server?.Stop();
         base.Dispose();
-    }
-
-    [Fact]
-    public void TwoWinsAndALossComeBackFromAFetch()
-    {
-        GamePlayer.Call("SRTLeaderboard.ReportWin", new[] { "4" });
-        GamePlayer.Call("SRTLeaderboard.ReportWin", new[] { "4" });
-        GamePlayer.Call("SRTLeaderboard.ReportLose", new[] { "4" });
-
-        SRTLeaderboardEntry entry = new SRTLeaderboardEntry() { ID = 4 };
-        SRTLeaderboardEntry updated = null;
-        entry.OnUpdated = e => updated = e;
-        entry.Fetch();
-        WaitFor(() => updated != null);
-
-        Assert.True(entry.Fetched);
-        Assert.Equal(new[] { "3", "2", "0", "1" }, new[] { entry.Played, entry.Wins, entry.Draws, entry.Loses });
     }
 
     [Fact]

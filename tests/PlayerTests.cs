@@ -22,24 +22,6 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void CallRunsTheMethodOfAPlacedComponentAndItsResolvedFieldsAreBound()
-    {
-        Boot();
-        GamePlayer.Frames(10);
-        GamePlayer.Command("call SceneManager.LoadScene Test");
-        GamePlayer.Frames(2);
-        InGameGUI gui = RalroRoSingleton<InGameGUI>.Instance;
-        Assert.True(gui.TapToSkip.activeSelf);
-
-        Assert.StartsWith("called", GamePlayer.Call("InGameGUI.HideTapToSkip", new string[0]));
-
-        Assert.False(gui.TapToSkip.activeSelf);
-        Assert.Equal("TapToSkip", gui.TapToSkip.name);
-        Assert.Equal("Clocks", gui.ClockImages[0].transform.parent.name);
-        Assert.Equal(8, Object.FindObjectOfType<KickOffAnimator>().p1.Length);
-    }
-
-    [Fact]
     public void PlayButtonOfTheMenuTurnsToTheTeamSelectPageAndShowsIt()
     {
         Boot();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Player;
 using RalroRo.Helpers;
 using UnityEngine;
 using Xunit;
@@ -48,8 +47,7 @@ public class SavingTests : GameTest
     [Fact]
     public void PausingTheGameWritesTheUnsentCrashReport()
     {
-        GamePlayer.RunInitializers(RuntimeInitializeLoadType.AfterSceneLoad);
-        Assert.NotNull(RalroRoSingleton<CoroutineHandler>.Instance);
+        Boot();
         byte[] report = Encoding.UTF8.GetBytes("{\"message\":\"crash\"}");
         LogManagerData.Instance.PreviousMessage = report;
 

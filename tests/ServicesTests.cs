@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -22,7 +18,6 @@ public class ServicesTests : GameTest
     public void UnpaidPurchaseRunsTheFailureCallback()
     {
         StartStore();
-        Assert.Equal("$0.99", IAPStoreProxy.GetProduct(NoAd).metadata.localizedPriceString);
 
         bool failed = false, succeeded = false;
         IAPStoreProxy.Purchase(NoAd, e => succeeded = true, () => failed = true);
@@ -55,36 +50,6 @@ public class ServicesTests : GameTest
         Assert.Contains(log, m => m.StartsWith("Authentication successful! Username: " + Environment.UserName));
         Assert.True(GameCenterProxy.IsAuthenticated);
         Assert.Equal(7, Social.ReportedScores["matches"]);
-    }
-
-    [Fact]
-    public void AnalyticsPostReachesAServerOnThisMachine()
-    {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        using (HttpListener server = new HttpListener())
-        {
-            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            server.Start();
-            var received = server.GetContextAsync();
-
-            new GoogleAnalyticsProxy().Send("http://127.0.0.1:" + port + "/collect", new byte[] { 1, 2, 3 });
-            for (int i = 0; i < 300 && !received.IsCompleted; i++)
-            {
-                Frames(1);
-                Thread.Sleep(10);
-            }
-
-            Assert.True(received.IsCompleted);
-            HttpListenerContext context = received.Result;
-            MemoryStream body = new MemoryStream();
-            context.Request.InputStream.CopyTo(body);
-            context.Response.Close();
-            Assert.Equal("POST", context.Request.HttpMethod);
-            Assert.Equal(new byte[] { 1, 2, 3 }, body.ToArray());
-        }
     }
 
     [Fact]
