@@ -12,7 +12,7 @@ public static class StringExtension
     /// several threads at once.
     /// </summary>
     static StringBuilder s_formatBuilder;
-    const string base64 = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwx yz0123456789+/=";
+    const string base64 = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/=";
     static StringBuilder formatBuilder {
         get {
             if (s_formatBuilder == null) {
@@ -134,7 +134,7 @@ public static class StringExtension
 
         foreach (string word in words)
         {
-            if (currentLength + 1 + word.Length > lineLength)
+            if (currentLength != 0 && currentLength + 1 + word.Length > lineLength)
             {
                 output.AppendLine().Append(word);
                 currentLength = word.Length;
@@ -180,7 +180,7 @@ public static class StringExtension
     {
         bool found = false;
         int l = lines.Count - 1;
-        while (l > 1 && !found)
+        while (l >= 0 && !found)
         {
             if (lines[l].Contains(searchedElement))
             {
@@ -224,7 +224,7 @@ public static class StringExtension
                 foundStart = true;
                 s = l;
             }
-            else if (lines[l].Contains(end))
+            else if (foundStart && lines[l].Contains(end))
             {
                 foundEnd = true;
                 e = l;
@@ -348,7 +348,7 @@ public static class StringExtension
         sb.Append(columnCaption[0]);
         int idx = 1;
 
-        for (idx = 1; idx < columnCaption.Length - 1; idx++)
+        for (idx = 1; idx < columnCaption.Length; idx++)
         {
             if (Char.IsUpper(columnCaption[idx]) && !Char.IsUpper(columnCaption[idx - 1]))
             {
@@ -356,9 +356,6 @@ public static class StringExtension
             }
             sb.Append(columnCaption[idx]);
         }
-        // After the loop idx is the last index, so the last character is appended without the
-        // check: "aB" stays "aB".
-        sb.Append(columnCaption[idx]);
 
         return sb.ToString();
 
@@ -415,8 +412,8 @@ public static class StringExtension
     /// </summary>
     public static string Between(this string s, string leftDelimiter, string rightDelimiter) {
         int pos1 = s.IndexOf(leftDelimiter) + leftDelimiter.Length;
-        int pos2 = s.IndexOf(rightDelimiter);
-        return s.Substring(pos1, pos2 - pos1);
+        int pos2 = pos1 < leftDelimiter.Length ? -1 : s.IndexOf(rightDelimiter, pos1);
+        return pos2 < 0 ? string.Empty : s.Substring(pos1, pos2 - pos1);
     }
 
     /// <summary>
