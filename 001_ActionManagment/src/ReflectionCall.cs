@@ -69,12 +69,13 @@ public class ReflectionCall
     public void Invoke()
     {        
         MethodInfo methodInfo;
-        // The method cache is keyed by TargetMethodName alone, so calls sharing that name reuse
-        // whichever method was resolved first. If no method matches, null is cached.
-        if ( !ReflectionExtension.MethodCache.TryGetValue(TargetMethodName, out methodInfo) )
+        // The method cache is keyed by type, method and parameter types. If no method matches,
+        // null is cached.
+        string key = TargetType + "." + TargetMethod + "(" + string.Join(",", Parameters.SelectArray(p => p.InternalTypeName)) + ")";
+        if ( !ReflectionExtension.MethodCache.TryGetValue(key, out methodInfo) )
         {
             methodInfo = ReflectionExtension.GetCachedType(TargetType).GetMethod(TargetMethod, Parameters.SelectArray(p => ReflectionExtension.GetCachedType(p.InternalTypeName)));
-            ReflectionExtension.MethodCache.Add(TargetMethodName, methodInfo);
+            ReflectionExtension.MethodCache.Add(key, methodInfo);
         }
 
         // IsGameObject selects the component on TargetGameObject. Otherwise TargetObject is the

@@ -26,8 +26,8 @@ namespace RalroRo.Extensions
         /// </summary>
         public static Dictionary<string, Type> TypeCache = new Dictionary<string, Type>();
         /// <summary>
-        /// Keys hold no type. Under the one-name overload, the first type looked up under a name
-        /// answers for every later type with a method of that name.
+        /// The one-name overload keys by type and name; the keyed overload and ReflectionCall by
+        /// the keys they build.
         /// </summary>
         public static Dictionary<string, MethodInfo> MethodCache = new Dictionary<string, MethodInfo>();
         public static Dictionary<string, MethodInfo[]> MethodsCache = new Dictionary<string, MethodInfo[]>();
@@ -36,7 +36,8 @@ namespace RalroRo.Extensions
         public static Assembly GetCachedAssembly(string key) {
             Assembly cachedAss;
             if (!AssemblyCache.TryGetValue(key, out cachedAss)) {
-                
+                cachedAss = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == key);
+                AssemblyCache.Add(key, cachedAss);
             }
             return cachedAss;
         }
@@ -65,14 +66,14 @@ namespace RalroRo.Extensions
 
         /// <summary>
         /// Pass visibility (Public/NonPublic) and Instance/Static flags explicitly. With no flags
-        /// set, reflection matches nothing, and that null is cached under the name.
+        /// set, reflection matches nothing, and that null is cached under the type and name.
         /// </summary>
         public static MethodInfo GetCachedMethod(this Type type, string methodName, BindingFlags flags = BindingFlags.Default) {
             MethodInfo foundMethod;
-            if (!MethodCache.TryGetValue(methodName, out foundMethod))
+            if (!MethodCache.TryGetValue(type.FullName + "." + methodName, out foundMethod))
             {
                 foundMethod = type.GetMethod(methodName, flags);
-                MethodCache.Add(methodName, foundMethod);
+                MethodCache.Add(type.FullName + "." + methodName, foundMethod);
             }
             return foundMethod;
         }
@@ -92,14 +93,14 @@ namespace RalroRo.Extensions
         }
 
         /// <summary>
-        /// Keyed by field name only, the same way as the name-only method lookup.
+        /// Keyed by type and field name, the same way as the name-only method lookup.
         /// </summary>
         public static FieldInfo GetCachedField(this Type type, string fieldName, BindingFlags flags = BindingFlags.Default) {
             FieldInfo foundField;
-            if (!FieldCache.TryGetValue(fieldName, out foundField))
+            if (!FieldCache.TryGetValue(type.FullName + "." + fieldName, out foundField))
             {
                 foundField = type.GetField(fieldName, flags);
-                FieldCache.Add(fieldName, foundField);
+                FieldCache.Add(type.FullName + "." + fieldName, foundField);
             }
             return foundField;
         }
@@ -139,7 +140,7 @@ namespace RalroRo.Extensions
                 ParameterInfo[] parameters = method.GetParameters();
                 for (int p = 0, pLen = parameters.Length; p < pLen; p++)
                 {
-                    sb.AppendLine(p + " " + parameters[p].GetType() + " " + parameters[p].Name);
+                    sb.AppendLine(p + " " + parameters[p].ParameterType + " " + parameters[p].Name);
                 }
             }
             return sb.ToString();
@@ -326,7 +327,7 @@ namespace RalroRo.Extensions
 
         public static List<FieldInfo> GetAllFieldsByAttribute(this Type t, Type attributeType)
         {
-            List<FieldInfo> list = new List<FieldInfo>();
+            List<FieldInfo> list = t.GetFields().Where(f => f.IsDefined(attributeType, true)).ToList();
             return list;
         }
 
@@ -366,7 +367,7 @@ namespace RalroRo.Extensions
             sb.AppendLine("Fields:").AppendLine("---------");
             foreach (FieldInfo f in fields)
             {
-                sb.AppendLine(f.Name + ": " + f.GetValue(type));
+                sb.AppendLine(f.Name + ": " + (f.IsStatic ? f.GetValue(null) : f.FieldType));
             }
             sb.AppendLine().AppendLine("Properies:").AppendLine("---------");
             PropertyInfo[] properties = type.GetProperties(flags);
@@ -375,7 +376,7 @@ namespace RalroRo.Extensions
                 // Don't try to read properties with parameters
                 if (p.GetIndexParameters().Length == 0)
                 {
-                    sb.AppendLine(p.Name + ": " + p.GetValue(type, null));
+                    sb.AppendLine(p.Name + ": " + (p.GetGetMethod(true).IsStatic ? p.GetValue(null, null) : p.PropertyType));
                 }
             }
             Debug.Log(sb.ToString());
