@@ -11,8 +11,8 @@ public static class Rigidbody2DExtension
     {
         var dir = (targetPosition - explosionPosition);
         // Linear falloff: with radius 4 and distance 1 the factor is 0.75. Beyond the radius it
-        // turns negative.
-        float wearoff = 1 - dir.magnitude / explosionRadius;
+        // is 0.
+        float wearoff = Mathf.Max(0f, 1 - dir.magnitude / explosionRadius);
         body.AddForce((dir.normalized * explosionForce * wearoff));
     }
 }

@@ -68,12 +68,12 @@ namespace RalroRo.Extensions {
             float totalTime = 0;
             ampx *= trans.lossyScale.x;
             ampy *= trans.lossyScale.y;
-            Vector2 starPos = trans.position;
+            Vector3 starPos = trans.position;
             while (totalTime < time)
             {
                 float lerpTime = 0;
                 float startTime = Time.realtimeSinceStartup;
-                Vector2 endPos = starPos + new Vector2(UnityEngine.Random.Range(-ampx, ampx), UnityEngine.Random.Range(-ampy, ampy)) * (time - totalTime);
+                Vector3 endPos = starPos + (Vector3)new Vector2(UnityEngine.Random.Range(-ampx, ampx), UnityEngine.Random.Range(-ampy, ampy)) * (time - totalTime);
                 float duration = Vector2.Distance(starPos, endPos) * ampDuration;
                 while (lerpTime < 1)
                 {
