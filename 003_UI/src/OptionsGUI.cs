@@ -62,9 +62,6 @@ public class OptionsGUI : MonoBehaviour {
                 StartCoroutine(PopUpAsk());
             }
             else if (music_on.HitTest(Input.mousePosition)) {
-                // This looks up the "Menumusic" tag, not the "Music" object found in Start; if no
-                // object carries that tag, the lookup returns null and the next use throws.
-                var Music = GameObject.FindGameObjectWithTag("Menumusic");
                 StorageManager.Data<Settings>().Music = !StorageManager.Data<Settings>().Music;
                 Music.GetComponent<AudioSource>().enabled = StorageManager.Data<Settings>().Music;
                 GetComponent<AudioSource>().PlayOneShot(button_snd, AudioListener.volume);

@@ -62,6 +62,7 @@ public class PurchaseManager : RalroRoSingleton<PurchaseManager>
             }
             else
             {
+                buyWithCash = false;
                 GameManager.Pause();
             }
         }

@@ -19,11 +19,9 @@ public class Spawner : MonoBehaviour
     private static bool isWhiteZone;
     public BaseFieldObject[] Coin_list;
     private float CurrentFrequency, CoinFrequency;
-    private BaseFieldObject[] Enemies;
     public GameObject EnemyBall;
     public BaseFieldObject[] Enemy_list;
     public BaseFieldObject[] Pick_list;
-    private BaseFieldObject[] Picks;
     private readonly SpawnLine s1 = new SpawnLine(new Vector3(-75f, 0.01f, -1.4f));
     private readonly SpawnLine s2 = new SpawnLine(new Vector3(-75f, 0.01f, 0f));
     private readonly SpawnLine s3 = new SpawnLine(new Vector3(-75f, 0.01f, 1.4f));
@@ -212,8 +210,8 @@ public class Spawner : MonoBehaviour
 
     void SpawnOneEnemy()
     {
-        // The index is 0 to 9, so Enemies needs at least 10 entries.
-        LoadObject(Enemies[Random.Range(0, 10)], RandomPosition());
+        // The index is 0 to 9, so Enemy_list needs at least 10 entries.
+        LoadObject(Enemy_list[Random.Range(0, 10)], RandomPosition());
     }
 
     void SpawnOneRedGate()
@@ -240,14 +238,14 @@ public class Spawner : MonoBehaviour
             return;
         foreach (var line in lines)
         {
-            LoadObject(Enemies[Random.Range(0, 10)], line, Random.Range(-5, 5));
+            LoadObject(Enemy_list[Random.Range(0, 10)], line, Random.Range(-5, 5));
         }
     }
 
     void SpawnPickup()
     {
-        // The index is 0 to 99, or 0 to 109 with yellowFlag, so Picks needs that many entries.
-        LoadObject(Picks[Random.Range(0, Level.yellowFlag ? 110 : 100)], RandomPosition());
+        // The index is 0 to 99, or 0 to 109 with yellowFlag, so Pick_list needs that many entries.
+        LoadObject(Pick_list[Random.Range(0, Level.yellowFlag ? 110 : 100)], RandomPosition());
     }
 
     void SpawnCoin()
