@@ -238,7 +238,8 @@ namespace Player
             Engine.Broadcast("OnApplicationQuit");
         }
 
-        /// <summary>The hierarchy with active flags, every Text, every image's uvRect and whether each sound plays.</summary>
+        /// <summary>The hierarchy with active flags, every Text, every image's uvRect and whether each sound plays; then what the
+        /// legacy GUI drew in the last frame.</summary>
         public static string Show(string name)
         {
             StringBuilder sb = new StringBuilder();
@@ -255,6 +256,13 @@ namespace Player
             foreach (GameObject root in roots)
             {
                 Show(root, 0, sb);
+            }
+            if (name == null)
+            {
+                foreach ((Rect _, Texture image, Color color, int depth) in GUI.Drawn)
+                {
+                    sb.AppendFormat(CultureInfo.InvariantCulture, "GUI drew {0} at depth {1}, alpha {2:0.###}", image?.name, depth, color.a).AppendLine();
+                }
             }
             return sb.ToString();
         }

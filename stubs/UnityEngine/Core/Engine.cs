@@ -486,6 +486,8 @@ namespace UnityEngine
             Invokes.Run();
             Coroutines.Run(YieldPoint.Update);
             Invoke(behaviours, "LateUpdate");
+            GUI.Drawn.Clear();
+            Invoke(behaviours, "OnGUI");
             Coroutines.Run(YieldPoint.EndOfFrame);
             foreach (Object obj in s_DestroyQueue.ToArray())
             {
