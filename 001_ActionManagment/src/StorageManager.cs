@@ -31,6 +31,11 @@ public static class StorageManager
 
 	static Action<bool> SaveOnPauseAction;
 
+	/// <summary>
+	/// The game server's method that stores a saved object.
+	/// </summary>
+	public const byte MethodSave = 4;
+
 	[RuntimeInitializeOnLoadMethod]
 	static void Init()
 	{
@@ -299,8 +304,13 @@ public static class StorageManager
 	}
 
 
+	/// <summary>
+	/// Sends the type's name, the serializer's version and the serialized object to the game server,
+	/// which keeps the last copy of each type.
+	/// </summary>
 	public static void SaveToCloud(ISerializer serializer, object o, Type t)
 	{
-
+		byte[][] args = new byte[][] { WebSocketProxy.Encode(t.ToString()), new byte[] { serializer.VersionNumber }, serializer.SerializeObject(o) };
+		WebSocketProxy.Send(null, new byte[] { MethodSave }, args);
 	}
 }

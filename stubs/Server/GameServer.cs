@@ -20,6 +20,9 @@ namespace Server
         /// <summary>The team stats the leaderboard stores, shared by every connection.</summary>
         public readonly TeamStatsStore Leaderboard = new TeamStatsStore();
 
+        /// <summary>The last copy of each type of saved object.</summary>
+        public readonly SaveStore Saves = new SaveStore();
+
         /// <summary>The crash reports posted to the server.</summary>
         public readonly CrashReportStore CrashReports = new CrashReportStore();
 
@@ -109,7 +112,7 @@ namespace Server
             }
             try
             {
-                await new LeaderboardSession(socket, Leaderboard).Run();
+                await new LeaderboardSession(socket, Leaderboard, Saves).Run();
             }
             catch (Exception e) when (e is WebSocketException || e is ObjectDisposedException || e is OperationCanceledException)
             {

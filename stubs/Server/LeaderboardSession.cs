@@ -1,4 +1,4 @@
-// Stands in for the game server's leaderboard: one web-socket connection of the game. Reads the
+// Stands in for the game server's leaderboard and saved data: one web-socket connection of the game. Reads the
 // game's framing (WSMessage: a header frame whose first byte is the method, a one-byte count frame,
 // one frame an argument) and answers in it (a one-byte reply code, then the reply frames).
 using System;
@@ -20,6 +20,9 @@ namespace Server
         /// <summary>A team's stats: id (SRTLeaderboardEntry.Get).</summary>
         public const byte MethodGet = 3;
 
+        /// <summary>Keeps a saved object: type, serializer version, bytes (StorageManager.SaveToCloud).</summary>
+        public const byte MethodSave = 4;
+
         // Reply codes as WSMessage reads them.
         private const byte ReplyError = 1;
         private const byte ReplyOK = 2;
@@ -27,11 +30,13 @@ namespace Server
 
         private readonly WebSocket socket;
         private readonly TeamStatsStore store;
+        private readonly SaveStore saves;
 
-        public LeaderboardSession(WebSocket socket, TeamStatsStore store)
+        public LeaderboardSession(WebSocket socket, TeamStatsStore store, SaveStore saves)
         {
             this.socket = socket;
             this.store = store;
+            this.saves = saves;
         }
 
         /// <summary>Reads messages until the game closes the connection.</summary>
@@ -39,7 +44,7 @@ namespace Server
         {
             byte[] header = null;
             int count = -1;
-            List<string> args = new List<string>();
+            List<byte[]> args = new List<byte[]>();
             byte[] frame;
             while ((frame = await Receive()) != null)
             {
@@ -53,7 +58,7 @@ namespace Server
                 }
                 else
                 {
-                    args.Add(Encoding.UTF8.GetString(frame));
+                    args.Add(frame);
                 }
 
                 if (count >= 0 && args.Count == count)
@@ -86,8 +91,9 @@ namespace Server
             return data.ToArray();
         }
 
-        private async Task Answer(byte method, string[] values)
+        private async Task Answer(byte method, byte[][] args)
         {
+            string[] values = Array.ConvertAll(args, Encoding.UTF8.GetString);
             try
             {
                 switch (method)
@@ -110,6 +116,11 @@ namespace Server
                         {
                             await Send(value.ToString(CultureInfo.InvariantCulture));
                         }
+                        break;
+                    case MethodSave:
+                        saves.Keep(values[0], args[1][0], args[2]);
+                        Console.WriteLine("save " + values[0] + ": " + args[2].Length + " bytes");
+                        await Send(ReplyOK);
                         break;
                     default:
                         await SendError("unknown method " + method);
