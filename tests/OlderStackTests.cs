@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using System.Linq;
+using Player;
+using Server;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 18: the older runner's scenes ("main", "Menu2") in the player, its purchase dialog, the
+/// legacy GUI's fade and the save that goes to the game server.
+/// </summary>
+public class OlderStackTests : GameTest
+{
+    private readonly List<string> exceptions = new List<string>();
+
+    private void Load(string scene)
+    {
+        Boot();
+        Application.logMessageReceived += (message, stack, type) =>
+        {
+            if (type == LogType.Exception)
+            {
+                exceptions.Add(message);
+            }
+        };
+        GamePlayer.Command("call SceneManager.LoadScene " + scene);
+        Frames(2);
+    }
+
+    [Fact]
+    public void TheRunnerSpawnsEnemiesAndCoinsFromItsLists()
+    {
+        Load("main");
+        GamePlayer.Command("call Level.Reset");
+        GamePlayer.Command("call Level.StartGame");
+        Frames(300);
+
+        string[] spawned = Object.FindObjectsOfType<BaseFieldObject>().Select(o => o.name).ToArray();
+        Assert.Contains(spawned, n => n.StartsWith("Enemy_list") && n.EndsWith("(Clone)"));
+        Assert.Contains(spawned, n => n.StartsWith("Coin_list") && n.EndsWith("(Clone)"));
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void TheOptionsMusicButtonTurnsTheMusicAndItsIconOnAndOff()
+    {
+        Load("Menu2");
+        AudioSource music = GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>();
+        GameObject icon = Object.FindObjectOfType<OptionsGUI>().music_on.gameObject;
+
+        GamePlayer.Tap(540f, 1500f);
+        Assert.True(music.isPlaying && icon.activeSelf);
+
+        GamePlayer.Tap(540f, 1500f);
+        Assert.False(music.isPlaying || icon.activeSelf);
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void OkAfterBuyCoinResumesTheGame()
+    {
+        Load("main");
+        GamePlayer.Command("call PurchaseManager.Init");
+        GamePlayer.Command("call PurchaseManager.BuyCoin");
+        Assert.Equal(0f, Time.timeScale);
+
+        GamePlayer.Command("message PurchaseManager OnButtonOK OK");
+
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void TheMenuFadeEndsAtZero()
+    {
+        Load("Menu2");
+        Frames(120);
+        Assert.InRange(GUI.Drawn.Single().Color.a, 0.75f, 0.85f);
+
+        Frames(540);
+        Assert.Equal(0f, GUI.Drawn.Single().Color.a);
+    }
+
+    [Fact]
+    public void ASaveOfASyncableObjectReachesTheServer()
+    {
+        int port = FreePort();
+        WebSocketProxySettings.Instance.CurrentEntry.Port = port.ToString();
+        GameServer server = new GameServer(port);
+        server.Start();
+        try
+        {
+            StorageManager.Data<Settings>().Music = true;
+            GamePlayer.Call("StorageManager.SaveAll", new string[0]);
+
+            WaitFor(() => server.Saves.Get("Settings").Data != null);
+            (byte version, byte[] data) = server.Saves.Get("Settings");
+            Assert.Equal(JsonSerializer.Version, version);
+            Assert.True(((Settings)JsonSerializer.Instance.DeserializeObject(typeof(Settings), data)).Music);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+}
