@@ -33,6 +33,8 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("PLAYER_DATA", data);
         StorageManager.ClearAll();
         GameManager.BetweenSceneLoad(false);
+        // A new start of the game: its first menu stays on the home page (MainMenuGUI.cs:17-22).
+        MainMenuGUI.First = true;
         GamePlayer.RunInitializers(RuntimeInitializeLoadType.BeforeSceneLoad);
     }
 

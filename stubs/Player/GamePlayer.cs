@@ -238,7 +238,7 @@ namespace Player
             Engine.Broadcast("OnApplicationQuit");
         }
 
-        /// <summary>The hierarchy with active flags, every Text, every image's uvRect and whether each sound plays.</summary>
+        /// <summary>The hierarchy with active flags, every Text, every image's uvRect, whether each toggle is on and whether each sound plays.</summary>
         public static string Show(string name)
         {
             StringBuilder sb = new StringBuilder();
@@ -278,6 +278,11 @@ namespace Player
             {
                 Rect r = raw != null ? raw.uvRect : runtime.uvRect;
                 sb.AppendFormat(CultureInfo.InvariantCulture, " uv({0:0.###},{1:0.###},{2:0.###},{3:0.###})", r.x, r.y, r.width, r.height);
+            }
+            Toggle toggle = go.GetComponent<Toggle>();
+            if (toggle != null)
+            {
+                sb.Append(toggle.isOn ? " on" : " off");
             }
             AudioSource audio = go.GetComponent<AudioSource>();
             if (audio != null)
