@@ -234,12 +234,13 @@ public class TeamSelectPanelGUI : MonoBehaviour, IPanelBecameVisible
     }
 
     /// <summary>
-    /// Sets the result text from the phase, then plays out the remaining matches.
+    /// Sets the result text from the round the player's team reached, then plays out the remaining matches.
     /// </summary>
     public void FinishedTournament(Tournament tournament)
     {
-        // Phase 3 or below means the group stage; 100 marks the final.
-        if (tournament.Phase <= 3)
+        // A player's team missing from the round of 16 went out in the group stage (read from the teams, since a
+        // Refresh before has already played the tournament to its end); 100 marks the final.
+        if (!System.Array.Exists(tournament.KnockoutHierarchy16, k => tournament.Teams[k.TeamA].ID == tournament.PlayerTeamIndex || tournament.Teams[k.TeamB].ID == tournament.PlayerTeamIndex))
         {
             FinishedText.text = "You could not qualify for the knock-out stage.";
         }
