@@ -5,25 +5,35 @@ public class GroupStageGUI : MonoBehaviour, IPanelBecameVisible
 {
     public ToggleGroup ToggleGroup;
     public Toggle ABToggle;
+    public Toggle CDToggle;
+    public Toggle EFToggle;
     public GroupStagePanelGUI TopGroup;
     public GroupStagePanelGUI BottomGroup;
 
     /// <summary>
-    /// Resets the toggles to AB, then shows the pair of groups that holds the player's team,
-    /// checking EF first, then CD, and falling back to AB.
+    /// Shows the pair of groups that holds the player's team with its toggle on, checking EF
+    /// first, then CD, and falling back to AB.
     /// </summary>
     public void PanelBecameVisible()
     {
         ToggleGroup.SetAllTogglesOff();
-        ABToggle.isOn = true;
         var tournament = GetTournament();
 
         if (TopGroup.HasMyTeam(4, tournament) || TopGroup.HasMyTeam(5, tournament))
+        {
+            EFToggle.isOn = true;
             Fill(4, 5);
+        }
         else if (TopGroup.HasMyTeam(2, tournament) || TopGroup.HasMyTeam(3, tournament))
+        {
+            CDToggle.isOn = true;
             Fill(2, 3);
+        }
         else
+        {
+            ABToggle.isOn = true;
             Fill(0, 1);
+        }
     }
 
     Tournament GetTournament()
