@@ -121,7 +121,7 @@ public class Item
 
 			break;
 		case PriceType.VideoAD:
-			if (!StrikerAds.ShowVideoIfReady (500, onSuccess)) {
+			if (!StrikerAds.ShowVideoIfReady (RewardInt, onSuccess)) {
 				onFailed.Invoke ();
 			}
 
