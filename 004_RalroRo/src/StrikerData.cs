@@ -149,6 +149,7 @@ public class StrikerData : IOnCreateNew, IOnInvalidate
 
         Coins = 1000;
         SoundEnabled = true;
+        MusicEnabled = true;
     }
 
     /// <summary>
