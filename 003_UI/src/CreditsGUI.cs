@@ -46,7 +46,7 @@ public class CreditsGUI : RalroRoSingleton<CreditsGUI>
     {
         if (!visible)
             return;
-        BlurEffect.FadeOut(1f);
+        BlurEffect.FadeOut(0.5f);
         runner = ActionTweenRunner.Get();
         ActionTween.Start(this,ref runner, p => CGroup.alpha = p, -0.5f,()=>
         {
