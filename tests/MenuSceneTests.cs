@@ -1,0 +1,111 @@
+using System.Linq;
+using Player;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 16: the menu scene's mode buttons, shop rows and group toggles as the scene table places them, and the
+/// menu's end-of-tournament text, video reward and music for a new player.
+/// </summary>
+public class MenuSceneTests : GameTest
+{
+    /// <summary>The whole game to its menu.</summary>
+    private static void Menu()
+    {
+        Boot();
+        Frames(20);
+    }
+
+    /// <summary>Taps the menu's button for the mode, where the scene placed it.</summary>
+    private static void TapMode(PlayModes mode)
+    {
+        Vector3 at = Object.FindObjectsOfType<MainMenuButtonsGUI>().Single(b => b.Mode == mode).transform.position;
+        GamePlayer.Tap(at.x, at.y);
+        Frames(30);
+    }
+
+    /// <summary>The tournament's play page after the Tournament mode button, shown once more as on a later visit.</summary>
+    private static string EndText(Tournament tournament)
+    {
+        StrikerData.Instance.Tournament = tournament;
+        TapMode(PlayModes.Tournament);
+        GamePlayer.Command("call TeamSelectPanelGUI.Refresh");
+        return Object.FindObjectOfType<TeamSelectPanelGUI>().FinishedText.text;
+    }
+
+    [Fact]
+    public void ModeButtonsPickTheModeAndTurnToThePlayPage()
+    {
+        Menu();
+        UnityEngine.UI.StrikerScrollRect scroller = Object.FindObjectOfType<UnityEngine.UI.StrikerScrollRect>();
+
+        TapMode(PlayModes.Friendly);
+        Assert.Equal(PlayModes.Friendly, MainMenuScrollableGUI.CurrentMode);
+        Assert.Equal((1, 1), (scroller.SelectedQuickMenu, scroller.SelectedIndex));
+        Assert.Equal("Friendly Match", Object.FindObjectOfType<TeamSelectPanelGUI>().TitleText.text);
+
+        GamePlayer.Command("call MainMenuScrollableGUI.OnHomeButton");
+        Frames(30);
+        TapMode(PlayModes.QuickTournament);
+        Assert.Equal(PlayModes.QuickTournament, MainMenuScrollableGUI.CurrentMode);
+        Assert.Equal("Select your team", Object.FindObjectOfType<TeamSelectPanelGUI>().TitleText.text);
+    }
+
+    [Fact]
+    public void EndTextNamesTheStageThePlayersTeamWentOutIn()
+    {
+        Menu();
+        Tournament groupExit = Tournament.CreateNew(3, true);
+        for (int round = 0; round < 3; round++)
+        {
+            groupExit.ReportScore(0, 9);
+        }
+        Assert.Equal("You could not qualify for the knock-out stage.", EndText(groupExit));
+
+        Tournament knockOutExit = Tournament.CreateNew(3, true);
+        knockOutExit.SimulateToKnockout();
+        knockOutExit.ReportScore(0, 9);
+        Assert.Equal("Your team was defeated in the knock-out stage.", EndText(knockOutExit));
+    }
+
+    [Fact]
+    public void GroupPageOfAGroupETeamHasTheEFToggleOn()
+    {
+        Menu();
+        StrikerData.Instance.Tournament = Tournament.CreateNew(3, true);
+        TapMode(PlayModes.Tournament);
+
+        GamePlayer.Command("call MainMenuScrollableGUI.OnQuickButton 0");
+        Frames(30);
+
+        GroupStageGUI page = Object.FindObjectOfType<GroupStageGUI>();
+        Assert.Equal((false, false, true), (page.ABToggle.isOn, page.CDToggle.isOn, page.EFToggle.isOn));
+        Assert.Equal("GROUP E", page.TopGroup.Title.text);
+    }
+
+    [Fact]
+    public void VideoRowPaysTheRewardItShows()
+    {
+        Menu();
+        GamePlayer.Command("call MainMenuScrollableGUI.OnQuickButton 0");
+        Frames(30);
+        ShopItemGUI video = Object.FindObjectOfType<ShopGUI>().ShopItemGUIs[0];
+        int coins = StrikerData.Instance.Coins;
+
+        video.OnButton();
+        Frames(30);
+        GamePlayer.Command("call PopUpGUI.OnYesButton");
+
+        Assert.Equal(video.ContentText.text, "+ " + (StrikerData.Instance.Coins - coins));
+    }
+
+    [Fact]
+    public void NewPlayerHearsTheMenuMusic()
+    {
+        Menu();
+
+        AudioSource music = RalroRoSingleton<AudioManager>.Instance.transform.Find("MainMenuMusic").GetComponent<AudioSource>();
+        Assert.True(music.isPlaying);
+        Assert.False(music.mute);
+    }
+}
