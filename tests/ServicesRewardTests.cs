@@ -31,19 +31,20 @@ public class ServicesRewardTests : GameTest
     public void ConsumeCompletesAtTheValuePaysOnceReportsAndRollsUp()
     {
         GameCenterProxy.Login();
-        Achievements.Instance.AchievementList.Add(NewAchievement("win_3", AchievementCategoryType.Play_Win, 30));
+        // A category that the shipped achievements leave alone.
+        Achievements.Instance.AchievementList.Add(NewAchievement("lose_3", AchievementCategoryType.Play_Loose, 30));
         Achievements.Instance.AchievementList.Add(NewAchievement("play_3", AchievementCategoryType.Play, 5));
         int coins = StrikerData.Instance.Coins;
 
-        Achievements.Consume(AchievementCategoryType.Play_Win, 2);
-        Assert.False(Achievements.Contains("win_3"));
-        Achievements.Consume(AchievementCategoryType.Play_Win);
-        Achievements.Consume(AchievementCategoryType.Play_Win);
+        Achievements.Consume(AchievementCategoryType.Play_Loose, 2);
+        Assert.False(Achievements.Contains("lose_3"));
+        Achievements.Consume(AchievementCategoryType.Play_Loose);
+        Achievements.Consume(AchievementCategoryType.Play_Loose);
 
-        Assert.True(Achievements.Contains("win_3"));
+        Assert.True(Achievements.Contains("lose_3"));
         Assert.True(Achievements.Contains("play_3"));
         Assert.Equal(coins + 35, StrikerData.Instance.Coins);
-        Assert.Equal(100.0, Social.ReportedProgress["google_win_3"]);
+        Assert.Equal(100.0, Social.ReportedProgress["google_lose_3"]);
         Assert.Equal(100.0, Social.ReportedProgress["google_play_3"]);
     }
 

@@ -133,7 +133,7 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
         // The slide ends at z 0.6 by the ball and starts at z 2, so it always crosses in from the
         // same side whatever the ball's lane.
         endPosition = Ball.Instance.cachedTransform.position.SetZ(0.6f).AddX(slideAdditionalX);
-        startPosition = endPosition.SetZ(2).AddX(slideAdditionalX);
+        startPosition = endPosition.SetZ(2);
         cachedTransform.position = startPosition;
         cachedTransform.rotation = Quaternion.identity;
         Behaviour = Behaviours.Sliding;

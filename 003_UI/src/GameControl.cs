@@ -601,9 +601,8 @@ public class GameControl : BaseSingleton<GameControl> {
         yield return new WaitForSeconds(1);
         SetStartMeter();
         List<ActionEntry> actions = StrikerSettings.Instance.ActionEntries;
-        // Here only knockout matters; a knockout match that has run out of time always continues
-        // to the chooser.
-        if ( GameShouldBeOver && !IsKnockout )
+        // Once time is up the match ends here unless a level knockout match goes on to overtime.
+        if ( GameShouldBeOver && !NeedOverTime )
             Instance.GameOver();
         else if ( actions[3].HasEnoughCurrency || actions[4].HasEnoughCurrency )
             ActionSelectorGUI.Instance.InitializePanel(LanguageManager.Get("kick_or_time"), actions[3], actions[4], actions[5] );

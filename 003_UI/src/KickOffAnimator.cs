@@ -94,8 +94,10 @@ public class KickOffAnimator : BaseSingleton<KickOffAnimator>
 	{
 		RalroRoSingleton<InGameGUI>.Instance.ShowTapToSkip ();
         KickOffAnimation.CrossFade("Take 001");
-		// The cutscene ends when the clip stops or on the first tap or click, whichever comes
-		// first.
+		// The cutscene ends when the clip stops or on the first tap or click after it started,
+		// whichever comes first; the frame's wait keeps the tap that skipped one cutscene from
+		// skipping the next.
+		yield return null;
 		while(KickOffAnimation.isPlaying && !Input.GetMouseButtonDown(0))
 			yield return null;
 		RalroRoSingleton<InGameGUI>.Instance.HideTapToSkip ();
@@ -163,6 +165,7 @@ public class KickOffAnimator : BaseSingleton<KickOffAnimator>
 	{
 		RalroRoSingleton<InGameGUI>.Instance.ShowTapToSkip ();
         KickOffAnimation.CrossFade("win");
+		yield return null;
 		while(KickOffAnimation.isPlaying && !Input.GetMouseButtonDown(0))
 			yield return null;
 		RalroRoSingleton<InGameGUI>.Instance.HideTapToSkip ();

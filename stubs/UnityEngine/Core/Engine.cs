@@ -477,6 +477,7 @@ namespace UnityEngine
                 }
             }
             Invoke(behaviours, "FixedUpdate");
+            Physics.Step();
             Invoke(behaviours, "Update");
             foreach (KeyValuePair<float, Action> d in s_Delayed.Where(d => d.Key <= Time.time).ToArray())
             {

@@ -1,0 +1,113 @@
+using Player;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Issue 20: the match scene: the ball's lanes, the contacts and their rewards, the choosers, the achievements and the
+/// knock-out rule at time up.
+/// </summary>
+public class MatchTests : GameTest
+{
+    /// <summary>Boots to the menu, loads the match and runs the kick-off until the player attacks.</summary>
+    private static void StartMatch(bool knockout = false)
+    {
+        Boot();
+        Frames(10);
+        if (knockout)
+        {
+            StrikerData.Instance.QuickTournament = Tournament.CreateNew(StrikerData.Instance.PlayerTeamIndex, true);
+            StrikerData.Instance.QuickTournament.SimulateToKnockout();
+            MainMenuScrollableGUI.CurrentMode = PlayModes.QuickTournament;
+        }
+        GamePlayer.Command("call SceneManager.LoadScene Test");
+        Frames(140);
+        Assert.Same(AttackModeController.Instance, GameControl.CurrentController);
+    }
+
+    private static string Header => BaseGUI<ActionSelectorGUI>.Instance.HeaderText.text;
+
+    [Fact]
+    public void LaneSwipeMovesTheBallToTheNextLane()
+    {
+        StartMatch();
+
+        GamePlayer.Swipe(150f, 0f);
+        Frames(20);
+
+        Assert.Equal(2, Ball.Instance.ActiveLane);
+        Assert.InRange(Ball.Instance.transform.position.z, 1.4f - 0.11f, 1.4f + 0.11f);
+    }
+
+    [Fact]
+    public void CoinPickupAddsToTheScore()
+    {
+        StartMatch();
+        int points = GameControl.CurrentGameStat.Points;
+
+        Coin coin = Coin.Spawn(Ball.Instance.transform.position);
+        Frames(1);
+
+        Assert.Equal(points + StrikerSettings.Instance.CoinPickupReward, GameControl.CurrentGameStat.Points);
+        Assert.False(coin.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EnemyContactOpensTheChooserAndAPaidChoiceTakesItsPrice()
+    {
+        StartMatch();
+        int coins = StrikerData.Instance.Coins;
+
+        Enemy.Spawn(0, Ball.Instance.transform.position, 1);
+        Frames(1);
+
+        Assert.Equal("Dribble", Header);
+        Assert.Equal(0f, Time.timeScale);
+        GamePlayer.Command("call ActionSelectorGUI.OnMiddleButton");
+        Assert.Equal(coins - StrikerSettings.Instance.ActionEntries[1].Price.Amount, StrikerData.Instance.Coins);
+    }
+
+    [Fact]
+    public void SaveLeadsToTheGoalKickChooser()
+    {
+        StartMatch();
+        GameControl.LooseControl();
+
+        GameControl.OnShootDefended(true);
+        Frames(70);
+
+        Assert.Equal("Kick or time?", Header);
+        ActionSelectorGUI chooser = BaseGUI<ActionSelectorGUI>.Instance;
+        Assert.Equal(new[] { "50", "20", "ATTACK" }, new[] { chooser.LeftActionPrice.text, chooser.MiddleActionPrice.text, chooser.RightActionChance.text });
+        GamePlayer.Command("call ActionSelectorGUI.OnRightButton");
+        Assert.Same(AttackModeController.Instance, GameControl.CurrentController);
+    }
+
+    [Fact]
+    public void WinReportsItsAchievementWithItsCoins()
+    {
+        StartMatch();
+        GameCenterProxy.Login();
+        GameControl.CurrentGameStat.PlayerGoals = 1;
+        int coins = StrikerData.Instance.Coins + GameControl.CurrentGameStat.Points;
+
+        GameControl.Instance.GameOver();
+
+        Assert.Equal(100.0, Social.ReportedProgress["win"]);
+        Assert.Equal(coins + 100, StrikerData.Instance.Coins);
+    }
+
+    [Fact]
+    public void KnockoutMatchLedAtTimeUpEndsAtTheSaveWithoutTheChooser()
+    {
+        StartMatch(true);
+        GameControl.CurrentGameStat.PlayerGoals = 1;
+        GameControl.TimeLeft = -1f;
+
+        GameControl.OnShootDefended(true);
+        Frames(70);
+
+        Assert.True(GameControl.IsGameOver);
+        Assert.Equal(1f, Time.timeScale);
+    }
+}
