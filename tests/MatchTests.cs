@@ -103,6 +103,7 @@ public class MatchTests : GameTest
         StartMatch(true);
         GameControl.CurrentGameStat.PlayerGoals = 1;
         GameControl.TimeLeft = -1f;
+        Assert.Equal("Golden goal", RalroRoSingleton<InGameGUI>.Instance.OvertimeText.text);
 
         GameControl.OnShootDefended(true);
         Frames(70);
