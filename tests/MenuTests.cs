@@ -137,7 +137,7 @@ public class MenuTests : GameTest
 
         list.ScrollToCenter(0, 8);
         Assert.Equal(new[] { "row 7", "row 8", "row 9" }, pool.Container.Select(e => e.name).OrderBy(n => n));
-        Assert.Equal(3, list.content.childCount);
+        Assert.Equal(3, list.content.Cast<Transform>().Count());
     }
 
     [Fact]

@@ -65,21 +65,6 @@ namespace UnityEngine
             States.Add(new AnimationState(newName, clip) { wrapMode = clip.wrapMode != WrapMode.Default ? clip.wrapMode : wrapMode });
         }
 
-        public void RemoveClip(string clipName)
-        {
-            States.RemoveAll(s => s.name == clipName);
-        }
-
-        public AnimationClip GetClip(string name)
-        {
-            return Find(name)?.clip;
-        }
-
-        public int GetClipCount()
-        {
-            return States.Count;
-        }
-
         public bool Play()
         {
             return Play(PlayMode.StopSameLayer);
@@ -149,12 +134,6 @@ namespace UnityEngine
             return PlayQueued(animation, queue, mode);
         }
 
-        public bool IsPlaying(string name)
-        {
-            AnimationState state = Find(name);
-            return state != null && state.enabled;
-        }
-
         public void Stop()
         {
             Queue.Clear();
@@ -188,10 +167,6 @@ namespace UnityEngine
             {
                 state.time = 0f;
             }
-        }
-
-        public void Sample()
-        {
         }
 
         public IEnumerator GetEnumerator()

@@ -35,10 +35,8 @@ namespace UnityEngine
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static bool isEditor => false;
         public static bool isPlaying => true;
-        public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
         public static int targetFrameRate { get; set; } = 60;
         public static string version => "1.0";
-        public static bool runInBackground { get; set; }
 
         /// <summary>The folder of the saved data: $PLAYER_DATA, or ./PlayerData.</summary>
         public static string persistentDataPath
@@ -50,8 +48,6 @@ namespace UnityEngine
                 return path;
             }
         }
-
-        public static string dataPath => AppContext.BaseDirectory;
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
@@ -67,9 +63,6 @@ namespace UnityEngine
         {
             Console.WriteLine("[Application] Quit");
         }
-
-        public static int loadedLevel => SceneManagement.SceneManager.GetActiveScene().buildIndex;
-        public static string loadedLevelName => SceneManagement.SceneManager.GetActiveScene().name;
 
         public static void LoadLevel(string name) => SceneManagement.SceneManager.LoadScene(name);
         public static void LoadLevel(int index) => SceneManagement.SceneManager.LoadScene(index);

@@ -19,9 +19,6 @@ namespace UnityEngine
         internal static readonly CoroutineScheduler Coroutines = new CoroutineScheduler();
         internal static readonly InvokeScheduler Invokes = new InvokeScheduler();
 
-        /// <summary>Raised once a frame after Time advanced and before any Update (the player feeds input here).</summary>
-        public static event Action BeforeUpdate;
-
         internal static IEnumerable<GameObject> AllGameObjects => s_GameObjects.Where(g => !g.m_Destroyed).ToArray();
 
         /// <summary>Every live root object, for the player's `show`.</summary>
@@ -271,7 +268,6 @@ namespace UnityEngine
             s_Delayed.Clear();
             Coroutines.Clear();
             Invokes.Clear();
-            BeforeUpdate = null;
             Time.Reset();
             Input.Reset();
             SceneManagement.SceneManager.Reset();
@@ -465,7 +461,6 @@ namespace UnityEngine
         {
             Time.Advance(dt);
             SceneManagement.SceneManager.ProcessPending();
-            BeforeUpdate?.Invoke();
 
             List<Behaviour> behaviours = LiveBehaviours();
             foreach (Behaviour b in behaviours)

@@ -45,7 +45,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool activeSelf => m_ActiveSelf;
-        public bool isStatic { get; set; }
         public SceneManagement.Scene scene => new SceneManagement.Scene(m_Scene);
 
         public bool activeInHierarchy
@@ -280,20 +279,11 @@ namespace UnityEngine
             return Engine.AllGameObjects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return Engine.AllGameObjects.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
         }
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Engine.AllGameObjects.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
-        }
     }
 
     public enum SendMessageOptions

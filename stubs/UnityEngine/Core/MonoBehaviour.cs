@@ -61,24 +61,10 @@ namespace UnityEngine
             Engine.Invokes.Add(this, methodName, time, repeatRate);
         }
 
-        public void CancelInvoke()
-        {
-            Engine.Invokes.Cancel(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Engine.Invokes.Cancel(this, methodName);
-        }
-
         public bool IsInvoking(string methodName)
         {
             return Engine.Invokes.IsInvoking(this, methodName);
         }
 
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 }

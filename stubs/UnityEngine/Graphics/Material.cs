@@ -73,11 +73,6 @@ namespace UnityEngine
             m_Vectors[name] = value;
         }
 
-        public Vector4 GetVector(string name)
-        {
-            return m_Vectors.TryGetValue(name, out Vector4 value) ? value : Vector4.zero;
-        }
-
         public void SetColor(string name, Color value)
         {
             m_Colors[name] = value;

@@ -33,11 +33,6 @@ namespace UnityEngine
             s_GlobalVectors[name] = value;
         }
 
-        public static Vector4 GetGlobalVector(string name)
-        {
-            return s_GlobalVectors.TryGetValue(name, out Vector4 value) ? value : Vector4.zero;
-        }
-
         internal static void Reset()
         {
             s_GlobalVectors.Clear();

@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine: UnityEngine.SystemInfo, describing a plain Android phone with an OpenGL ES 3 GPU.
 using System;
-using System.Security.Cryptography;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -29,16 +27,6 @@ namespace UnityEngine
         public static int graphicsMemorySize => 512;
         public static bool graphicsMultiThreaded => false;
         public static int graphicsShaderLevel => 35;
-
-        /// <summary>Stable for this machine: a hash of its name.</summary>
-        public static string deviceUniqueIdentifier
-        {
-            get
-            {
-                byte[] hash = SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName));
-                return Convert.ToHexString(hash).ToLowerInvariant();
-            }
-        }
 
         /// <summary>An OpenGL ES 3 phone: the plain formats and ETC/ETC2, not the desktop (DXT) or iOS (PVRTC) ones.</summary>
         public static bool SupportsTextureFormat(TextureFormat format)

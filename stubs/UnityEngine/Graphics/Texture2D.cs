@@ -7,7 +7,6 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         private static Texture2D s_BlackTexture;
-        private static Texture2D s_WhiteTexture;
         private IntPtr m_NativeTexture;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true)
@@ -27,7 +26,6 @@ namespace UnityEngine
 
         /// <summary>A 4x4 black texture, made once.</summary>
         public static Texture2D blackTexture => s_BlackTexture != null ? s_BlackTexture : (s_BlackTexture = new Texture2D(4, 4) { name = "BlackTexture" });
-        public static Texture2D whiteTexture => s_WhiteTexture != null ? s_WhiteTexture : (s_WhiteTexture = new Texture2D(4, 4) { name = "WhiteTexture" });
 
         /// <summary>Wraps a texture made outside the engine (a native GL id).</summary>
         public static Texture2D CreateExternalTexture(int width, int height, TextureFormat format, bool mipChain, bool linear, IntPtr nativeTex)

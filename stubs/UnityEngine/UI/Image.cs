@@ -12,15 +12,6 @@ namespace UnityEngine.UI
             Filled
         }
 
-        public enum FillMethod
-        {
-            Horizontal,
-            Vertical,
-            Radial90,
-            Radial180,
-            Radial360
-        }
-
         [SerializeField]
         private Sprite m_Sprite;
 
@@ -30,18 +21,9 @@ namespace UnityEngine.UI
         [SerializeField]
         private bool m_PreserveAspect;
 
-        [SerializeField]
-        private bool m_FillCenter = true;
-
-        [SerializeField]
-        private FillMethod m_FillMethod = FillMethod.Radial360;
-
         [Range(0f, 1f)]
         [SerializeField]
         private float m_FillAmount = 1f;
-
-        [SerializeField]
-        private bool m_FillClockwise = true;
 
         [SerializeField]
         private int m_FillOrigin;
@@ -110,35 +92,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public bool fillCenter
-        {
-            get { return m_FillCenter; }
-            set
-            {
-                if (m_FillCenter == value)
-                {
-                    return;
-                }
-                m_FillCenter = value;
-                SetVerticesDirty();
-            }
-        }
-
-        public FillMethod fillMethod
-        {
-            get { return m_FillMethod; }
-            set
-            {
-                if (m_FillMethod == value)
-                {
-                    return;
-                }
-                m_FillMethod = value;
-                SetVerticesDirty();
-                m_FillOrigin = 0;
-            }
-        }
-
         /// <summary>How much of a Filled image shows, kept within 0..1.</summary>
         public float fillAmount
         {
@@ -151,20 +104,6 @@ namespace UnityEngine.UI
                     return;
                 }
                 m_FillAmount = value;
-                SetVerticesDirty();
-            }
-        }
-
-        public bool fillClockwise
-        {
-            get { return m_FillClockwise; }
-            set
-            {
-                if (m_FillClockwise == value)
-                {
-                    return;
-                }
-                m_FillClockwise = value;
                 SetVerticesDirty();
             }
         }

@@ -10,12 +10,6 @@ namespace UnityEngine.UI
         [SerializeField]
         private int m_FontSize = 14;
 
-        [SerializeField]
-        private float m_LineSpacing = 1f;
-
-        [SerializeField]
-        private bool m_RichText = true;
-
         protected Text()
         {
             useLegacyMeshGeneration = false;
@@ -55,36 +49,6 @@ namespace UnityEngine.UI
                     return;
                 }
                 m_FontSize = value;
-                SetVerticesDirty();
-                SetLayoutDirty();
-            }
-        }
-
-        public float lineSpacing
-        {
-            get { return m_LineSpacing; }
-            set
-            {
-                if (m_LineSpacing == value)
-                {
-                    return;
-                }
-                m_LineSpacing = value;
-                SetVerticesDirty();
-                SetLayoutDirty();
-            }
-        }
-
-        public bool supportRichText
-        {
-            get { return m_RichText; }
-            set
-            {
-                if (m_RichText == value)
-                {
-                    return;
-                }
-                m_RichText = value;
                 SetVerticesDirty();
                 SetLayoutDirty();
             }
