@@ -4,8 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 16: the menu scene's mode buttons, shop rows and group toggles as the scene table places them, and the
-/// menu's end-of-tournament text, video reward and music for a new player.
+/// Issues 16 and 24: the menu scene's mode buttons, shop rows and group toggles as the scene table places them, the
+/// menu's end-of-tournament text, video reward and music for a new player, a mode picked on the play row of a later
+/// visit and a pop-up reopened while the last one fades out.
 /// </summary>
 public class MenuSceneTests : GameTest
 {
@@ -107,5 +108,42 @@ public class MenuSceneTests : GameTest
         AudioSource music = RalroRoSingleton<AudioManager>.Instance.transform.Find("MainMenuMusic").GetComponent<AudioSource>();
         Assert.True(music.isPlaying);
         Assert.False(music.mute);
+    }
+
+    [Fact]
+    public void FriendlyPickedOnThePlayRowOfALaterVisitPlaysTheTeamItsCarouselShows()
+    {
+        Menu();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Menu_New");
+        Frames(30);
+
+        TapMode(PlayModes.Friendly);
+        string shown = Object.FindObjectOfType<TeamSelectPanelGUI>().EnemyTeam.FlagPool.TeamName.text;
+        Object.FindObjectOfType<TeamSelectPanelGUI>().OnPlayButton();
+        Frames(5);
+
+        Assert.Equal("Test", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal(shown, (string)TeamCatalog.EnemyTeam.Name);
+    }
+
+    [Fact]
+    public void PopUpReopenedWhileTheLastOneFadesOutKeepsItsBlurUntilItsOwnClose()
+    {
+        Menu();
+        TeamSelectPanelGUI panel = Object.FindObjectOfType<TeamSelectPanelGUI>();
+        UIBlur blur = RalroRoSingleton<PopUpGUI>.Instance.blur;
+        panel.OnRestartButton();
+        Frames(30);
+        RalroRoSingleton<PopUpGUI>.Instance.OnNoButton();
+        Frames(20);
+
+        panel.OnRestartButton();
+        Frames(60);
+        Assert.True(blur.BackGround.gameObject.activeSelf);
+
+        RalroRoSingleton<PopUpGUI>.Instance.OnNoButton();
+        Frames(60);
+        Assert.Equal("Menu_New", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.False(blur.BackGround.gameObject.activeSelf);
     }
 }

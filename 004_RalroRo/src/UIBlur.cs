@@ -24,6 +24,8 @@ public class UIBlur : MonoBehaviour
 
     public void Render()
     {
+        // A fade-out still running from the last close ends here, so it can't hide the new blur.
+        StopAllCoroutines();
         StartCoroutine(Endofframe());
     }
 

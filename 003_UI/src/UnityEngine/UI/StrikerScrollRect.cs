@@ -54,8 +54,16 @@ namespace UnityEngine.UI
             // or snap (JumpToIndex).
             TargetPosition = SelectedButtons.Panels[value].position;
 
-            // Every IPanelBecameVisible under the new panel, inactive ones included, is notified
-            // before the hotkeys learn of the change.
+            // The new panel is told before the hotkeys learn of the change.
+            NotifyPanelsBecameVisible();
+            SelectedButtons.SelectionChanged(selectedIndex);
+        }
+
+        /// <summary>
+        /// Every IPanelBecameVisible under the shown panel, inactive ones included, is notified.
+        /// </summary>
+        void NotifyPanelsBecameVisible()
+        {
             var PanelsBecameVisible = ListPool<IPanelBecameVisible>.Get();
             SelectedButtons.Panels[selectedIndex].GetComponentsInChildren<IPanelBecameVisible>(true, PanelsBecameVisible);
             for (int i = 0; i < PanelsBecameVisible.Count; i++)
@@ -63,7 +71,6 @@ namespace UnityEngine.UI
                 PanelsBecameVisible[i].PanelBecameVisible();
             }
             ListPool<IPanelBecameVisible>.Release(PanelsBecameVisible);
-            SelectedButtons.SelectionChanged(selectedIndex);
         }
 
         public int SelectedIndex
@@ -165,6 +172,8 @@ namespace UnityEngine.UI
                 default:
                     break;
             }
+            // The shown panel reads the new mode, even when the page itself did not change.
+            NotifyPanelsBecameVisible();
         }
         public void Update()
         {
