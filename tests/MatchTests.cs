@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 20: the match scene: the ball's lanes, the contacts and their rewards, the choosers, the achievements and the
-/// knock-out rule at time up.
+/// Issues 20 and 25: the match scene: the ball's lanes, the contacts and their rewards, the jump, the choosers, the
+/// achievements and the knock-out rule at time up.
 /// </summary>
 public class MatchTests : GameTest
 {
@@ -50,6 +50,23 @@ public class MatchTests : GameTest
 
         Assert.Equal(points + StrikerSettings.Instance.CoinPickupReward, GameControl.CurrentGameStat.Points);
         Assert.False(coin.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void UpSwipeJumpsTheBallOverTheEnemyAhead()
+    {
+        StartMatch();
+        Vector3 start = Ball.Instance.transform.position;
+        Enemy.Spawn(0, start + new Vector3(-3f, 0f, 0f), Ball.Instance.ActiveLane);
+
+        GamePlayer.Swipe(0f, 150f);
+        Assert.True(Human.Instance.IsJumping);
+        Assert.True(Ball.Instance.transform.position.y > start.y);
+        Frames(60);
+
+        Assert.False(Human.Instance.IsJumping);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.NotEqual("Dribble", Header);
     }
 
     [Fact]

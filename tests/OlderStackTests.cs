@@ -6,8 +6,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 18: the older runner's scenes ("main", "Menu2") in the player, its purchase dialog, the
-/// legacy GUI's fade and the save that goes to the game server.
+/// Issues 18 and 25: the older runner's scenes ("main", "Menu2") in the player, its purchase dialog, the
+/// legacy GUI's fade, the save that goes to the game server and the pro time kept over a quit.
 /// </summary>
 public class OlderStackTests : GameTest
 {
@@ -102,5 +102,21 @@ public class OlderStackTests : GameTest
         {
             server.Stop();
         }
+    }
+
+    [Fact]
+    public void ProTimeIsKeptOverAQuitAndANewStart()
+    {
+        Load("Menu2");
+        GamePlayer.Command("call ProFeatures.StartProTime 3");
+        GamePlayer.Command("quit");
+
+        // A new start of the program: its statics are gone, its saved data stays.
+        ProFeatures.Availability = System.DateTime.MinValue;
+        Load("Menu2");
+        Frames(2);
+
+        Assert.StartsWith("Pro time: 2:5", ProFeatures.text.text);
+        Assert.Empty(exceptions);
     }
 }

@@ -231,15 +231,20 @@ namespace Player
             Frames(1);
         }
 
-        /// <summary>As a phone does when the game is left: paused, then quit.</summary>
+        /// <summary>As a phone does when the game is left: paused, then quit; then, as the engine does, every loaded object is
+        /// disabled and destroyed.</summary>
         public static void Quit()
         {
             Engine.Broadcast("OnApplicationPause", true);
             Engine.Broadcast("OnApplicationQuit");
+            foreach (GameObject root in Engine.RootObjects)
+            {
+                UnityEngine.Object.DestroyImmediate(root);
+            }
         }
 
-        /// <summary>The hierarchy with active flags, every Text, every image's uvRect, whether each toggle is on and whether each
-        /// sound plays; then what the legacy GUI drew in the last frame.</summary>
+        /// <summary>The hierarchy with active flags, every Text and GUIText, every image's uvRect, whether each toggle is on and
+        /// whether each sound plays; then what the legacy GUI drew in the last frame.</summary>
         public static string Show(string name)
         {
             StringBuilder sb = new StringBuilder();
@@ -276,9 +281,10 @@ namespace Player
                 sb.Append(" [").Append(components).Append(']');
             }
             Text text = go.GetComponent<Text>();
-            if (text != null)
+            GUIText guiText = go.GetComponent<GUIText>();
+            if (text != null || guiText != null)
             {
-                sb.Append(" \"").Append(text.text).Append('"');
+                sb.Append(" \"").Append(text != null ? text.text : guiText.text).Append('"');
             }
             RawImage raw = go.GetComponent<RawImage>();
             RuntimeRawImage runtime = go.GetComponent<RuntimeRawImage>();

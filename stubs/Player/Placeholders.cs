@@ -260,7 +260,8 @@ namespace Player
             {
                 return true;
             }
-            if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface || type == typeof(Transform) || type == typeof(RectTransform))
+            if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface || type == typeof(Transform) || type == typeof(RectTransform)
+                || type == typeof(MonoBehaviour))
             {
                 return false;
             }

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: UnityEngine.Animation, the legacy animation player. Moves no bones; holds its clips'
-// states and advances the time of those that play each frame, ending a clip that does not loop at its end. The
-// scenes here are built without animation data, so a clip name it does not hold gets a placeholder clip of
-// PlaceholderClipLength seconds on first use; the player or a test may AddClip real lengths.
+// states and advances the time of those that play each frame, sending the clip's events that the time passes to the
+// scripts of its object and ending a clip that does not loop at its end. The scenes here are built without animation
+// data, so a clip name it does not hold gets a placeholder clip of PlaceholderClipLength seconds on first use; the
+// clips the editor gave it (m_Animations) are its states from Awake.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +28,8 @@ namespace UnityEngine
         private List<AnimationState> m_States = new List<AnimationState>();
         private List<KeyValuePair<AnimationState, PlayMode>> m_Queue = new List<KeyValuePair<AnimationState, PlayMode>>();
         private int m_StatesOwner;
+        [SerializeField]
+        private AnimationClip[] m_Animations = new AnimationClip[0];
 
         public Animation()
         {
@@ -232,6 +235,10 @@ namespace UnityEngine
         private void Awake()
         {
             Claim();
+            foreach (AnimationClip animation in m_Animations)
+            {
+                AddClip(animation, animation.name);
+            }
         }
 
         private void Start()
@@ -244,13 +251,22 @@ namespace UnityEngine
 
         private void Update()
         {
-            foreach (AnimationState state in States)
+            // An event's receiver may play or stop clips.
+            foreach (AnimationState state in States.ToArray())
             {
                 if (!state.enabled)
                 {
                     continue;
                 }
+                float before = state.time;
                 state.time += Time.deltaTime * state.speed;
+                foreach (AnimationEvent animationEvent in state.clip.events)
+                {
+                    if (animationEvent.time >= Mathf.Min(before, state.time) && animationEvent.time < Mathf.Max(before, state.time))
+                    {
+                        SendMessage(animationEvent.functionName);
+                    }
+                }
                 bool ends = state.wrapMode == WrapMode.Default || state.wrapMode == WrapMode.Once;
                 if (ends && state.length > 0f && (state.speed >= 0f ? state.time >= state.length : state.time <= 0f))
                 {

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: UnityEngine.AnimationClip, a blank placeholder that holds its name, length and wrap
-// mode.
+// Stand-in for the Unity engine: UnityEngine.AnimationClip, a blank placeholder that holds its name, length, wrap
+// mode and events.
 namespace UnityEngine
 {
     public class AnimationClip : Object
@@ -14,5 +14,6 @@ namespace UnityEngine
         public float frameRate { get; set; } = 60f;
         public WrapMode wrapMode { get; set; }
         public bool legacy { get; set; } = true;
+        public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
     }
 }
