@@ -11,7 +11,7 @@ public class BundleAtlasTests : GameTest
         return new RalroRoBundleManifestEntry
         {
             Path = path,
-            Sprite = new RalroRoBundleManifestSpriteEntry { rect = new Rect(0f, 0f, width, height), pivot = new Vector2(0.5f, 0.5f), pixelsPerUnit = 100f, extrude = 1, meshTypeInternal = 1, border = new Vector4(1f, 2f, 3f, 4f) }
+            Sprite = new RalroRoBundleManifestSpriteEntry { rect = new Rect(0f, 0f, width, height) }
         };
     }
 
@@ -78,7 +78,7 @@ public class BundleAtlasTests : GameTest
     }
 
     [Fact]
-    public void DownloadingTheNeededBundlesReportsOneAtTheEndAndABundleWithoutACopyStaysUnusable()
+    public void LoadingTheNeededBundlesReportsOneAtTheEndAndABundleWithoutACachedCopyStaysUnusable()
     {
         RalroRoBundleObject kit = Bundle(false, new Vector2(256, 128))[0];
 

@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issues 20 and 25: the match scene: the ball's lanes, the contacts and their rewards, the jump, the choosers, the
-/// achievements and the knock-out rule at time up.
+/// Issues 20, 25 and 26: the match scene: the ball's lanes, the contacts and their rewards, the jump, the choosers, the
+/// achievements, the knock-out rule at time up and the interstitials after a game over.
 /// </summary>
 public class MatchTests : GameTest
 {
@@ -127,5 +127,29 @@ public class MatchTests : GameTest
 
         Assert.True(GameControl.IsGameOver);
         Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void AGameOverThatShowedNoInterstitialIsFollowedByOneThatDoes()
+    {
+        StartMatch();
+        int shown = 0;
+        Application.logMessageReceived += (message, stack, type) => shown += message.StartsWith("[AdTapsy] interstitial shown") ? 1 : 0;
+        System.Func<bool> gameOverShowsOne = () =>
+        {
+            int before = shown;
+            GamePlayer.Command("call SceneManager.LoadScene Test");
+            Frames(10);
+            // A draw opens the game-over screen at once (GameControl.cs:489-493).
+            GameControl.Instance.GameOver();
+            return shown > before;
+        };
+
+        int games = 0;
+        while (gameOverShowsOne())
+        {
+            Assert.True(++games < 30);
+        }
+        Assert.True(gameOverShowsOne());
     }
 }

@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issues 16 and 24: the menu scene's mode buttons, shop rows and group toggles as the scene table places them, the
+/// Issues 16, 24 and 26: the menu scene's mode buttons, shop rows and group toggles as the scene table places them, the
 /// menu's end-of-tournament text, video reward and music for a new player, a mode picked on the play row of a later
-/// visit and a pop-up reopened while the last one fades out.
+/// visit, a pop-up reopened while the last one fades out, the team upgrade and the rate prompt.
 /// </summary>
 public class MenuSceneTests : GameTest
 {
@@ -97,7 +97,7 @@ public class MenuSceneTests : GameTest
         Frames(30);
         GamePlayer.Command("call PopUpGUI.OnYesButton");
 
-        Assert.Equal(video.ContentText.text, "+ " + (StrikerData.Instance.Coins - coins));
+        Assert.Equal("+ " + (StrikerData.Instance.Coins - coins), video.ContentText.text);
     }
 
     [Fact]
@@ -145,5 +145,58 @@ public class MenuSceneTests : GameTest
         Frames(60);
         Assert.Equal("Menu_New", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         Assert.False(blur.BackGround.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void UpgradePaysTheLevelsPriceAndWithTooFewCoinsAsksForMore()
+    {
+        Menu();
+        int price = (int)StrikerSettings.Instance.PlayerReactionModifiers[1].Price;
+        int coins = StrikerData.Instance.Coins;
+
+        // The first press opens the panel.
+        GamePlayer.Command("call TeamUpgradeGUI.OnUpgrade 0");
+        GamePlayer.Command("call TeamUpgradeGUI.OnUpgrade 0");
+        Assert.Equal((coins - price, 1), (StrikerData.Instance.Coins, StrikerData.Instance.ReactionSkillLevel));
+
+        StrikerData.Instance.Coins = 10;
+        GamePlayer.Command("call TeamUpgradeGUI.OnUpgrade 0");
+        Frames(30);
+        Assert.True(PopUpGUI.IsVisible);
+        Assert.Equal("Coins", RalroRoSingleton<PopUpGUI>.Instance.Title.text);
+        Assert.Equal((10, 1), (StrikerData.Instance.Coins, StrikerData.Instance.ReactionSkillLevel));
+    }
+
+    [Fact]
+    public void RatePromptAsksOnTheSixthMenuStartAgainAfterLaterAndNeverAfterRating()
+    {
+        Menu();
+        int asked = 0;
+        Application.logMessageReceived += (message, stack, type) => asked += message.Contains("NativeDialog CallStatic Show(") ? 1 : 0;
+        System.Action<int> starts = count =>
+        {
+            for (int i = 0; i < count; i++)
+            {
+                UnityEngine.SceneManagement.SceneManager.LoadScene("Menu_New");
+                Frames(5);
+            }
+        };
+
+        starts(5);
+        Assert.Equal(1, asked);
+        GamePlayer.Command("message NativeDialogAndroidCallbackReceiver OnButtonPressed 1");
+        starts(5);
+        Assert.Equal(1, asked);
+        starts(1);
+        Assert.Equal(2, asked);
+
+        System.IO.StringWriter console = new System.IO.StringWriter();
+        System.IO.TextWriter output = System.Console.Out;
+        System.Console.SetOut(console);
+        GamePlayer.Command("message NativeDialogAndroidCallbackReceiver OnButtonPressed 0");
+        System.Console.SetOut(output);
+        Assert.Contains("OpenURL market://details?id=com.RalroRo.SRT", console.ToString());
+        starts(12);
+        Assert.Equal(2, asked);
     }
 }

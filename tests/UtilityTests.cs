@@ -109,4 +109,34 @@ public class UtilityTests : GameTest
 
         Assert.Equal(Vector2.zero, body.velocity);
     }
+
+    [Fact]
+    public void SqlStatementsForAUserQuoteTheirNamesAndEscapeTheirValues()
+    {
+        string table = nameof(SRUser);
+        SRUser user = new SRUser { ID = 7, UserName = "O'Brien" };
+        MySQLCondition byId = new MySQLCondition { Column = "ID", Operator = MySQLCondition.OperatorType.Equal, Value = user.ID.ToString() };
+
+        MySQLRequest insert = new MySQLInsert
+        {
+            TableName = table, InsertColumns = new List<string> { "UserId", "UserName" }, InsertValues = new List<string> { user.UserId, user.UserName }
+        }.GenerateSqlStatement();
+        MySQLRequest select = new MySQLSelect
+        {
+            TableName = table, SelectColumns = new List<string> { "UserName" }, WhereConditions = new List<MySQLCondition> { byId }
+        }.GenerateSqlStatement();
+        MySQLRequest update = new MySQLUpdate
+        {
+            TableName = table, UpdateColumns = new List<string> { "FBName" }, UpdateValues = new List<string> { @"a\b" },
+            WhereConditions = new List<MySQLCondition> { byId }
+        }.GenerateSqlStatement();
+        MySQLCondition noFacebook = new MySQLCondition { Column = "FBID", Operator = MySQLCondition.OperatorType.IsNull };
+        MySQLRequest delete = new MySQLDelete { TableName = table, WhereConditions = new List<MySQLCondition> { noFacebook } }.GenerateSqlStatement();
+
+        Assert.Equal((MySQLRequest.TYPE_INSERT, "INSERT INTO `SRUser` ( `UserId` , `UserName` ) VALUES ( '" + user.UserId + @"' , 'O\'Brien' )"),
+                     (insert.Type, insert.SQL));
+        Assert.Equal((MySQLRequest.TYPE_SELECT, "SELECT `UserName` FROM `SRUser` WHERE `ID`  = '7'"), (select.Type, select.SQL));
+        Assert.Equal((MySQLRequest.TYPE_UPDATE, @"UPDATE `SRUser` SET `FBName` = 'a\\b' WHERE `ID`  = '7'"), (update.Type, update.SQL));
+        Assert.Equal((MySQLRequest.TYPE_DELETE, "DELETE FROM `SRUser` WHERE `FBID`  IS NULL "), (delete.Type, delete.SQL));
+    }
 }

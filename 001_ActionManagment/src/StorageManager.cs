@@ -310,7 +310,9 @@ public static class StorageManager
 	/// </summary>
 	public static void SaveToCloud(ISerializer serializer, object o, Type t)
 	{
-		byte[][] args = new byte[][] { WebSocketProxy.Encode(t.ToString()), new byte[] { serializer.VersionNumber }, serializer.SerializeObject(o) };
-		WebSocketProxy.Send(null, new byte[] { MethodSave }, args);
+		byte[] type = WebSocketProxy.Encode(t.ToString());
+		byte[] version = new byte[] { serializer.VersionNumber };
+		byte[] data = serializer.SerializeObject(o);
+		WebSocketProxy.Send(null, new byte[] { MethodSave }, new byte[][] { type, version, data });
 	}
 }

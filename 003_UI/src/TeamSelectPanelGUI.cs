@@ -240,7 +240,17 @@ public class TeamSelectPanelGUI : MonoBehaviour, IPanelBecameVisible
     {
         // A player's team missing from the round of 16 went out in the group stage (read from the teams, since a
         // Refresh before has already played the tournament to its end); 100 marks the final.
-        if (!System.Array.Exists(tournament.KnockoutHierarchy16, k => tournament.Teams[k.TeamA].ID == tournament.PlayerTeamIndex || tournament.Teams[k.TeamB].ID == tournament.PlayerTeamIndex))
+        bool reachedKnockout = false;
+        for (int i = 0; i < tournament.KnockoutHierarchy16.Length; i++)
+        {
+            if (tournament.Teams[tournament.KnockoutHierarchy16[i].TeamA].ID == tournament.PlayerTeamIndex
+                || tournament.Teams[tournament.KnockoutHierarchy16[i].TeamB].ID == tournament.PlayerTeamIndex)
+            {
+                reachedKnockout = true;
+            }
+        }
+
+        if (!reachedKnockout)
         {
             FinishedText.text = "You could not qualify for the knock-out stage.";
         }
