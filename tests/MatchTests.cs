@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issues 20, 25 and 26: the match scene: the ball's lanes, the contacts and their rewards, the jump, the choosers, the
+/// Issues 20, 25, 26 and 29: the match scene: the ball's lanes, the contacts and their rewards, the jump, the choosers, the
 /// achievements, the knock-out rule at time up and the interstitials after a game over.
 /// </summary>
 public class MatchTests : GameTest
@@ -67,6 +67,34 @@ public class MatchTests : GameTest
         Assert.False(Human.Instance.IsJumping);
         Assert.Equal(1f, Time.timeScale);
         Assert.NotEqual("Dribble", Header);
+    }
+
+    [Fact]
+    public void ShotTakenDuringAJumpLeavesTheNextAttackWithTheBallOnTheGround()
+    {
+        StartMatch();
+        float ground = Ball.Instance.transform.position.y;
+        GameControl.Meter = 5.2f;
+        GamePlayer.Swipe(0f, 150f);
+        for (int i = 0; i < 60 && AttackModeController.CurrentMode != AttackingGameModeEnum.Shooting; i++)
+        {
+            Frames(1);
+        }
+        Assert.True(Human.Instance.IsJumping);
+
+        GamePlayer.Swipe(150f, 150f);
+        for (int i = 0; i < 20000 && GameControl.CurrentController == AttackModeController.Instance; i++)
+        {
+            Frames(1);
+        }
+        for (int i = 0; i < 20000 && GameControl.CurrentController != AttackModeController.Instance; i++)
+        {
+            Frames(1);
+        }
+        Frames(30);
+
+        Assert.False(Human.Instance.IsJumping);
+        Assert.Equal(ground, Ball.Instance.transform.position.y);
     }
 
     [Fact]

@@ -110,6 +110,7 @@ public class Human : BaseSingleton<Human> {
     {
         cachedTransform.position = OriginalPosition;
         enabled = true;
+        IsJumping = false;
         if (GoalKeeperNode.activeInHierarchy)
         {
             GoalKeeperNode.SetActive(false);
