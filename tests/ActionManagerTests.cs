@@ -25,6 +25,18 @@ public class ActionManagerTests : GameTest
     }
 
     [Fact]
+    public void PeriodicActionStartsFromItsStartValue()
+    {
+        float first = -1f, last = -1f;
+        ActionManager.InvokeAction(v => { if (first < 0f) first = v; last = v; }, 1f, true, 0.5f);
+
+        Frames(1);
+        Assert.InRange(first, 0.5f, 0.55f);
+        Frames(30);
+        Assert.Equal(1f, last);
+    }
+
+    [Fact]
     public void CancelledActionNeverFiresAndAnEndedJobIsNotRunning()
     {
         int cancelled = 0, ended = 0;

@@ -26,6 +26,8 @@ public class FastTexture2DAndroidCallbackReceiver : MonoBehaviour
             FastTexture2DManager.GLTextureCreateFinishedCallback(uuid);
         } else {
             Debug.Log("Entry not found");
+            // The texture was cleaned up before its load attached, so its GL texture is released here.
+            AndroidHelper.Extension_CleanUpTexture(textureID);
         }
     }
 }

@@ -305,11 +305,12 @@ namespace ActionManagment
                 get { return new PeriodicActionFloatJob(); }
             }
 
-            public void INTERNAL_RegisterAction(Action<float> job, float delay)
+            public void INTERNAL_RegisterAction(Action<float> job, float delay, float startValue = 0f)
             {
                 PeriodicActionFloatJob registeredJob = GetJob;
                 registeredJob.Job = job;
                 registeredJob.Delay = delay;
+                registeredJob.StartValue = startValue;
             }
 
             public JobCancellationToken INTERNAL_RegisterCancelableAction(Action<float> job, float delay)

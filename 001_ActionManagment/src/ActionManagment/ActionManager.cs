@@ -162,11 +162,11 @@ namespace ActionManagment
         {
             if (unscaled)
             {
-                Instance.periodicActionFloatWorkerUnscaled.INTERNAL_RegisterAction(action, delay);
+                Instance.periodicActionFloatWorkerUnscaled.INTERNAL_RegisterAction(action, delay, startValue);
             }
             else
             {
-                Instance.periodicActionFloatWorkerScaled.INTERNAL_RegisterAction(action, delay);
+                Instance.periodicActionFloatWorkerScaled.INTERNAL_RegisterAction(action, delay, startValue);
             }
         }
 

@@ -512,6 +512,12 @@ namespace ActionManagment
                 }
             }
 
+            /// <summary>The value the job reports first, as a part of Delay; set after Delay.</summary>
+            public float StartValue
+            {
+                set { currentDelay = value * delay; }
+            }
+
             protected float currentDelay;
             protected float delay;
             protected float normalizationMultiplier;
