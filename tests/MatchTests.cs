@@ -4,8 +4,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issues 20, 25, 26 and 29: the match scene: the ball's lanes, the contacts and their rewards, the jump, the choosers, the
-/// achievements, the knock-out rule at time up and the interstitials after a game over.
+/// Issues 20, 25, 26, 29 and 34: the match scene: the ball's lanes, the contacts and their rewards, the jump, the shot and
+/// the dive, the choosers, the countdown, the achievements, the knock-out rule at time up and the interstitials after a game
+/// over.
 /// </summary>
 public class MatchTests : GameTest
 {
@@ -37,6 +38,46 @@ public class MatchTests : GameTest
 
         Assert.Equal(2, Ball.Instance.ActiveLane);
         Assert.InRange(Ball.Instance.transform.position.z, 1.4f - 0.11f, 1.4f + 0.11f);
+    }
+
+    [Fact]
+    public void SecondLaneMoveBeforeTheFirstEndsKeepsTheOldLaneUntilItsOwnEnd()
+    {
+        StartMatch();
+        Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        foreach (float dx in new[] { 150f, -150f })
+        {
+            Input.mousePosition = centre;
+            Input.SetMouseButton(0, true);
+            Frames(1);
+            Input.mousePosition = centre + new Vector3(dx, 0f, 0f);
+            Frames(1);
+            Input.SetMouseButton(0, false);
+            Frames(1);
+        }
+
+        // The first move's 12 frames are over; the second one's are not.
+        Frames(9);
+        Assert.Equal(2, Ball.Instance.ActiveLane);
+        Frames(10);
+        Assert.Equal(1, Ball.Instance.ActiveLane);
+    }
+
+    [Fact]
+    public void SecondNailKeepsTheBallNailedForItsOwnDuration()
+    {
+        StartMatch();
+        Nail.Spawn(Ball.Instance.transform.position);
+        Frames(1);
+        Assert.Equal(StrikerSettings.Instance.NailModifier, Ball.Instance.LaneChangeModifier);
+        Frames(120);
+        Nail.Spawn(Ball.Instance.transform.position);
+        Frames(1);
+
+        Frames(90);
+        Assert.Equal(StrikerSettings.Instance.NailModifier, Ball.Instance.LaneChangeModifier);
+        Frames(100);
+        Assert.Equal(1f, Ball.Instance.LaneChangeModifier);
     }
 
     [Fact]
@@ -95,6 +136,73 @@ public class MatchTests : GameTest
 
         Assert.False(Human.Instance.IsJumping);
         Assert.Equal(ground, Ball.Instance.transform.position.y);
+    }
+
+    [Fact]
+    public void PressHeldFromBeforeTheShotWindowIsNoShotButANewSwipeIs()
+    {
+        StartMatch();
+        GameControl.Meter = 4.6f;
+        Input.mousePosition = new Vector3(Screen.width / 2f, 400f, 0f);
+        Input.SetMouseButton(0, true);
+        for (int i = 0; i < 60 && AttackModeController.CurrentMode != AttackingGameModeEnum.Shooting; i++)
+        {
+            Frames(1);
+        }
+        Input.SetMouseButton(0, false);
+        Frames(2);
+        Assert.Equal(AttackingGameModeEnum.Shooting, AttackModeController.CurrentMode);
+
+        GamePlayer.Swipe(150f, 150f);
+        Assert.Equal(AttackingGameModeEnum.BallShooted, AttackModeController.CurrentMode);
+    }
+
+    [Fact]
+    public void PressHeldFromBeforeTheDefenceIsNoDiveButANewSwipeIs()
+    {
+        StartMatch();
+        Input.mousePosition = new Vector3(Screen.width / 2f, 400f, 0f);
+        Input.SetMouseButton(0, true);
+        GameControl.LooseControl();
+        for (int i = 0; i < 2000 && DefendModeController.CurrentMode != DefendingGameModeEnum.Defending; i++)
+        {
+            Frames(1);
+        }
+        Frames(2);
+        Assert.Equal(DefendingGameModeEnum.Defending, DefendModeController.CurrentMode);
+
+        Input.SetMouseButton(0, false);
+        Frames(1);
+        GamePlayer.Swipe(0f, -150f);
+        Assert.Equal(DefendingGameModeEnum.None, DefendModeController.CurrentMode);
+    }
+
+    [Fact]
+    public void CountdownStartedByTheLastOnesCallbackRunsToItsOwnCallback()
+    {
+        StartMatch();
+        bool second = false;
+        InGameGUI.Instance.StartCountDown(0.1f, true, () => InGameGUI.Instance.StartCountDown(0.1f, true, () => second = true));
+
+        Frames(10);
+        Assert.True(InGameGUI.Instance.Clocks.activeSelf);
+        Frames(10);
+        Assert.True(second);
+    }
+
+    [Fact]
+    public void MatchStartedAfterOneLeftMidSprintRunsItsKickOffAtTheDefaultSpeed()
+    {
+        StartMatch();
+        Input.mousePosition = new Vector3(Screen.width / 2f, 400f, 0f);
+        Input.SetMouseButton(0, true);
+        Frames(20);
+        Assert.Equal(StrikerSettings.Instance.SprintModifier, GameControl.Sprint);
+
+        GamePlayer.Command("call SceneManager.LoadScene Test");
+        Frames(2);
+
+        Assert.Equal(GameControl.DefaultStaticMovementSpeed * GameControl.GameSpeed, GameControl.CurrentStaticMovementSpeed);
     }
 
     [Fact]

@@ -149,14 +149,14 @@ public class ActionSelectorGUI : BaseGUI<ActionSelectorGUI>
     }
 
     /// <summary>
-    /// The default is the first entry with a certain (&gt;=100) chance, checking left then middle,
-    /// otherwise the right one.
+    /// The default is the first affordable entry with a certain (&gt;=100) chance, checking left then
+    /// middle, otherwise the right one (the free fallback).
     /// </summary>
     private void OnDefaultButton()
     {
-        if (leftEntry.Chance >= 100)
+        if (leftEntry.Chance >= 100 && leftEntry.HasEnoughCurrency)
             OnLeftButton();
-        else if (middleEntry.Chance >= 100)
+        else if (middleEntry.Chance >= 100 && middleEntry.HasEnoughCurrency)
             OnMiddleButton();
         else
             OnRightButton();

@@ -183,6 +183,8 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
         // Slows time to 0.1 while the countdown runs. If it expires with no shot, normal time
         // returns, a sliding enemy comes in and input is shut off with None.
         GameManager.BulletTime(0.1f, 0.5f);
+        // A press held from before the shot window is no shot; only a press made in it is.
+        swipeHandled = true;
         CurrentMode = AttackingGameModeEnum.Shooting;
         InGameGUI.Instance.StartCountDown(GameControl.GameParams.ReactionTime, true, () =>
         {
@@ -319,7 +321,7 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
 
             swipeHandled = false;
         }
-        if (Input.GetMouseButtonUp(0))
+        if (Input.GetMouseButtonUp(0) && !swipeHandled)
         {
             currentTime = 0f;
             swipeHandled = true;
@@ -493,8 +495,8 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
             ballRigidbody.isKinematic = false;
             ballRigidbody.useGravity = true;
             ballRigidbody.velocity = UnityEngine.Vector3.zero;
-            // Top shots keep no drag; low shots get drag 2 so they slow inside the net.
-            ballRigidbody.drag = IsTop ? 0f : 2f;
+            // Top shots (posts 0-2) keep no drag; low shots get drag 2 so they slow inside the net.
+            ballRigidbody.drag = PostToDefend < 3 ? 0f : 2f;
             // Only reached when WillDefend is false, so ScoredForce is always the force used here.
             ballRigidbody.AddForce(WillDefend ? DefendedForce : ScoredForce, UnityEngine.ForceMode.VelocityChange);
         }

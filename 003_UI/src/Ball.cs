@@ -145,6 +145,7 @@ public class Ball : RalroRoSingleton<Ball>
 
     public void EnableNail()
     {
+        DisableNailToken.Cancel();
         isNailed = true;
         NailNode.SetActive(true);
         DisableNailToken = ActionManager.CancelableAction(DisableNailAction, this, ScriptableObjectBase<StrikerSettings>.Instance.NailDuration);
@@ -175,6 +176,7 @@ public class Ball : RalroRoSingleton<Ball>
 
     public void StartLaneChange()
     {
+        OnChangeLaneToken.Cancel();
         startZ = cachedTransform.position.z;
         endZ = Lines[CurrentLane];
         OnChangeLaneToken = ActionManager.CancelableAction(OnChangeLaneAction, OnChangeLaneEndAction, this, NewBallLaneChangeSpeed * LaneChangeModifier);

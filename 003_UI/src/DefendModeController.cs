@@ -68,6 +68,8 @@ public class DefendModeController : BaseGameModeController<DefendModeController>
         // Static swipe state outlives one round and is cleared here for each new shot.
         swipeHandled = false;
         currentTime = 0;
+        // A press held from before the shot reads as no swipe until a new press starts one.
+        startTime = float.MaxValue;
 
         var player = Enemy.Spawn(TeamCatalog.EnemyTeam.RandomIndexFromDistribution, ObjectSpawner.SpawnPoints[1].AddX(20f), -1);
         player.ForceRun();

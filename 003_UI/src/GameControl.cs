@@ -283,6 +283,7 @@ public class GameControl : BaseSingleton<GameControl> {
         GameShouldBeOver = false;
         IsRedZone = false;
         IsInvulnerable = false;
+        Sprint = DefaultSprint;
 
         // default values of the speeds
         DefaultStaticMovementSpeed = CurrentStaticMovementSpeed = 5f;

@@ -208,12 +208,13 @@ public class Human : BaseSingleton<Human> {
         while (t < duration)
         {
             // The fraction is taken before t is advanced, so the last frame lands just short of
-            // JumpOverPosition.
+            // JumpOverPosition; the jump ends on it below.
             var delta = t/duration;
             t += Time.deltaTime;
             cachedTransform.position = Vector3.Lerp(startPosition, JumpOverPosition, delta);
             yield return null;
         }
+        cachedTransform.position = JumpOverPosition;
         AnimationController.Stop.PlayAnimation(true);
     }
 }

@@ -190,10 +190,10 @@ public class InGameGUI : BaseGUI<InGameGUI>
             }
             yield return null;
         }
-        // The callback runs before the clocks are hidden; EndCountDown then stops this same
-        // coroutine, so nothing after that call runs.
-        OnCountDownFinish();
+        // The clocks are hidden before the callback runs, so a countdown the callback starts
+        // keeps running.
         EndCountDown();
+        OnCountDownFinish();
     }
 
     private void EndCountDown()
@@ -232,9 +232,9 @@ public class InGameGUI : BaseGUI<InGameGUI>
 
         SwipeDirectionImage.rotation = Quaternion.Euler(0, 0, angle);
 
-        // Each call starts its own hide timer, so an earlier timer can hide a newer arrow before
-        // its half second is up.
-        StartCoroutine(TurnOffSwipeDirection());
+        // A newer arrow restarts the hide timer, so it shows for its own half second.
+        StopCoroutine("TurnOffSwipeDirection");
+        StartCoroutine("TurnOffSwipeDirection");
     }
 
     IEnumerator TurnOffSwipeDirection()
