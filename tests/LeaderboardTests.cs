@@ -1,11 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Player;
 using Server;
 using UnityEngine;
 using UnityEngine.UI;
+using WebSocketSharp;
 using Xunit;
 
 /// <summary>
@@ -88,6 +90,26 @@ public class LeaderboardTests : GameTest
         entry.Fetch();
         WaitFor(() => updated);
         Assert.Equal("0", entry.Played);
+    }
+
+    [Fact]
+    public void AReplyCodeWithNoBodyReachesTheCallerAndEndsTheMessage()
+    {
+        // The pump that runs the callbacks starts with the first message sent.
+        GamePlayer.Call("SRTLeaderboard.ReportDraw", new[] { "7" });
+        WSCallback answer = null;
+        string finished = null;
+        WSMessage message = new WSMessage(c => answer = c, (error, data) => finished = error + " " + data, new byte[] { 3 }, "2");
+        byte[] header = { (byte)WSResponseCodeEnum.ServerError };
+
+        // The library makes the event of a received binary frame (opcode 2) only inside itself.
+        ConstructorInfo frame = typeof(MessageEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)
+            .Single(c => c.GetParameters().Length == 2 && c.GetParameters()[1].ParameterType == typeof(byte[]));
+        message.OnMessage(null, (MessageEventArgs)frame.Invoke(new[] { Enum.ToObject(frame.GetParameters()[0].ParameterType, 2), header }));
+
+        Assert.Equal("True ServerError", finished);
+        WaitFor(() => answer != null);
+        Assert.Equal(WSResponseCodeEnum.ServerError, answer.code);
     }
 
     private void StartServer()

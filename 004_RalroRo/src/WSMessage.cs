@@ -136,6 +136,22 @@ public class WSMessage
                             OnFinished(false, null);
                         }
                         break;
+                    case 1:
+                    case 3:
+                        // The body frames follow.
+                        break;
+                    default:
+                        // A code with no body (ServerError and the rest) is the whole reply.
+                        wsCallback = new WSCallback((WSResponseCodeEnum)responseCode, receivedMessage);
+                        if (OnCallbackReceived != null)
+                        {
+                            WebSocketProxy.AsyncToSyncInvoke(() => { OnCallbackReceived(wsCallback); });
+                        }
+                        if (OnFinished != null)
+                        {
+                            OnFinished(true, ((WSResponseCodeEnum)responseCode).ToString());
+                        }
+                        break;
                 }
             }
             else
