@@ -78,6 +78,30 @@ public class BundleAtlasTests : GameTest
     }
 
     [Fact]
+    public void ASwitchedImageOutsideTheAtlasShowsTheNewPicture()
+    {
+        RalroRoBundleObject[] pictures = Bundle(true, new Vector2(48, 32), new Vector2(64, 64));
+        var canvas = new GameObject("Canvas").AddComponent<Canvas>();
+        var go = new GameObject("Music");
+        go.SetActive(false);
+        go.transform.SetParent(canvas.transform);
+        go.AddComponent<RuntimeRawImage>().UseAtlas = false;
+        RuntimeImageSwitcher switcher = go.AddComponent<RuntimeImageSwitcher>();
+        switcher.OffSprite = pictures[0];
+        switcher.OnSprite = pictures[1];
+        switcher.IsOn = false;
+        go.SetActive(true);
+        Frames(2);
+        RuntimeRawImage image = go.GetComponent<RuntimeRawImage>();
+        Assert.Same(pictures[0].LoadAsset<Texture2D>(), image.mainTexture);
+
+        switcher.IsOn = true;
+        Frames(2);
+        Assert.True(image.ImageLoaded);
+        Assert.Same(pictures[1].LoadAsset<Texture2D>(), image.mainTexture);
+    }
+
+    [Fact]
     public void LoadingTheNeededBundlesReportsOneAtTheEndAndABundleWithoutACachedCopyStaysUnusable()
     {
         RalroRoBundleObject kit = Bundle(false, new Vector2(256, 128))[0];

@@ -47,9 +47,12 @@ namespace UnityEngine.UI
 
                 m_TextureObj = value;
                 // In atlas mode the request passes OnImageLoadedToAtlas, so geometry is rebuilt
-                // once the image reaches the atlas.
+                // once the image reaches the atlas. Outside it the cached texture is dropped, so
+                // mainTexture loads the new object's.
                 if (UseAtlas)
                     RuntimeAtlas.GetTexture(m_TextureObj, false, OnImageLoadedToAtlas);
+                else
+                    m_mainTexture = null;
                 UpdateGeometry();
             }
         }
@@ -277,6 +280,9 @@ namespace UnityEngine.UI
 
         public override void SetNativeSize()
         {
+            // As in OnPopulateMesh, there is no size until the atlas holds a node for this texture.
+            if (UseAtlas && node == null)
+                return;
             Texture tex = mainTexture;
             if (tex != null)
             {
