@@ -92,6 +92,27 @@ public class SavingTests : GameTest
     }
 
     [Fact]
+    public void StrikerDataCopiesKeepTheAchievementsAndTeamStats()
+    {
+        StrikerData data = new StrikerData { PlayerTeamIndex = 3, teamStats = new List<TeamStat> { new TeamStat { TeamID = 2, Wins = 4 } } };
+        data.CompletedAchievements.Add("first_goal");
+        data.AchievementTypeCount[1] = 5;
+        StrikerData into = new StrikerData();
+        data.DeepClone(into);
+
+        foreach (StrikerData copy in new[] { data.DeepClone(), into, data.Cast<StrikerData>() })
+        {
+            Assert.Equal(new[] { "first_goal" }, copy.CompletedAchievements);
+            Assert.Equal(5, copy.AchievementTypeCount[1]);
+            Assert.Equal((2, 4), (copy.teamStats[0].TeamID, copy.teamStats[0].Wins));
+            copy.teamStats[0].Wins++;
+            copy.CompletedAchievements.Add("copy only");
+        }
+        Assert.Equal(4, data.teamStats[0].Wins);
+        Assert.Single(data.CompletedAchievements);
+    }
+
+    [Fact]
     public void CorruptStrikerDataFileGivesAFreshPlayer()
     {
         List<TeamEntry> catalog = TeamCatalog.Instance.Teams;

@@ -36,6 +36,9 @@ public static class StrikerDataExtension
             to.Tournament = from.Tournament.DeepClone();
         if (from.QuickTournament != null)
             to.QuickTournament = from.QuickTournament.DeepClone();
+        to.teamStats = from.teamStats == null ? null : from.teamStats.ConvertAll(s => s == null ? null : s.DeepClone());
+        to.CompletedAchievements = from.CompletedAchievements == null ? null : new HashSet<string>(from.CompletedAchievements);
+        to.AchievementTypeCount = from.AchievementTypeCount == null ? null : new Dictionary<int, int>(from.AchievementTypeCount);
         return to;
     }
 
@@ -71,6 +74,9 @@ public static class StrikerDataExtension
             to.Tournament = from.Tournament.DeepClone();
         if (from.QuickTournament != null)
             to.QuickTournament = from.QuickTournament.DeepClone();
+        to.teamStats = from.teamStats == null ? null : from.teamStats.ConvertAll(s => s == null ? null : s.DeepClone());
+        to.CompletedAchievements = from.CompletedAchievements == null ? null : new HashSet<string>(from.CompletedAchievements);
+        to.AchievementTypeCount = from.AchievementTypeCount == null ? null : new Dictionary<int, int>(from.AchievementTypeCount);
     }
 
     /// <summary>
@@ -104,6 +110,9 @@ public static class StrikerDataExtension
             to.Tournament = from.Tournament.DeepClone();
         if (from.QuickTournament != null)
             to.QuickTournament = from.QuickTournament.DeepClone();
+        to.teamStats = from.teamStats == null ? null : from.teamStats.ConvertAll(s => s == null ? null : s.DeepClone());
+        to.CompletedAchievements = from.CompletedAchievements == null ? null : new HashSet<string>(from.CompletedAchievements);
+        to.AchievementTypeCount = from.AchievementTypeCount == null ? null : new Dictionary<int, int>(from.AchievementTypeCount);
         return to;
     }
 }
