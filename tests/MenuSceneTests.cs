@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -167,9 +168,17 @@ public class MenuSceneTests : GameTest
         Assert.Equal((10, 1), (StrikerData.Instance.Coins, StrikerData.Instance.ReactionSkillLevel));
     }
 
+    /// <summary>A new start of the app: the rate helper's data is read again from its file.</summary>
+    private static void RestartRateHelper()
+    {
+        StorageManager.ClearAll();
+        typeof(RateHelper).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
     [Fact]
     public void RatePromptAsksOnTheSixthMenuStartAgainAfterLaterAndNeverAfterRating()
     {
+        RestartRateHelper();
         Menu();
         int asked = 0;
         Application.logMessageReceived += (message, stack, type) => asked += message.Contains("NativeDialog CallStatic Show(") ? 1 : 0;
@@ -198,5 +207,27 @@ public class MenuSceneTests : GameTest
         Assert.Contains("OpenURL market://details?id=com.RalroRo.SRT", console.ToString());
         starts(12);
         Assert.Equal(2, asked);
+    }
+
+    [Fact]
+    public void RatePromptCountsTheEventsOfEarlierStartsAndAfreshForANewBuild()
+    {
+        RestartRateHelper();
+        for (int i = 0; i < 3; i++)
+        {
+            RateHelper.IncreaseEvent();
+        }
+        RestartRateHelper();
+        RateHelper.Init();
+        Assert.Equal(3, RateHelper.Instance.CurrentEventCount);
+
+        RateHelper.Instance.RatedVersion = "0";
+        RateHelper.Save();
+        RestartRateHelper();
+        RateHelper.Init();
+        RateHelper.IncreaseEvent();
+        RestartRateHelper();
+        RateHelper.Init();
+        Assert.Equal(1, RateHelper.Instance.CurrentEventCount);
     }
 }

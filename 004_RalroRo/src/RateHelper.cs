@@ -34,8 +34,11 @@ public class RateHelper
     [RuntimeInitializeOnLoadMethod]
     public static void Init()
     {
-        if (Instance.RatedVersion != ScriptableObjectBase<ComponentSettings>.Instance.AppBuild.ToString())
+        // The first start of a build newer than the one rated or declined counts its events
+        // afresh; until a player answers, the count goes on across starts.
+        if (Instance.RatedVersion != null && Instance.RatedVersion != ScriptableObjectBase<ComponentSettings>.Instance.AppBuild.ToString())
         {
+            Instance.RatedVersion = null;
             Instance.CurrentEventCount = 0;
         }
     }
