@@ -245,8 +245,10 @@ public class AtlasNode {
 			}
 		}
 		// The sprite is rebuilt on every recalculation whenever a bundle is attached, using the
-		// current uvRect.
+		// current uvRect. The one it replaces is destroyed.
 		if(BundleObject != null) {
+			if(Sprite != null)
+				UnityEngine.Object.Destroy(Sprite);
 			Sprite = Sprite.Create(
 				Texture2D.blackTexture,
 				uvRect,

@@ -32,7 +32,7 @@ public class ProFeatures : MonoBehaviour
         if (Availability > DateTime.Now)
         {
             TimeSpan diff = Availability - DateTime.Now;
-            int time_hours = diff.Hours;
+            int time_hours = (int)diff.TotalHours;
             string time_minutes = diff.Minutes.ToString();
             int time_seconds = diff.Seconds;
             string time_seconds_s = time_seconds < 10 ? "0" + time_seconds.ToString() : time_seconds.ToString();

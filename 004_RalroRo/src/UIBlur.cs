@@ -55,6 +55,15 @@ public class UIBlur : MonoBehaviour
         // drawn into the new snapshot.
         BackgroundOriginalTexture.gameObject.SetActive(false); // otherwise we're trying to draw this while still using it's for a image
         BackGround.gameObject.SetActive(false);
+        // A snapshot and blur left by a render whose fade-in or fade-out did not finish are
+        // released, so the blur starts from pass 0 on the new snapshot.
+        if (renderTextureOriginal)
+            renderTextureOriginal.Release();
+        if (renderTexture)
+        {
+            renderTexture.Release();
+            renderTexture = null;
+        }
         renderTextureOriginal = new RenderTexture(width, height, 24);
         renderTextureOriginal.Create();
         renderTextureOriginal.filterMode = FilterMode.Bilinear;
