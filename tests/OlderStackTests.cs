@@ -6,8 +6,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issues 18 and 25: the older runner's scenes ("main", "Menu2") in the player, its purchase dialog, the
-/// legacy GUI's fade, the save that goes to the game server and the pro time kept over a quit.
+/// Issues 18, 25 and 34: the older runner's scenes ("main", "Menu2") in the player, its speed ramp, the options'
+/// reset, its purchase dialog, the legacy GUI's fade, the save that goes to the game server and the pro time kept
+/// over a quit.
 /// </summary>
 public class OlderStackTests : GameTest
 {
@@ -38,6 +39,24 @@ public class OlderStackTests : GameTest
         string[] spawned = Object.FindObjectsOfType<BaseFieldObject>().Select(o => o.name).ToArray();
         Assert.Contains(spawned, n => n.StartsWith("Enemy_list") && n.EndsWith("(Clone)"));
         Assert.Contains(spawned, n => n.StartsWith("Coin_list") && n.EndsWith("(Clone)"));
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void TheRunnerSpeedsUpAtItsBallsIntervalAndASlowdownTakesNothingOffTheStep()
+    {
+        Load("main");
+        GamePlayer.Command("call Level.Reset");
+        GamePlayer.Command("call Level.StartGame");
+        Frames(300);
+        // The classic ball steps up every 5 s (Balls.cs:112), after the first second: no step yet.
+        Assert.Equal(2f, Level.GameSpeed);
+
+        // The step at 6 s comes while the slowdown lasts; once it is over the speed is one step up.
+        Level.SlowSpeed = 1.5f;
+        Frames(120);
+        Assert.Equal(0f, Level.SlowSpeed);
+        Assert.Equal(2.1f, Level.GameSpeed, 3);
         Assert.Empty(exceptions);
     }
 

@@ -155,7 +155,6 @@ public class Level : RalroRoSingleton<Level>
 		initializing = true;
 		yield return new WaitForSeconds(1);
 		initializing = false;
-		GameSpeedUpdateInterval = 3;
 		// Scheduled by method name, so renaming SpeedUpdater or KersRecharge breaks this silently.
 		// A second StartGame stacks a second pair of repeats.
 		InvokeRepeating("SpeedUpdater", GameSpeedUpdateInterval, GameSpeedUpdateInterval);
@@ -213,9 +212,9 @@ public class Level : RalroRoSingleton<Level>
 		// The check uses the effective speed, so the ramp stops once speed minus SlowSpeed reaches
 		// 6.
 		if (GameSpeed >= 6) return;
-		// Reads through the getter, so an active slowdown is folded in: stored 4 with SlowSpeed
-		// 0.5 becomes 3.6.
-		GameSpeed += 0.1f;
+		// Adds to the stored speed, so an active slowdown stays out of it: stored 4 with SlowSpeed
+		// 0.5 becomes 4.1.
+		GameSpeed = gameSpeed + 0.1f;
 	}
 	public static void DecreaseSpeed()
 	{
