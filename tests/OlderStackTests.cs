@@ -76,6 +76,42 @@ public class OlderStackTests : GameTest
     }
 
     [Fact]
+    public void TheOptionsResetTurnsTheSoundTheMusicAndTheHintsBackOn()
+    {
+        Load("Menu2");
+        // A new player's sound and music are off (Settings.cs:35-36); the hints were turned off.
+        StorageManager.Data<Settings>().ShowTutorial = false;
+        StorageManager.Data<Settings>().isFirstKers = false;
+        AudioSource music = GameObject.FindGameObjectWithTag("Music").GetComponent<AudioSource>();
+        Assert.False(music.isPlaying || AudioListener.volume > 0f);
+
+        // Reset (the lower half), then Yes, placed at the screen's lower left corner.
+        GamePlayer.Tap(540f, 500f);
+        GamePlayer.Tap(100f, 100f);
+
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.True(music.isPlaying);
+        Assert.True(StorageManager.Data<Settings>().ShowTutorial && StorageManager.Data<Settings>().isFirstKers);
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void TheOptionsTakeNoTapWhileTheResetPopUpShows()
+    {
+        Load("Menu2");
+        GameObject popUp = Object.FindObjectOfType<OptionsGUI>().PopUp;
+        GamePlayer.Tap(540f, 500f);
+        Assert.True(popUp.activeSelf);
+
+        // A tap on the music button above the pop-up's buttons.
+        GamePlayer.Tap(540f, 1500f);
+
+        Assert.False(StorageManager.Data<Settings>().Music);
+        Assert.True(popUp.activeSelf);
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
     public void OkAfterBuyCoinResumesTheGame()
     {
         Load("main");

@@ -56,8 +56,9 @@ public class OptionsGUI : MonoBehaviour {
     // Update is called once per frame
     private void Update() {
         // Only one control reacts per press; the checks run in this order and the first hit wins,
-        // so overlapping hit areas go to the earlier check.
-        if (Input.GetMouseButtonDown(0))
+        // so overlapping hit areas go to the earlier check. While the reset popup shows, only it
+        // takes presses.
+        if (Input.GetMouseButtonDown(0) && !PopUp.activeSelf)
             if (reset_btn.HitTest(Input.mousePosition)) {
                 StartCoroutine(PopUpAsk());
             }
@@ -141,7 +142,7 @@ public class OptionsGUI : MonoBehaviour {
             if (Input.GetMouseButtonDown(0))
                 if (Yes_btn.HitTest(Input.mousePosition)) {
                     // Wipes all saved preferences, then puts every toggle back to on so the screen
-                    // does not show the wiped state.
+                    // does not show the wiped state, and the sound, music and hints with them.
                     PlayerPrefs.DeleteAll();
                     StorageManager.Data<Settings>().Music = true;
                     StorageManager.Data<Settings>().Sound = true;
@@ -149,6 +150,18 @@ public class OptionsGUI : MonoBehaviour {
                     StorageManager.Data<Settings>().FacebookAuto = true;
                     StorageManager.Data<Settings>().TwitterAuto = true;
                     StorageManager.Data<Settings>().ShowTutorial = true;
+                    AudioListener.volume = 1;
+                    Music.GetComponent<AudioSource>().enabled = true;
+                    StorageManager.Data<Settings>().isFirstKers = true;
+                    StorageManager.Data<Settings>().isFirstRedGate = true;
+                    StorageManager.Data<Settings>().isFirstYellowCard = true;
+                    StorageManager.Data<Settings>().isFirstRedCard = true;
+                    StorageManager.Data<Settings>().isFirstGoal = true;
+                    StorageManager.Data<Settings>().isFirstGreenCard = true;
+                    StorageManager.Data<Settings>().isFirstNail = true;
+                    StorageManager.Data<Settings>().isFirstWater = true;
+                    StorageManager.Data<Settings>().isFirstDoubleScore = true;
+                    StorageManager.Data<Settings>().isFirstSingleScore = true;
                     Refresh();
                     break;
                 }
