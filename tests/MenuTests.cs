@@ -7,8 +7,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Issue 10: the screens' show/hide, the herp transition, the recycling list, the page scroller and
-/// the pop-up.
+/// Issues 10 and 34: the screens' show/hide, the herp transition, the recycling list, the page scroller,
+/// the pop-up and the game-over screen's buttons.
 /// </summary>
 public class MenuTests : GameTest
 {
@@ -173,6 +173,28 @@ public class MenuTests : GameTest
         Assert.Equal(1, scroller.SelectedIndex);
         Assert.Equal(new[] { 1, 1, 0 }, Calls(scroller.MainQuickButtons));
         Assert.Equal(10f, scroller.transform.position.x, 3);
+    }
+
+    [Fact]
+    public void GameOverCountsTheCoinsOnceWhenMenuIsPressedTwice()
+    {
+        Boot();
+        Frames(10);
+        GamePlayer.Command("call SceneManager.LoadScene Test");
+        Frames(140);
+        GameControl.CurrentGameStat.Points = 40;
+        // A draw opens the game-over screen at once (GameControl.cs:489-493).
+        GameControl.Instance.GameOver();
+        GameOverGUI screen = BaseGUI<GameOverGUI>.Instance;
+
+        GamePlayer.Command("call GameOverGUI.OnMenuButton");
+        Frames(15);
+        GamePlayer.Command("call GameOverGUI.OnMenuButton");
+        // The count takes half a second, then the end figures stay 0.15 s before the menu loads.
+        Frames(20);
+
+        Assert.Equal("0", screen.TotalScoreText.text);
+        Assert.Equal(StrikerData.Instance.Coins.ToString(), screen.TotalCoinsText.text);
     }
 
     [Fact]

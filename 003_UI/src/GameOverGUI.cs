@@ -30,6 +30,7 @@ public class GameOverGUI : BaseGUI<GameOverGUI>
     private int CoinsAfterBonus;
 
     private bool coinEnumFinished = false;
+    private bool coinEnumRunning = false;
 
     /// <summary>
     /// Static so it persists across shows; when the count is odd an interstitial is tried even if
@@ -134,10 +135,13 @@ public class GameOverGUI : BaseGUI<GameOverGUI>
 
     /// <summary>
     /// Runs on unscaled time, so it still plays while the game is paused; each loop lasts about 0.5
-    /// s because t grows at double speed.
+    /// s because t grows at double speed. Runs once: a later Menu or Restart press is ignored.
     /// </summary>
     IEnumerator GenerateCoinFromScore(System.Action onEnd)
     {
+        if (coinEnumRunning)
+            yield break;
+        coinEnumRunning = true;
         float t = 0;
 
         while (t < 1)
