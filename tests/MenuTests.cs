@@ -198,6 +198,25 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void TapAfterASwipeStaysOnThePage()
+    {
+        Place<StrikerInputModule>("EventSystem", typeof(EventSystem));
+        PopUp();
+        StrikerScrollRect scroller = Scroller();
+        scroller.SelectedQuickMenu = 0;
+        scroller.JumpToIndex = 0;
+        Frames(2);
+        GamePlayer.Command("swipe -300 0");
+        Frames(60);
+
+        GamePlayer.Tap(540f, 960f);
+        Frames(60);
+
+        Assert.Equal(1, scroller.SelectedIndex);
+        Assert.Equal(10f, scroller.transform.position.x, 3);
+    }
+
+    [Fact]
     public void PopUpWithoutANoActionShowsOnlyItsYesButtonWhichRunsTheActionOnce()
     {
         PopUpGUI popUp = PopUp();

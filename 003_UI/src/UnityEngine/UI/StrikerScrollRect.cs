@@ -193,9 +193,10 @@ namespace UnityEngine.UI
                     return;
 
                 // A new press stops any running scroll tween so the drag starts from where the
-                // panel currently is.
+                // panel currently is, with no delta left from the last drag.
                 tweenRunner.Stop();
                 LastMousePosition = Input.mousePosition;
+                MouseDelta = Vector3.zero;
                 clickable         = true;
             }
             else if (clickable && Input.GetMouseButtonUp(0))
