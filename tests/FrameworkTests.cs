@@ -65,4 +65,24 @@ public class FrameworkTests : GameTest
         Assert.Equal(new[] { "Clock1", "ClockBig" }, System.Array.ConvertAll(probe.Clocks, c => c.name));
         Assert.Same(root.GetComponent<Canvas>(), probe.Root);
     }
+
+    [Fact]
+    public void RampKeepsScrollingAfterItIsDisabledAndEnabledAgain()
+    {
+        GameObject go = new GameObject("Rampa");
+        go.SetActive(false);
+        RampaScrolling ramp = go.AddComponent<RampaScrolling>();
+        ramp.RampaMaterial = new Material((Shader)null);
+        GameControl.CurrentStaticMovementSpeed = 10f;
+        go.SetActive(true);
+        Frames(10);
+
+        go.SetActive(false);
+        go.SetActive(true);
+        float before = ramp.RampaMaterial.GetTextureOffset("_MainTex").x;
+        Frames(10);
+
+        Assert.True(before > 0f);
+        Assert.True(ramp.RampaMaterial.GetTextureOffset("_MainTex").x > before);
+    }
 }

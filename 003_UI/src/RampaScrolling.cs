@@ -13,7 +13,7 @@ public class RampaScrolling : MonoBehaviour {
         RampaMaterial.SetTextureOffset( "_MainTex", offset );
     }
 
-    void Start() {
+    void OnEnable() {
         OnUpdateToken = ActionManagment.ActionManager.OnUpdate( OnUpdateAction, this, false );
     }
 
