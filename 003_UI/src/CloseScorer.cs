@@ -42,10 +42,12 @@ public class CloseScorer : MonoBehaviour
         {
             return;
         }
-        // Only the first trigger starts the window; later ones within 0.2 seconds only add to the
-        // counts.
+        // Only the first trigger starts the window, with the counts of the last one cleared; later
+        // ones within 0.2 seconds only add to the counts.
         if (!OnWaitForAddPointsToken.isRunning)
         {
+            SingleScore = 0;
+            DoubleScore = 0;
             OnWaitForAddPointsToken = ActionManager.CancelableAction(OnWaitForAddPoints, CheckDuration);
         }
         if (Single)

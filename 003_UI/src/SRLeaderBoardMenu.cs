@@ -19,11 +19,13 @@ public class SRLeaderBoardMenu : RalroRoSingleton<SRLeaderBoardMenu>
 	public Color Blue;
 	bool scrolled;
 	/// <summary>
-	/// Every call adds another pair of subscriptions, so two calls make each handler run twice per
+	/// The handlers are taken off before they are added, so however many calls each runs once per
 	/// event.
 	/// </summary>
 	public static void Show(Action backAction)
 	{
+		SRLeaderBoardManager.OnLeaderBoardLoaded -= OnLeaderBoardLoaded;
+		SRLeaderBoardManager.OnLeaderBoardLoadCancelled -= OnLeaderBoardCancelled;
 		SRLeaderBoardManager.OnLeaderBoardLoaded += OnLeaderBoardLoaded;
 		SRLeaderBoardManager.OnLeaderBoardLoadCancelled += OnLeaderBoardCancelled;
 		BackToMenuAction = backAction;
