@@ -155,6 +155,7 @@ public class Level : RalroRoSingleton<Level>
 		initializing = true;
 		yield return new WaitForSeconds(1);
 		initializing = false;
+		GameSpeedUpdateInterval = Balls.balls[UserData.Instance.ActiveBall].gyorsulas;
 		// Scheduled by method name, so renaming SpeedUpdater or KersRecharge breaks this silently.
 		// A second StartGame stacks a second pair of repeats.
 		InvokeRepeating("SpeedUpdater", GameSpeedUpdateInterval, GameSpeedUpdateInterval);
