@@ -158,7 +158,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void SwipeTurnsToTheNextPage()
+    public void SwipeTurnsToTheNextPageAndATapAfterItStaysThere()
     {
         Place<StrikerInputModule>("EventSystem", typeof(EventSystem));
         PopUp();
@@ -172,6 +172,11 @@ public class MenuTests : GameTest
 
         Assert.Equal(1, scroller.SelectedIndex);
         Assert.Equal(new[] { 1, 1, 0 }, Calls(scroller.MainQuickButtons));
+        Assert.Equal(10f, scroller.transform.position.x, 3);
+
+        GamePlayer.Tap(540f, 960f);
+        Frames(60);
+        Assert.Equal(1, scroller.SelectedIndex);
         Assert.Equal(10f, scroller.transform.position.x, 3);
     }
 
@@ -195,25 +200,6 @@ public class MenuTests : GameTest
 
         Assert.Equal("0", screen.TotalScoreText.text);
         Assert.Equal(StrikerData.Instance.Coins.ToString(), screen.TotalCoinsText.text);
-    }
-
-    [Fact]
-    public void TapAfterASwipeStaysOnThePage()
-    {
-        Place<StrikerInputModule>("EventSystem", typeof(EventSystem));
-        PopUp();
-        StrikerScrollRect scroller = Scroller();
-        scroller.SelectedQuickMenu = 0;
-        scroller.JumpToIndex = 0;
-        Frames(2);
-        GamePlayer.Command("swipe -300 0");
-        Frames(60);
-
-        GamePlayer.Tap(540f, 960f);
-        Frames(60);
-
-        Assert.Equal(1, scroller.SelectedIndex);
-        Assert.Equal(10f, scroller.transform.position.x, 3);
     }
 
     [Fact]
