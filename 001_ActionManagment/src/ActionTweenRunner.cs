@@ -223,10 +223,10 @@ public class ActionTweenRunner
     {
         StartTween(info);
 
-        return m_CoroutineContainer.StartCoroutine(Tempcoroutine());
+        return m_CoroutineContainer.StartCoroutine(WaitWhileRunning());
     }
 
-    IEnumerator Tempcoroutine()
+    IEnumerator WaitWhileRunning()
     {
         while (token.isRunning)
         {

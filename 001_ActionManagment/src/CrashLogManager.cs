@@ -98,7 +98,7 @@ public static class CrashLogManager
             var crashUrl = string.Format(ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashReportUrl,
                 ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashReportId);
 
-            RalroRoSingleton<CoroutineHandler>.Instance.StartCoroutine(Sendcoroutine(crashUrl, message, headers, sent =>
+            RalroRoSingleton<CoroutineHandler>.Instance.StartCoroutine(SendCoroutine(crashUrl, message, headers, sent =>
             {
                 // The stored report is cleared once it is sent; a failed upload keeps it for the next start.
                 LogManagerData.Instance.PreviousMessage = sent ? null : message;
@@ -128,15 +128,13 @@ public static class CrashLogManager
     /// </summary>
     static IEnumerator CheckConnection(Action<bool> onFinish)
     {
-        float startTime = 0;
-
-        startTime = Time.timeSinceLevelLoad;
+        float startTime = Time.timeSinceLevelLoad;
 
         // Ping the host of the settings (a public one by default)
-        Ping www = new Ping(ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashPingAddress);
+        Ping ping = new Ping(ScriptableObjectBase<RalroRo.Settings.Component.ComponentSettings>.Instance.CrashPingAddress);
 
         // wait until the ping is done
-        while (www.isDone == false)
+        while (ping.isDone == false)
         {
             // if connection takes more than 10 seconds we stop!
             if (Time.timeSinceLevelLoad - startTime > 10)
@@ -149,13 +147,13 @@ public static class CrashLogManager
         onFinish(true);
     }
 
-    static IEnumerator Sendcoroutine(string url, byte[] body, Dictionary<string, string> headers, Action<bool> OnFinish)
+    static IEnumerator SendCoroutine(string url, byte[] body, Dictionary<string, string> headers, Action<bool> onFinish)
     {
         using (var www = new WWW(url, body, headers))
         {
             yield return www;
 
-            OnFinish.Invoke(www.error == null);
+            onFinish.Invoke(www.error == null);
         }
     }
 

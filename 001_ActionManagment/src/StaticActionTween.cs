@@ -21,7 +21,7 @@ public struct StaticActionTween : ITweenValue
         set { m_IgnoreTimeScale = value; }
     }
 
-    private object Object;
+    private object invoker;
     private Action<object, float> action;
 
     private bool m_late;
@@ -42,7 +42,7 @@ public struct StaticActionTween : ITweenValue
         }
 
         if (action != null)
-            action(Object, floatPercentage);
+            action(invoker, floatPercentage);
     }
 
     public bool ValidTarget()
@@ -54,7 +54,7 @@ public struct StaticActionTween : ITweenValue
     {
         // The finish callback receives the value the run ended at: 1 forwards, 0 after a reverse run.
         if (finishAction != null)
-            finishAction(Object, duration > 0 ? 1 : 0);
+            finishAction(invoker, duration > 0 ? 1 : 0);
     }
 
      /// <summary>
@@ -70,7 +70,7 @@ public struct StaticActionTween : ITweenValue
 
         var newTweenInfo = new StaticActionTween();
         newTweenInfo.duration = duration;
-        newTweenInfo.Object = invoker;
+        newTweenInfo.invoker = invoker;
         newTweenInfo.ignoreTimeScale = unscaled;
         newTweenInfo.action = action; 
         newTweenInfo.finishAction = onfinish;
