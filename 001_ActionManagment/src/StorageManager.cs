@@ -80,9 +80,9 @@ public static class StorageManager
 		// Version 1 and any unknown version byte both fall back to JSON.
 		switch (versionNumber)
 		{
-			case FlatBufferSerializer.Version:
+			case ProtobufSerializer.Version:
 				return ProtobufSerializer.Instance;
-			case 1:
+			case JsonSerializer.Version:
 				return JsonSerializer.Instance;
 			default:
 				return JsonSerializer.Instance;
@@ -245,7 +245,7 @@ public static class StorageManager
 		SaveTimeStamp = GetReadableTimeStamp;
 		// This makes sure the type is cached, because Save reads data[t] directly and throws on a
 		// missing key.
-		var d = Data<T>();
+		Data<T>();
 
 		Save(typeof(T), cloud);
 	}
