@@ -94,7 +94,7 @@ public struct ByteColor
         H *= 1.0f / 360.0f;
 
         // For example, (200,100,100) gives max 0.784 and chroma 0.392, so S is 0.5 and H is 0.
-        S = (((chroma == 0.0f) ? 0.0f : (chroma / max)) * 1);
+        S = (chroma == 0.0f) ? 0.0f : (chroma / max);
 
         L = max;
     }

@@ -28,7 +28,7 @@ public class ProtobufSerializer : BasicSingleton<ProtobufSerializer>, ISerialize
     {
         get
         {
-            if (s_Serializer == null && s_Serializer == null)
+            if (s_Serializer == null)
             {
                 Type serializerType = ResolveClassByNameEnding("ProtoSerializer");
                 s_Serializer = (TypeModel)Activator.CreateInstance(serializerType);

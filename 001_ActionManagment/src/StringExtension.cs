@@ -285,7 +285,7 @@ public static class StringExtension
         System.Random _random = new System.Random();
         for (int i = 0; i < (length * 2); i += 2) {
             int randchar = _random.Next(55295);
-            _Buffer[i + 1] = (byte)(((int)(randchar & 65280)) >> 8);
+            _Buffer[i + 1] = (byte)((randchar & 65280) >> 8);
             _Buffer[i] = (byte)(randchar & 255);
         }
         return System.Text.Encoding.Unicode.GetString(_Buffer);
