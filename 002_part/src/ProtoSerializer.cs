@@ -55,12 +55,11 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new RateHelper();
+                    value = new RateHelper();
                     // Registering the new object with the reader before it is filled keeps the
                     // reader's object list in the same order as creation. This only matters if
                     // reference tracking is in use, but every creation path does it the same way.
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    ProtoReader.NoteObject(value,reader);
                 }
                 string ratedVersion = reader.ReadString();
                 // A stored string is never null. The check keeps the current value untouched if
@@ -70,28 +69,24 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value2 = new RateHelper();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new RateHelper();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int currentEventCount = reader.ReadInt32();
-                value.CurrentEventCount = currentEventCount;
+                value.CurrentEventCount = reader.ReadInt32();
             }else
             {
                 if(value == null)
                 {
-                    var value3 = new RateHelper();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new RateHelper();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value4 = new RateHelper();
-            ProtoReader.NoteObject(value4,reader);
-            value = value4;
+            value = new RateHelper();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -146,58 +141,48 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new GameStat();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new GameStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int playerGoals = reader.ReadInt32();
-                value.PlayerGoals = playerGoals;
+                value.PlayerGoals = reader.ReadInt32();
             }else if(field == 2)
             {
                 if(value == null)
                 {
-                    var value2 = new GameStat();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new GameStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int enemyGoals = reader.ReadInt32();
-                value.EnemyGoals = enemyGoals;
+                value.EnemyGoals = reader.ReadInt32();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new GameStat();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new GameStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int points = reader.ReadInt32();
-                value.Points = points;
+                value.Points = reader.ReadInt32();
             }else if(field == 6)
             {
                 if(value == null)
                 {
-                    var value4 = new GameStat();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new GameStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                float duration = reader.ReadSingle();
-                value.Duration = duration;
+                value.Duration = reader.ReadSingle();
             }else
             {
                 if(value == null)
                 {
-                    var value5 = new GameStat();
-                    ProtoReader.NoteObject(value5,reader);
-                    value = value5;
+                    value = new GameStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value6 = new GameStat();
-            ProtoReader.NoteObject(value6,reader);
-            value = value6;
+            value = new GameStat();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -256,9 +241,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new Price();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new Price();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 // The wire number is translated explicitly. A value outside 0 to 3, for example
                 // from a save that knows more price kinds, throws instead of producing an
@@ -279,19 +263,16 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value2 = new Price();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new Price();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int amount = reader.ReadInt32();
-                value.Amount = amount;
+                value.Amount = reader.ReadInt32();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new Price();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new Price();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 string realPriceID = reader.ReadString();
                 if(realPriceID != null)value.RealPriceID = realPriceID;
@@ -299,18 +280,16 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value4 = new Price();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new Price();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value5 = new Price();
-            ProtoReader.NoteObject(value5,reader);
-            value = value5;
+            value = new Price();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -512,69 +491,56 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new StrikerData();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int ballIndex = reader.ReadInt32();
-                value.BallIndex = ballIndex;
+                value.BallIndex = reader.ReadInt32();
             }else if(field == 2)
             {
                 if(value == null)
                 {
-                    var value2 = new StrikerData();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int playerTeamIndex = reader.ReadInt32();
-                value.PlayerTeamIndex = playerTeamIndex;
+                value.PlayerTeamIndex = reader.ReadInt32();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new StrikerData();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int enemyTeamIndex = reader.ReadInt32();
-                value.EnemyTeamIndex = enemyTeamIndex;
+                value.EnemyTeamIndex = reader.ReadInt32();
             }else if(field == 4)
             {
                 if(value == null)
                 {
-                    var value4 = new StrikerData();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                bool soundEnabled = reader.ReadBoolean();
-                value.SoundEnabled = soundEnabled;
+                value.SoundEnabled = reader.ReadBoolean();
             }else if(field == 5)
             {
                 if(value == null)
                 {
-                    var value5 = new StrikerData();
-                    ProtoReader.NoteObject(value5,reader);
-                    value = value5;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                bool musicEnabled = reader.ReadBoolean();
-                value.MusicEnabled = musicEnabled;
+                value.MusicEnabled = reader.ReadBoolean();
             }else if(field == 6)
             {
                 if(value == null)
                 {
-                    var value6 = new StrikerData();
-                    ProtoReader.NoteObject(value6,reader);
-                    value = value6;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int serializedCoins = reader.ReadInt32();
-                value.SerializedCoins = serializedCoins;
+                value.SerializedCoins = reader.ReadInt32();
             }else if(field == 8)
             {
                 if(value == null)
                 {
-                    var value7 = new StrikerData();
-                    ProtoReader.NoteObject(value7,reader);
-                    value = value7;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 // Items read from the stream are appended to any list StrikerData already holds,
                 // not put in place of it. A constructor that pre-fills Stats would end up with
@@ -601,49 +567,40 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value8 = new StrikerData();
-                    ProtoReader.NoteObject(value8,reader);
-                    value = value8;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                float followSpeed = reader.ReadSingle();
-                value.FollowSpeed = followSpeed;
+                value.FollowSpeed = reader.ReadSingle();
             }else if(field == 10)
             {
                 if(value == null)
                 {
-                    var value9 = new StrikerData();
-                    ProtoReader.NoteObject(value9,reader);
-                    value = value9;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int reactionSkillLevel = reader.ReadInt32();
-                value.ReactionSkillLevel = reactionSkillLevel;
+                value.ReactionSkillLevel = reader.ReadInt32();
             }else if(field == 11)
             {
                 if(value == null)
                 {
-                    var value10 = new StrikerData();
-                    ProtoReader.NoteObject(value10,reader);
-                    value = value10;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int goalKeeperSkillLevel = reader.ReadInt32();
-                value.GoalKeeperSkillLevel = goalKeeperSkillLevel;
+                value.GoalKeeperSkillLevel = reader.ReadInt32();
             }else if(field == 12)
             {
                 if(value == null)
                 {
-                    var value11 = new StrikerData();
-                    ProtoReader.NoteObject(value11,reader);
-                    value = value11;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int objectSpawnSkillLevel = reader.ReadInt32();
-                value.ObjectSpawnSkillLevel = objectSpawnSkillLevel;
+                value.ObjectSpawnSkillLevel = reader.ReadInt32();
             }else if(field == 13)
             {
                 if(value == null)
                 {
-                    var value12 = new StrikerData();
-                    ProtoReader.NoteObject(value12,reader);
-                    value = value12;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 var current = value.Tournament;
                 var token0 = ProtoReader.StartSubItem(reader);
@@ -658,9 +615,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value13 = new StrikerData();
-                    ProtoReader.NoteObject(value13,reader);
-                    value = value13;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 var current = value.QuickTournament;
                 var token2 = ProtoReader.StartSubItem(reader);
@@ -671,9 +627,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value14 = new StrikerData();
-                    ProtoReader.NoteObject(value14,reader);
-                    value = value14;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 List<TeamStat> teamStats = value.teamStats;
                 List<TeamStat> existing = teamStats;
@@ -692,19 +647,16 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value15 = new StrikerData();
-                    ProtoReader.NoteObject(value15,reader);
-                    value = value15;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                bool adFree = reader.ReadBoolean();
-                value.AdFree = adFree;
+                value.AdFree = reader.ReadBoolean();
             }else if(field == 18)
             {
                 if(value == null)
                 {
-                    var value16 = new StrikerData();
-                    ProtoReader.NoteObject(value16,reader);
-                    value = value16;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 System.Collections.Generic.HashSet<string> completedAchievements = value.CompletedAchievements;
                 System.Collections.Generic.HashSet<string> existing = completedAchievements;
@@ -722,9 +674,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value17 = new StrikerData();
-                    ProtoReader.NoteObject(value17,reader);
-                    value = value17;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 System.Collections.Generic.Dictionary<int, int> achievementTypeCount = value.AchievementTypeCount;
                 System.Collections.Generic.Dictionary<int, int> existing = achievementTypeCount;
@@ -746,18 +697,16 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value18 = new StrikerData();
-                    ProtoReader.NoteObject(value18,reader);
-                    value = value18;
+                    value = new StrikerData();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value19 = new StrikerData();
-            ProtoReader.NoteObject(value19,reader);
-            value = value19;
+            value = new StrikerData();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -921,39 +870,32 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new Tournament();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                bool isClassic = reader.ReadBoolean();
-                value.IsClassic = isClassic;
+                value.IsClassic = reader.ReadBoolean();
             }else if(field == 2)
             {
                 if(value == null)
                 {
-                    var value2 = new Tournament();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                bool isQuickTournament = reader.ReadBoolean();
-                value.IsQuickTournament = isQuickTournament;
+                value.IsQuickTournament = reader.ReadBoolean();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new Tournament();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int playerTeamIndex = reader.ReadInt32();
-                value.PlayerTeamIndex = playerTeamIndex;
+                value.PlayerTeamIndex = reader.ReadInt32();
             }else if(field == 4)
             {
                 if(value == null)
                 {
-                    var value4 = new Tournament();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 // Arrays cannot grow, so read items are collected in a list first. A new array is
                 // then built as the existing elements followed by the new ones. For example, an
@@ -978,19 +920,16 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value5 = new Tournament();
-                    ProtoReader.NoteObject(value5,reader);
-                    value = value5;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int phase = reader.ReadInt32();
-                value.Phase = phase;
+                value.Phase = reader.ReadInt32();
             }else if(field == 6)
             {
                 if(value == null)
                 {
-                    var value6 = new Tournament();
-                    ProtoReader.NoteObject(value6,reader);
-                    value = value6;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 List<MatchHistory> history = value.History;
                 List<MatchHistory> existing = history;
@@ -1009,9 +948,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value7 = new Tournament();
-                    ProtoReader.NoteObject(value7,reader);
-                    value = value7;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 int[] groupHierarchy = value.GroupHierarchy;
                 System.Collections.Generic.List<int> readItems = new System.Collections.Generic.List<int>();
@@ -1042,9 +980,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value8 = new Tournament();
-                    ProtoReader.NoteObject(value8,reader);
-                    value = value8;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 KnockoutHistory[] knockoutHierarchy16 = value.KnockoutHierarchy16;
                 System.Collections.Generic.List<KnockoutHistory> readItems = new System.Collections.Generic.List<KnockoutHistory>();
@@ -1065,9 +1002,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value9 = new Tournament();
-                    ProtoReader.NoteObject(value9,reader);
-                    value = value9;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 KnockoutHistory[] knockoutHierarchy8 = value.KnockoutHierarchy8;
                 System.Collections.Generic.List<KnockoutHistory> readItems = new System.Collections.Generic.List<KnockoutHistory>();
@@ -1088,9 +1024,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value10 = new Tournament();
-                    ProtoReader.NoteObject(value10,reader);
-                    value = value10;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 KnockoutHistory[] knockoutHierarchy4 = value.KnockoutHierarchy4;
                 System.Collections.Generic.List<KnockoutHistory> readItems = new System.Collections.Generic.List<KnockoutHistory>();
@@ -1111,9 +1046,8 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value11 = new Tournament();
-                    ProtoReader.NoteObject(value11,reader);
-                    value = value11;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 // Like the nested tournaments, the existing final-round object is filled in place
                 // when present.
@@ -1126,18 +1060,16 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value12 = new Tournament();
-                    ProtoReader.NoteObject(value12,reader);
-                    value = value12;
+                    value = new Tournament();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value13 = new Tournament();
-            ProtoReader.NoteObject(value13,reader);
-            value = value13;
+            value = new Tournament();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -1180,48 +1112,40 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new KnockoutHistory();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new KnockoutHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int teamA = reader.ReadInt32();
-                value.TeamA = teamA;
+                value.TeamA = reader.ReadInt32();
             }else if(field == 2)
             {
                 if(value == null)
                 {
-                    var value2 = new KnockoutHistory();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new KnockoutHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int teamB = reader.ReadInt32();
-                value.TeamB = teamB;
+                value.TeamB = reader.ReadInt32();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new KnockoutHistory();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new KnockoutHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int historyIndex = reader.ReadInt32();
-                value.HistoryIndex = historyIndex;
+                value.HistoryIndex = reader.ReadInt32();
             }else
             {
                 if(value == null)
                 {
-                    var value4 = new KnockoutHistory();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new KnockoutHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value5 = new KnockoutHistory();
-            ProtoReader.NoteObject(value5,reader);
-            value = value5;
+            value = new KnockoutHistory();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -1288,78 +1212,64 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new TeamStat();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new TeamStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int teamID = reader.ReadInt32();
-                value.TeamID = teamID;
+                value.TeamID = reader.ReadInt32();
             }else if(field == 2)
             {
                 if(value == null)
                 {
-                    var value2 = new TeamStat();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new TeamStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int played = reader.ReadInt32();
-                value.Played = played;
+                value.Played = reader.ReadInt32();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new TeamStat();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new TeamStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int wins = reader.ReadInt32();
-                value.Wins = wins;
+                value.Wins = reader.ReadInt32();
             }else if(field == 4)
             {
                 if(value == null)
                 {
-                    var value4 = new TeamStat();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new TeamStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int goals = reader.ReadInt32();
-                value.Goals = goals;
+                value.Goals = reader.ReadInt32();
             }else if(field == 5)
             {
                 if(value == null)
                 {
-                    var value5 = new TeamStat();
-                    ProtoReader.NoteObject(value5,reader);
-                    value = value5;
+                    value = new TeamStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int cardsCollected = reader.ReadInt32();
-                value.CardsCollected = cardsCollected;
+                value.CardsCollected = reader.ReadInt32();
             }else if(field == 6)
             {
                 if(value == null)
                 {
-                    var value6 = new TeamStat();
-                    ProtoReader.NoteObject(value6,reader);
-                    value = value6;
+                    value = new TeamStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int trophiesWon = reader.ReadInt32();
-                value.TrophiesWon = trophiesWon;
+                value.TrophiesWon = reader.ReadInt32();
             }else
             {
                 if(value == null)
                 {
-                    var value7 = new TeamStat();
-                    ProtoReader.NoteObject(value7,reader);
-                    value = value7;
+                    value = new TeamStat();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value8 = new TeamStat();
-            ProtoReader.NoteObject(value8,reader);
-            value = value8;
+            value = new TeamStat();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -1467,89 +1377,72 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new TournamentTeam();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int id = reader.ReadInt32();
-                value.ID = id;
+                value.ID = reader.ReadInt32();
             }else if(field == 2)
             {
                 if(value == null)
                 {
-                    var value2 = new TournamentTeam();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int played = reader.ReadInt32();
-                value.Played = played;
+                value.Played = reader.ReadInt32();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new TournamentTeam();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int won = reader.ReadInt32();
-                value.Won = won;
+                value.Won = reader.ReadInt32();
             }else if(field == 4)
             {
                 if(value == null)
                 {
-                    var value4 = new TournamentTeam();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int drawn = reader.ReadInt32();
-                value.Drawn = drawn;
+                value.Drawn = reader.ReadInt32();
             }else if(field == 5)
             {
                 if(value == null)
                 {
-                    var value5 = new TournamentTeam();
-                    ProtoReader.NoteObject(value5,reader);
-                    value = value5;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int lost = reader.ReadInt32();
-                value.Lost = lost;
+                value.Lost = reader.ReadInt32();
             }else if(field == 6)
             {
                 if(value == null)
                 {
-                    var value6 = new TournamentTeam();
-                    ProtoReader.NoteObject(value6,reader);
-                    value = value6;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int goalsFor = reader.ReadInt32();
-                value.GF = goalsFor;
+                value.GF = reader.ReadInt32();
             }else if(field == 7)
             {
                 if(value == null)
                 {
-                    var value7 = new TournamentTeam();
-                    ProtoReader.NoteObject(value7,reader);
-                    value = value7;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int goalsAgainst = reader.ReadInt32();
-                value.GA = goalsAgainst;
+                value.GA = reader.ReadInt32();
             }else if(field == 8)
             {
                 if(value == null)
                 {
-                    var value8 = new TournamentTeam();
-                    ProtoReader.NoteObject(value8,reader);
-                    value = value8;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int points = reader.ReadInt32();
-                value.Points = points;
+                value.Points = reader.ReadInt32();
             }else if(field == 9)
             {
                 if(value == null)
                 {
-                    var value9 = new TournamentTeam();
-                    ProtoReader.NoteObject(value9,reader);
-                    value = value9;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 // HistoryIDs are appended to any existing list, like the other list fields. If a
                 // new list is created it is then assigned back.
@@ -1577,28 +1470,24 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value10 = new TournamentTeam();
-                    ProtoReader.NoteObject(value10,reader);
-                    value = value10;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int groupId = reader.ReadInt32();
-                value.GroupId = groupId;
+                value.GroupId = reader.ReadInt32();
             }else
             {
                 if(value == null)
                 {
-                    var value11 = new TournamentTeam();
-                    ProtoReader.NoteObject(value11,reader);
-                    value = value11;
+                    value = new TournamentTeam();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value12 = new TournamentTeam();
-            ProtoReader.NoteObject(value12,reader);
-            value = value12;
+            value = new TournamentTeam();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -1649,58 +1538,48 @@ public sealed class ProtoSerializer : TypeModel
             {
                 if(value == null)
                 {
-                    var value1 = new MatchHistory();
-                    ProtoReader.NoteObject(value1,reader);
-                    value = value1;
+                    value = new MatchHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int teamA = reader.ReadInt32();
-                value.TeamA = teamA;
+                value.TeamA = reader.ReadInt32();
             }else if(field == 2)
             {
                 if(value == null)
                 {
-                    var value2 = new MatchHistory();
-                    ProtoReader.NoteObject(value2,reader);
-                    value = value2;
+                    value = new MatchHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int teamB = reader.ReadInt32();
-                value.TeamB = teamB;
+                value.TeamB = reader.ReadInt32();
             }else if(field == 3)
             {
                 if(value == null)
                 {
-                    var value3 = new MatchHistory();
-                    ProtoReader.NoteObject(value3,reader);
-                    value = value3;
+                    value = new MatchHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int scoreA = reader.ReadInt32();
-                value.ScoreA = scoreA;
+                value.ScoreA = reader.ReadInt32();
             }else if(field == 4)
             {
                 if(value == null)
                 {
-                    var value4 = new MatchHistory();
-                    ProtoReader.NoteObject(value4,reader);
-                    value = value4;
+                    value = new MatchHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
-                int scoreB = reader.ReadInt32();
-                value.ScoreB = scoreB;
+                value.ScoreB = reader.ReadInt32();
             }else
             {
                 if(value == null)
                 {
-                    var value5 = new MatchHistory();
-                    ProtoReader.NoteObject(value5,reader);
-                    value = value5;
+                    value = new MatchHistory();
+                    ProtoReader.NoteObject(value,reader);
                 }
                 reader.SkipField();
             }
         }
         if(value == null)
         {
-            var value6 = new MatchHistory();
-            ProtoReader.NoteObject(value6,reader);
-            value = value6;
+            value = new MatchHistory();
+            ProtoReader.NoteObject(value,reader);
         }
         return value;
     }
@@ -1819,19 +1698,19 @@ public sealed class ProtoSerializer : TypeModel
         case 8: return Read((MatchHistory) value,reader);
         // PriceType and KeyValuePair are value types, so a null incoming value cannot be cast to
         // them. These helpers substitute the default value when value is null.
-        case 9: return _9(value,reader);
-        case 10: return _10(value,reader);
+        case 9: return ReadPriceTypeOrDefault(value,reader);
+        case 10: return ReadKeyValuePairOrDefault(value,reader);
         default:return null;
         }
     }
-    internal static object _9(object value, ProtoReader reader)
+    internal static object ReadPriceTypeOrDefault(object value, ProtoReader reader)
     {
         // Unboxes an existing enum value. The Read overload ignores it and always reads a fresh
         // number from the stream.
         if(value!=null)return Read((PriceType) value,reader);
         return Read(default(PriceType),reader);
     }
-    internal static object _10(object value, ProtoReader reader)
+    internal static object ReadKeyValuePairOrDefault(object value, ProtoReader reader)
     {
         // Unboxes an existing pair so that a field missing from the stream keeps its old key or
         // value.
