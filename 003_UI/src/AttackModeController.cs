@@ -414,37 +414,37 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
 
     private static void AttackBottomRight()
     {
-        MoveGoalKeeper(3);
+        MoveGoalKeeper(PlayerAnimationController.ID_DEFEND_LEFT_DOWN);
         OnBallShoot(AttackModeController.Instance.BottomRightDefendPosition, AttackModeController.Instance.BottomRightGoalPosition);
     }
 
     private static void AttackBottomLeft()
     {
-        MoveGoalKeeper(5);
+        MoveGoalKeeper(PlayerAnimationController.ID_DEFEND_RIGHT_DOWN);
         OnBallShoot(AttackModeController.Instance.BottomLeftDefendPosition, AttackModeController.Instance.BottomLeftGoalPosition);
     }
 
     private static void AttackDown()
     {
-        MoveGoalKeeper(4);
+        MoveGoalKeeper(PlayerAnimationController.ID_DEFEND_DOWN);
         OnBallShoot(AttackModeController.Instance.DownDefendPosition, AttackModeController.Instance.DownGoalPosition);
     }
 
     private static void AttackUp()
     {
-        MoveGoalKeeper(1);
+        MoveGoalKeeper(PlayerAnimationController.ID_DEFEND_UP);
         OnBallShoot(AttackModeController.Instance.UpDefendPosition, AttackModeController.Instance.UpGoalPosition);
     }
 
     private static void AttackTopRight()
     {
-        MoveGoalKeeper(0);
+        MoveGoalKeeper(PlayerAnimationController.ID_DEFEND_LEFT_UP);
         OnBallShoot(AttackModeController.Instance.TopRightDefendPosition, AttackModeController.Instance.TopRightGoalPosition);
     }
 
     private static void AttackTopLeft()
     {
-        MoveGoalKeeper(2);
+        MoveGoalKeeper(PlayerAnimationController.ID_DEFEND_RIGHT_UP);
         OnBallShoot(AttackModeController.Instance.TopLeftDefendPosition, AttackModeController.Instance.TopLeftGoalPosition);
     }
 

@@ -423,7 +423,7 @@ public class Ball : RalroRoSingleton<Ball>
         FollowTransform = null;
         ApplyPlayerMaterial();
         // Layer 12 while player-owned; enemy-owned states use layer 0.
-        cachedGameObject.layer = 12;
+        cachedGameObject.layer = Layers.BALL_LAYER;
         OnUpdateToken.Cancel();
         OnUpdateToken = ActionManager.OnUpdate(OnUpdateAction, this);
     }

@@ -82,7 +82,7 @@ public class DefendModeController : BaseGameModeController<DefendModeController>
 
         var human = BaseSingleton<Human>.Instance;
         human.InitializeGoalKeeperMode(HumanAdditionalPosition);
-        human.PlayGoalKeeperAnim(6);
+        human.PlayGoalKeeperAnim(PlayerAnimationController.ID_DEFEND_IDLE);
         SceneReferenceManager.SwitchPlayerMaterial(true);
 
         Gate = LargeGate.Spawn(new Vector3(-2f, 0f, 0f), Quaternion.Euler(0f, 180f, 0f));
@@ -352,14 +352,14 @@ public class DefendModeController : BaseGameModeController<DefendModeController>
         // A shot is saved only when the dive matches both the height and the lane of the shot.
         ShootDefended = IsUp && IsLeft;
 
-        PlayAnim(0);
+        PlayAnim(PlayerAnimationController.ID_DEFEND_LEFT_UP);
 
         InGameGUI.Instance.ShowSwipeDirection(true, -1);
     }
 
     private void DefendTopRight()
     {
-        PlayAnim(2);
+        PlayAnim(PlayerAnimationController.ID_DEFEND_RIGHT_UP);
 
         ShootDefended = IsUp && IsRight;
 
@@ -368,7 +368,7 @@ public class DefendModeController : BaseGameModeController<DefendModeController>
 
     private void DefendDown()
     {
-        PlayAnim(4);
+        PlayAnim(PlayerAnimationController.ID_DEFEND_DOWN);
 
         ShootDefended =  IsUp == false && IsMiddle;
 
@@ -377,7 +377,7 @@ public class DefendModeController : BaseGameModeController<DefendModeController>
 
     public void DefendBottomLeft()
     {
-        PlayAnim(3);
+        PlayAnim(PlayerAnimationController.ID_DEFEND_LEFT_DOWN);
 
         ShootDefended = IsUp == false && IsLeft;
 
@@ -386,7 +386,7 @@ public class DefendModeController : BaseGameModeController<DefendModeController>
 
     public void DefendBottomRight()
     {
-        PlayAnim(5);
+        PlayAnim(PlayerAnimationController.ID_DEFEND_RIGHT_DOWN);
 
         ShootDefended = IsUp == false && IsRight;
 
@@ -395,7 +395,7 @@ public class DefendModeController : BaseGameModeController<DefendModeController>
 
     public void DefendUp()
     {
-        PlayAnim(1);
+        PlayAnim(PlayerAnimationController.ID_DEFEND_UP);
 
         ShootDefended = IsUp && IsMiddle;
 

@@ -175,7 +175,7 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
             // From the middle lane the enemy heads for the ball's side, lane 2 giving z 1.4,
             // otherwise z -1.4.
             sign = Ball.Instance.CurrentLane == 2 ? 1 : -1;
-            endZ = sign * 1.4f;
+            endZ = sign * ObjectSpawner.SideLaneZ;
         }
 
         // The move is only animated when the ball is one lane away; otherwise endZ is set but
@@ -210,7 +210,7 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
         }
         if (jumpOverNode != null)
         {
-            jumpOverNode.gameObject.layer = 14;
+            jumpOverNode.gameObject.layer = Layers.ONLYBALLLAYER_LAYER;
             var sc = jumpOverNode.gameObject.CastOrGetOrAddComponent<SphereCollider>();
             sc.center = new Vector3(0, 1.26f, 0.22f);
             sc.radius = SlidingDuration;
@@ -228,7 +228,7 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
         }
         if (legNode != null)
         {
-            legNode.gameObject.layer = 14;
+            legNode.gameObject.layer = Layers.ONLYBALLLAYER_LAYER;
             var sc = legNode.gameObject.CastOrGetOrAddComponent<BoxCollider>();
             sc.center = new Vector3(0, 0.12f, 0);
             sc.size = new Vector3(0.5f, 0.6f, 0.8f);
@@ -253,7 +253,7 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
             var go = new GameObject("LeftCrossNode");
             go.transform.parent = cachedTransform;
             go.transform.localPosition = Vector3.zero;
-            go.layer = 14;
+            go.layer = Layers.ONLYBALLLAYER_LAYER;
             var c = go.gameObject.CastOrGetOrAddComponent<BoxCollider>();
             // Box reaches 2 units to the enemy's left (x -2..0); the right one mirrors it at x
             // 0..2.
@@ -276,7 +276,7 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
             var go = new GameObject("RightCrossNode");
             go.transform.parent = cachedTransform;
             go.transform.localPosition = Vector3.zero;
-            go.layer = 14;
+            go.layer = Layers.ONLYBALLLAYER_LAYER;
             var c = go.gameObject.CastOrGetOrAddComponent<BoxCollider>();
             c.center = new Vector3(1, 0, 0);
             c.size = new Vector3(2, 2, 1);

@@ -115,7 +115,7 @@ public class MainMenuButtonsGUI : RalroRoBehaviour, IPointerClickHandler, IEvent
         MainMenuScrollableGUI.CurrentMode = Mode;
         Group.SelectedMode = Mode;
 
-        RalroRoSingleton<MainMenuScrollableGUI>.Instance.CSR.SelectedQuickMenu = 1;
+        RalroRoSingleton<MainMenuScrollableGUI>.Instance.CSR.SelectedQuickMenu = (int)QuickMenuType.Play;
         RalroRoSingleton<MainMenuScrollableGUI>.Instance.CSR.SelectedIndex = 1;
 
         RalroRoSingleton<MainMenuScrollableGUI>.Instance.RefreshPanels();

@@ -41,7 +41,7 @@ public partial class MainMenuGUI : BaseGUI<MainMenuGUI>
     /// </summary>
     public void OnPlayButton()
     {
-        RalroRoSingleton<MainMenuScrollableGUI>.Instance.CSR.SelectedQuickMenu = 1;
+        RalroRoSingleton<MainMenuScrollableGUI>.Instance.CSR.SelectedQuickMenu = (int)QuickMenuType.Play;
         RalroRoSingleton<MainMenuScrollableGUI>.Instance.CSR.SelectedIndex = 1;
 
         RalroRoSingleton<MainMenuScrollableGUI>.Instance.RefreshPanels();

@@ -86,7 +86,7 @@ public partial class MainMenuScrollableGUI : BaseGUI<MainMenuScrollableGUI>
         // FirstScreenIndex.
         Canvas.ForceUpdateCanvases();
 
-        CSR.SelectedQuickMenu = 0;
+        CSR.SelectedQuickMenu = (int)QuickMenuType.Main;
         CSR.JumpToIndex = FirstScreenIndex;
 
         ButtonGroup.SelectedMode = CurrentMode;
@@ -109,7 +109,7 @@ public partial class MainMenuScrollableGUI : BaseGUI<MainMenuScrollableGUI>
     public void OnHomeButton()
     {
         // Quick menu 0 at index 2 is the home page.
-        CSR.SelectedQuickMenu = 0;
+        CSR.SelectedQuickMenu = (int)QuickMenuType.Main;
         CSR.SelectedIndex = 2;
     }
 }

@@ -54,6 +54,6 @@ public static class SRTLeaderboard
 		byte[] draws = WebSocketProxy.Encode(draw.ToString());
 		byte[] loses = WebSocketProxy.Encode(lose.ToString());
 		
-		WebSocketProxy.Send(null, new byte[]{2}, new byte[][]{id, play, wins, draws, loses});
+		WebSocketProxy.Send(null, new byte[]{SRTLeaderboardEntry.MethodAdd}, new byte[][]{id, play, wins, draws, loses});
 	}
 }

@@ -254,7 +254,7 @@ public class TeamSelectPanelGUI : MonoBehaviour, IPanelBecameVisible
         {
             FinishedText.text = "You could not qualify for the knock-out stage.";
         }
-        else if (tournament.Phase == 100)
+        else if (tournament.Phase == Tournament.PHASE_END)
         {
             // The player reached the final as team A or team B; the winner flag of that side
             // decides gold or silver.

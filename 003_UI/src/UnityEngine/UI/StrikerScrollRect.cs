@@ -93,7 +93,7 @@ namespace UnityEngine.UI
                 selectedQuickMenu = value;
 
                 // Zero picks the main row; any other value picks the play row.
-                SelectedButtons = value == 0
+                SelectedButtons = value == (int)QuickMenuType.Main
                     ? MainQuickButtons
                     : PlayQuickButtons;
                 ActionTween.Start(this, ref tweenRunner2, VerticalAction, 0.5f);
