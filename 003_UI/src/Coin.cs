@@ -8,9 +8,7 @@ public class Coin : StrikerPoolBase
 {
     public static Coin Spawn(Vector3 position)
     {
-        var pooledObject = GlobalPool.Instance.Coins.Spawn(position);
-        var scriptInstance = pooledObject.Script;
-        return scriptInstance;
+        return GlobalPool.Instance.Coins.Spawn(position).Script;
     }
 
     /// <summary>

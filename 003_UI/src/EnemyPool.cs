@@ -86,8 +86,8 @@ public class EnemyPool : ScriptableObject
         else
         {
             // we need to instantiate a new one because it doesn't exists.
-            GameObject instance = (GameObject)UnityEngine.Object.Instantiate(bfo.gameObject, Vector3.zero, Quaternion.identity);
-            BaseFieldObject result = instance.GetComponent<BaseFieldObject>();
+            GameObject clone = UnityEngine.Object.Instantiate(bfo.gameObject, Vector3.zero, Quaternion.identity);
+            BaseFieldObject result = clone.GetComponent<BaseFieldObject>();
             // The clone's name with "(Clone)" stripped equals bfo.name, so both branches use the
             // same key.
             if (Allobjects.ContainsKey(bfo.name))

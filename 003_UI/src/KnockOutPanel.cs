@@ -41,7 +41,7 @@ public class KnockOutPanel : RalroRoBehaviour
 
         // HistoryIndex picks the recorded match whose scores are shown; it must be a valid index
         // into tournament.History.
-        var h = tournament.History[(int)history.HistoryIndex];
+        var h = tournament.History[history.HistoryIndex];
 
         // Scores stay hidden until the match is finished, even though the teams are already known.
         if (history.IsFinished)
@@ -55,15 +55,15 @@ public class KnockOutPanel : RalroRoBehaviour
             Goals2.text = "?";
         }
 
-        Flag1.textureObj = tournament.Teams[(int)history.TeamA].Entry.FlagBundleObject;
-        Flag2.textureObj = tournament.Teams[(int)history.TeamB].Entry.FlagBundleObject;
+        Flag1.textureObj = tournament.Teams[history.TeamA].Entry.FlagBundleObject;
+        Flag2.textureObj = tournament.Teams[history.TeamB].Entry.FlagBundleObject;
         // Reset to opaque white because a pooled tile may still carry the dimmed colour of an
         // undrawn fixture.
         Flag1.color = new Color(1, 1, 1, 1);
         Flag2.color = new Color(1, 1, 1, 1);
         // Highlight compares team IDs with PlayerTeamIndex, so team IDs and the player index must
         // use the same numbering.
-        Hightlight.enabled = tournament.Teams[(int)history.TeamA].ID == tournament.PlayerTeamIndex ||
-            tournament.Teams[(int)history.TeamB].ID == tournament.PlayerTeamIndex;
+        Hightlight.enabled = tournament.Teams[history.TeamA].ID == tournament.PlayerTeamIndex ||
+            tournament.Teams[history.TeamB].ID == tournament.PlayerTeamIndex;
     }
 }

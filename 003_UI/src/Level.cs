@@ -133,7 +133,7 @@ public class Level : RalroRoSingleton<Level>
 			gameSpeed = value;
 			// DecreaseSpeed and IncreaseSpeed write the field directly, so they never update this
 			// flag.
-			EnemyMover.isRunning = value > 3 ? true : false;
+			EnemyMover.isRunning = value > 3;
 		}
 	}
 	public static void StartGame()

@@ -151,8 +151,7 @@ namespace UnityEngine.UI
             {
                 // Slow release with no tween running snaps to the nearest panel: MaxIndex of the
                 // negated distance picks the smallest distance.
-                int temp = SelectedButtons.Panels.MaxIndex(p => -Mathf.Abs(p.transform.position.x - cachedTransform.position.x));
-                SelectedIndex = temp;
+                SelectedIndex = SelectedButtons.Panels.MaxIndex(p => -Mathf.Abs(p.transform.position.x - cachedTransform.position.x));
             }
         }
 
