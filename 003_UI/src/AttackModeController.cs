@@ -61,7 +61,7 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
     private static float currentTime;
     private static UnityEngine.Vector3 currentSwipePoint;
     private static bool swipeHandled;
-    private static UnityEngine.Vector2 swipedistance;
+    private static UnityEngine.Vector2 swipeDirection;
 
     private static bool WillDefend;
 
@@ -94,9 +94,9 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
         Ball.Instance.RestartMovement();
         ObjectSpawner.Instance.StartSpawning();
 
-        MainCamera Camera = MainCamera.Instance;
-        Camera.SetAttackView();
-        Camera.enabled = true;
+        MainCamera mainCamera = MainCamera.Instance;
+        mainCamera.SetAttackView();
+        mainCamera.enabled = true;
     }
 
     /// <summary>
@@ -278,15 +278,15 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
 
             if (travelMagnitude > swipeThreshold)
             {
-                swipedistance = travelVector.normalized;
-                if (Mathf.Abs(swipedistance.x) > Mathf.Abs(swipedistance.y))
+                swipeDirection = travelVector.normalized;
+                if (Mathf.Abs(swipeDirection.x) > Mathf.Abs(swipeDirection.y))
                 {
-                    if (swipedistance.x > swipeNormalizedThreshold)
+                    if (swipeDirection.x > swipeNormalizedThreshold)
                     {
                         swipeHandled = true;
                         GameControl.MoveRight();
                     }
-                    if (swipedistance.x < -swipeNormalizedThreshold)
+                    if (swipeDirection.x < -swipeNormalizedThreshold)
                     {
                         swipeHandled = true;
                         GameControl.MoveLeft();
@@ -294,12 +294,12 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
                 }
                 else
                 {
-                    if (swipedistance.y > swipeNormalizedThreshold)
+                    if (swipeDirection.y > swipeNormalizedThreshold)
                     {
                         swipeHandled = true;
                         GameControl.Jump();
                     }
-                    if (swipedistance.y < -swipeNormalizedThreshold)
+                    if (swipeDirection.y < -swipeNormalizedThreshold)
                     {
                         swipeHandled = true;
                         GameControl.Kick();
@@ -327,7 +327,7 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
             swipeHandled = true;
 
             var SwipeVector = Input.mousePosition - startSwipePoint;
-            swipedistance = SwipeVector.normalized;
+            swipeDirection = SwipeVector.normalized;
 
             // Whether the keeper saves is rolled once per release, before the target is picked.
             WillDefend = GameControl.GameParams.GoalKeeperStrength.Percentage();
@@ -357,27 +357,27 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
                         break;
                 }
             }
-            else if (swipedistance.x > swipeNormalizedThreshold && swipedistance.y < swipeNormalizedThreshold)
+            else if (swipeDirection.x > swipeNormalizedThreshold && swipeDirection.y < swipeNormalizedThreshold)
             {
                 AttackBottomRight();
             }
-            else if (swipedistance.x < -swipeNormalizedThreshold && swipedistance.y < swipeNormalizedThreshold)
+            else if (swipeDirection.x < -swipeNormalizedThreshold && swipeDirection.y < swipeNormalizedThreshold)
             {
                 AttackBottomLeft();
             }
-            else if ((swipedistance.x < swipeNormalizedThreshold && swipedistance.x > -swipeNormalizedThreshold) && swipedistance.y < -swipeNormalizedThreshold)
+            else if ((swipeDirection.x < swipeNormalizedThreshold && swipeDirection.x > -swipeNormalizedThreshold) && swipeDirection.y < -swipeNormalizedThreshold)
             {
                 AttackDown();
             }
-            else if ((swipedistance.x < swipeNormalizedThreshold && swipedistance.x > -swipeNormalizedThreshold) && IsTop)
+            else if ((swipeDirection.x < swipeNormalizedThreshold && swipeDirection.x > -swipeNormalizedThreshold) && IsTop)
             {
                 AttackUp();
             }
-            else if (swipedistance.x > swipeNormalizedThreshold && IsTop)
+            else if (swipeDirection.x > swipeNormalizedThreshold && IsTop)
             {
                 AttackTopRight();
             }
-            else if (swipedistance.x < -swipeNormalizedThreshold && IsTop)
+            else if (swipeDirection.x < -swipeNormalizedThreshold && IsTop)
             {
                 AttackTopLeft();
             }
@@ -398,7 +398,7 @@ public class AttackModeController : BaseGameModeController<AttackModeController>
     {
         get
         {
-            return swipedistance.y > swipeNormalizedThreshold;
+            return swipeDirection.y > swipeNormalizedThreshold;
         }
     }
 

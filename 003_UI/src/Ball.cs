@@ -428,9 +428,9 @@ public class Ball : RalroRoSingleton<Ball>
         OnUpdateToken = ActionManager.OnUpdate(OnUpdateAction, this);
     }
 
-    public void FollowXZ(Transform cachedTransform)
+    public void FollowXZ(Transform target)
     {
-        FollowTransform = cachedTransform;
+        FollowTransform = target;
         ApplyEnemyMaterial();
         cachedGameObject.layer = 0;
         OnUpdateToken.Cancel();
@@ -442,11 +442,11 @@ public class Ball : RalroRoSingleton<Ball>
     /// <summary>
     /// Follows in late update so the ball is placed after the hand has moved this frame.
     /// </summary>
-    public void Catch(Transform cachedTransform, Vector3 additionalCatchPosition)
+    public void Catch(Transform target, Vector3 additionalCatchPosition)
     {
         AdditionalCatch = additionalCatchPosition;
         StopRotation();
-        FollowTransform = cachedTransform;
+        FollowTransform = target;
         ApplyEnemyMaterial();
         cachedGameObject.layer = 0;
         OnUpdateToken.Cancel();

@@ -26,9 +26,9 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
     /// Static delegates take the enemy as the state object, so starting a tween allocates no
     /// closure per call.
     /// </summary>
-    private static System.Action<object, float> OnSlideMovementAction = delegate(object o, float delta)
+    private static System.Action<object, float> OnSlideMovementAction = delegate(object o, float progress)
     {
-        ((Enemy)o).OnSlidingUpdate(delta);
+        ((Enemy)o).OnSlidingUpdate(progress);
 
     };
     private static System.Action<object> OnSlideEndAction = delegate(object o)
@@ -106,12 +106,12 @@ public class Enemy : StrikerPoolBase, ITriggerHelper3D
     private static int lastCrossingType;
 
     /// <summary>
-    /// delta runs 0..1 across SlidingDuration; the enemy moves straight from startPosition to
+    /// progress runs 0..1 across SlidingDuration; the enemy moves straight from startPosition to
     /// endPosition.
     /// </summary>
-    private void OnSlidingUpdate(float delta)
+    private void OnSlidingUpdate(float progress)
     {
-        cachedTransform.position = Vector3.Lerp(startPosition, endPosition, delta);
+        cachedTransform.position = Vector3.Lerp(startPosition, endPosition, progress);
     }
 
     /// <summary>

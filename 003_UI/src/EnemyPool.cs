@@ -78,10 +78,10 @@ public class EnemyPool : ScriptableObject
         if (Pool.ContainsKey(bfo.name) && Pool[bfo.name].Count > 0)
         {
             // this contains a cached BaseFieldObject so we don't have to instantiate it.
-            BaseFieldObject gbo = Pool[bfo.name][0];
+            BaseFieldObject pooled = Pool[bfo.name][0];
             // The object leaves the pool here and stays out until AddObject returns it.
             Pool[bfo.name].RemoveAt(0);
-            return gbo;
+            return pooled;
         }
         else
         {

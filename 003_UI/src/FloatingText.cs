@@ -27,7 +27,7 @@ public class FloatingText : BaseBehaviourPoolable
     /// pop-up allocates no closure.
     /// </summary>
     static Action<object> OnDelayAction = (o) => ((FloatingText)o).OnDelay();
-    static Action<object, float> OnFloatAction = (o,deltaTime) => ((FloatingText)o).OnFloat(deltaTime);
+    static Action<object, float> OnFloatAction = (o,progress) => ((FloatingText)o).OnFloat(progress);
 
     private void OnDelay()
     {
@@ -38,17 +38,17 @@ public class FloatingText : BaseBehaviourPoolable
         OnDelayToken = ActionManager.CancelableAction(OnDelayAction, this, delay, false);
     }
     /// <summary>
-    /// deltaTime is used as progress from 0 to 1: the anchor moves from y 0 to y 1 and alpha goes
+    /// progress runs from 0 to 1: the anchor moves from y 0 to y 1 and alpha goes
     /// from 1 to 0, e.g. 0.25 gives y 0.25 and alpha 0.75.
     /// </summary>
-    private void OnFloat(float deltaTime)
+    private void OnFloat(float progress)
     {
         var vec = Vector2.zero;
-        vec.y = deltaTime;
+        vec.y = progress;
         RectTransform.anchorMax = vec;
         RectTransform.anchorMin = vec;
 
-        CanvasRenderer.SetAlpha(1.0f- deltaTime);
+        CanvasRenderer.SetAlpha(1.0f- progress);
     }
     private void StartFlyAway()
     {

@@ -6,13 +6,13 @@ public class FonstSprite : MonoBehaviour {
 	public Color color;
 	
 	void Start () {
-		var name = "aAbBcCdDefghijklmMnNoOpqrst";
+		var characters = "aAbBcCdDefghijklmMnNoOpqrst";
 
 		// The characters must be in the font texture at size 50 before GetCharacterInfo can return
 		// their metrics.
-		font.RequestCharactersInTexture(name, 50);
+		font.RequestCharactersInTexture(characters, 50);
 
-		var chars = name.ToCharArray();
+		var chars = characters.ToCharArray();
 		var value = 0f;
 
 		foreach (var t in chars) 

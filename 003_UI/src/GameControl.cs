@@ -578,13 +578,13 @@ public class GameControl : BaseSingleton<GameControl> {
     /// <summary>
     /// When no goal then calls method
     /// </summary>
-    /// <param name="isPlayerNextTeam">if player defends true else false</param>
-    public static void OnShootDefended( bool isPlayerNextTeam ) {
+    /// <param name="isPlayerDefending">if player defends true else false</param>
+    public static void OnShootDefended( bool isPlayerDefending ) {
         // A true value means the player's keeper saved the shot; false means the player's shot
         // missed.
-        FloatingText.SpawnWhite( isPlayerNextTeam ? "SAVED" : "MISSED" );
+        FloatingText.SpawnWhite( isPlayerDefending ? "SAVED" : "MISSED" );
 
-        if ( isPlayerNextTeam ) {
+        if ( isPlayerDefending ) {
             OnCoinReward( StrikerSettings.Instance.DefendReward,  0.3f );
             Instance.StartCoroutine(GoalKickEnumerator());
         }else

@@ -48,11 +48,11 @@ public class GroupStageGUI : MonoBehaviour, IPanelBecameVisible
         return null;
     }
 
-    void Fill(int v1, int v2)
+    void Fill(int topGroupIndex, int bottomGroupIndex)
     {
         var tournament = GetTournament();
-        TopGroup.Fill(v1, tournament);
-        BottomGroup.Fill(v2, tournament);
+        TopGroup.Fill(topGroupIndex, tournament);
+        BottomGroup.Fill(bottomGroupIndex, tournament);
     }
 
     public void OnABButton(bool on)

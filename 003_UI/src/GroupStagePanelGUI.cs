@@ -7,13 +7,13 @@ public class GroupStagePanelGUI : MonoBehaviour
     public Text Title;
 
     /// <summary>
-    /// Group v1 covers tournament order slots v1*4 through v1*4+3, e.g. group 2 covers slots 8 to
-    /// 11.
+    /// The group covers tournament order slots groupIndex*4 through groupIndex*4+3, e.g. group 2
+    /// covers slots 8 to 11.
     /// </summary>
-    public bool HasMyTeam(int v1, Tournament tournament)
+    public bool HasMyTeam(int groupIndex, Tournament tournament)
     {
         bool has = false;
-        for (var i = v1 * 4; i < (v1 + 1) * 4; i++)
+        for (var i = groupIndex * 4; i < (groupIndex + 1) * 4; i++)
         {
             var team = tournament.GetByOrder(i);
             has |= tournament.PlayerTeamIndex == team.ID;
@@ -25,10 +25,10 @@ public class GroupStagePanelGUI : MonoBehaviour
     /// <summary>
     /// Needs at least four Lines; the row index j doubles as the rank within the group.
     /// </summary>
-    internal void Fill(int v1, Tournament tournament)
+    internal void Fill(int groupIndex, Tournament tournament)
     {
         int j = 0;
-        for (var i = v1 * 4; i < (v1 + 1) * 4; i++)
+        for (var i = groupIndex * 4; i < (groupIndex + 1) * 4; i++)
         {
             var team = tournament.GetByOrder(i);
             Lines[j].Fill(j, team, tournament.PlayerTeamIndex == team.ID);
@@ -36,7 +36,7 @@ public class GroupStagePanelGUI : MonoBehaviour
         }
 
         // Only group indices 0 to 5 set a title; any other index keeps the old one.
-        switch (v1)
+        switch (groupIndex)
         {
             case 0: Title.text = "GROUP A"; break;
             case 1: Title.text = "GROUP B"; break;

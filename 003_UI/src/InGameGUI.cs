@@ -52,7 +52,7 @@ public class InGameGUI : BaseGUI<InGameGUI>
     private Coroutine countDown = null;
     private Action OnCountDownFinish;
 
-    protected JobCancellationToken HideMiddleNotification;
+    protected JobCancellationToken HideMiddleNotificationToken;
 
     [HierarchyResolve] public GameObject TapToSkip;
 
@@ -251,9 +251,9 @@ public class InGameGUI : BaseGUI<InGameGUI>
 
         // Cancels any pending hide from an earlier message; a duration of zero or less leaves the
         // text shown until it is hidden explicitly.
-        HideMiddleNotification.Cancel();
+        HideMiddleNotificationToken.Cancel();
         if (duration > 0)
-            HideMiddleNotification = ActionManager.CancelableAction(HideMiddleNotificationAction, this, duration, false);
+            HideMiddleNotificationToken = ActionManager.CancelableAction(HideMiddleNotificationAction, this, duration, false);
     }
 
     public void HideMiddleNotificationText()

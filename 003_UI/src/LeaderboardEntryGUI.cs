@@ -34,18 +34,18 @@ public class LeaderboardEntryGUI : ScrollRectElement
     private bool LoadedData;
 
     /// <summary>
-    /// The displayed rank comes from team.Rank; the rank argument is only used to decide the
+    /// The displayed rank comes from team.Rank; the teamId argument is only used to decide the
     /// highlight.
     /// </summary>
-    public void Fill(int rank, SRTLeaderboardEntry team)
+    public void Fill(int teamId, SRTLeaderboardEntry team)
     {
 
         Rank.text = team.Rank.ToString();
         Flag.textureObj = ScriptableObjectBase<TeamCatalog>.Instance.Teams[team.ID].FlagBundleObject;
         Country.text = ScriptableObjectBase<TeamCatalog>.Instance.Teams[team.ID].Name;
-        // Setup passes the team ID as rank, so a row is highlighted when its team ID equals the
-        // player's team index.
-        var highlight = rank == StrikerData.Instance.PlayerTeamIndex;
+        // Setup passes the team ID, so a row is highlighted when its team ID equals the player's
+        // team index.
+        var highlight = teamId == StrikerData.Instance.PlayerTeamIndex;
         GetComponent<RuntimeImage>().color = highlight ? highlighColor : normalColor;
         // Until the entry has been fetched the stat columns stay blank, which keeps stale numbers
         // off recycled rows.

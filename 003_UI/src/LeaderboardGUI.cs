@@ -77,10 +77,10 @@ public class LeaderboardGUI : MonoBehaviour, IPanelBecameVisible
         SRect.CalculateNeeds(true);
     }
 
-    private void EntryCopy(ScrollRectItem arg1, ScrollRectElement arg2)
+    private void EntryCopy(ScrollRectItem item, ScrollRectElement element)
     {
-        if (arg1.item != null)
-            ((LeaderboardEntryGUI)arg2).Setup((SRTLeaderboardEntry)arg1.item);
+        if (item.item != null)
+            ((LeaderboardEntryGUI)element).Setup((SRTLeaderboardEntry)item.item);
 
     }
 }

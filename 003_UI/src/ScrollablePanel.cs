@@ -25,7 +25,7 @@ public class ScrollablePanel : UIBehaviour
             return m_RectTransform ?? (m_RectTransform = GetComponent<RectTransform>());
         }
     }
-    Vector3[] v = new Vector3[4];
+    Vector3[] corners = new Vector3[4];
 
     public Canvas canvas
     {
@@ -50,7 +50,7 @@ public class ScrollablePanel : UIBehaviour
 
     private void Update()
     {
-        rectTransform.GetWorldCorners(v);
+        rectTransform.GetWorldCorners(corners);
         // Assumes a perspective camera looking along Z with the panel plane at Z 0; visible height
         // is 2 * distance * tan(fov/2).
         Vector3 cameraPos = canvas.worldCamera.transform.position.SetZ(0);
@@ -59,7 +59,7 @@ public class ScrollablePanel : UIBehaviour
         var height = 2.0f * -canvas.worldCamera.transform.position.z * Mathf.Tan(canvas.worldCamera.fieldOfView * 0.5f * Mathf.Deg2Rad);
         var width = height * canvas.worldCamera.aspect;
         Rect visibleRect = new Rect(cameraPos.x - width * 0.5f, cameraPos.y - height * 0.5f, width, height);
-        Rect thisRect = new Rect(v[0].x, v[0].y, v[2].x - v[0].x, v[2].y - v[0].y);
+        Rect thisRect = new Rect(corners[0].x, corners[0].y, corners[2].x - corners[0].x, corners[2].y - corners[0].y);
         // The flag means alpha is written only when visibility flips, not every frame.
         if (visible && !thisRect.Overlaps(visibleRect, true))
         {

@@ -298,11 +298,11 @@ public class Spawner : MonoBehaviour
             return;
         }
 
-        BaseFieldObject gameObject = EnemyPool.GetObject(gObject);
-        gameObject.transform.position = (line.postition + new Vector3(distanceDifference, 0, 0)).AddY(gameObject.spawnBonusHeight);
-        gameObject.WakeObject();
+        BaseFieldObject fieldObject = EnemyPool.GetObject(gObject);
+        fieldObject.transform.position = (line.postition + new Vector3(distanceDifference, 0, 0)).AddY(fieldObject.spawnBonusHeight);
+        fieldObject.WakeObject();
         // Blocks the lane for the object's nextObjectDelay seconds.
-        line.nextObjectTime = gameObject.nextObjectDelay;
+        line.nextObjectTime = fieldObject.nextObjectDelay;
     }
 
     public static bool IsLineAvailable(SpawnLine sl)

@@ -68,17 +68,17 @@ public class TeamSelectPanelGUI : MonoBehaviour, IPanelBecameVisible
             // filtered list rather than the whole catalog.
             List<TeamEntry> EB = ScriptableObjectBase<TeamCatalog>.Instance.Teams.FindAll(t=>t.IsEbTeam);
             // A random team is used if the player's team is not in the filtered list.
-            int IndexUU = Random.Range(0, EB.Count);
+            int ebIndex = Random.Range(0, EB.Count);
             if (EB.Contains(ScriptableObjectBase<TeamCatalog>.Instance.Teams[tournament.PlayerTeamIndex]))
             {
-                IndexUU = EB.IndexOf(ScriptableObjectBase<TeamCatalog>.Instance.Teams[tournament.PlayerTeamIndex]);
+                ebIndex = EB.IndexOf(ScriptableObjectBase<TeamCatalog>.Instance.Teams[tournament.PlayerTeamIndex]);
             }
-            MyTeam.SetEU(IndexUU);
+            MyTeam.SetEU(ebIndex);
 
             // If the next enemy is not in the list, IndexOf returns -1 and that is passed on as
             // is.
-            IndexUU = EB.IndexOf(ScriptableObjectBase<TeamCatalog>.Instance.Teams[tournament.GetNextEnemyIndex]);
-            EnemyTeam.SetEU(IndexUU);
+            ebIndex = EB.IndexOf(ScriptableObjectBase<TeamCatalog>.Instance.Teams[tournament.GetNextEnemyIndex]);
+            EnemyTeam.SetEU(ebIndex);
         }
         else
         {
@@ -107,12 +107,12 @@ public class TeamSelectPanelGUI : MonoBehaviour, IPanelBecameVisible
         {
             case TournamentModes.Classic:
                 List<TeamEntry> EB = ScriptableObjectBase<TeamCatalog>.Instance.Teams.FindAll(t => t.IsEbTeam);
-                int IndexUU = Random.Range(0, EB.Count);
+                int ebIndex = Random.Range(0, EB.Count);
                 if (EB.Contains(ScriptableObjectBase<TeamCatalog>.Instance.Teams[StrikerData.Instance.PlayerTeamIndex]))
                 {
-                    IndexUU = EB.IndexOf(ScriptableObjectBase<TeamCatalog>.Instance.Teams[StrikerData.Instance.PlayerTeamIndex]);
+                    ebIndex = EB.IndexOf(ScriptableObjectBase<TeamCatalog>.Instance.Teams[StrikerData.Instance.PlayerTeamIndex]);
                 }
-                MyTeam.SetEU(IndexUU);
+                MyTeam.SetEU(ebIndex);
                 break;
             case TournamentModes.All:
                 MyTeam.SetAll(StrikerData.Instance.PlayerTeamIndex);

@@ -63,11 +63,11 @@ public class TeamSelectorGUI : MonoBehaviour
         SetupRect(index);
     }
 
-    private void FlagCopy(ScrollRectItem arg1, ScrollRectElement arg2)
+    private void FlagCopy(ScrollRectItem item, ScrollRectElement element)
     {
-        if (arg1.item != null)
+        if (item.item != null)
         {
-            ((TeamSelectorFlagGUI)arg2).Setup((TeamEntry)arg1.item);
+            ((TeamSelectorFlagGUI)element).Setup((TeamEntry)item.item);
         }
     }
 }

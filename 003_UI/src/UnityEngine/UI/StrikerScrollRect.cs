@@ -25,7 +25,7 @@ namespace UnityEngine.UI
         bool clickable;
 
         ActionTweenRunner tweenRunner     = new ActionTweenRunner { continuous = false };
-        ActionTweenRunner tweenRunner2    = new ActionTweenRunner { continuous = false };
+        ActionTweenRunner verticalTweenRunner = new ActionTweenRunner { continuous = false };
         public float      DragSensitivity = 1.0f;
         bool              isEnabled       = true;
         void NotifyHotkeys(float x)
@@ -96,7 +96,7 @@ namespace UnityEngine.UI
                 SelectedButtons = value == (int)QuickMenuType.Main
                     ? MainQuickButtons
                     : PlayQuickButtons;
-                ActionTween.Start(this, ref tweenRunner2, VerticalAction, 0.5f);
+                ActionTween.Start(this, ref verticalTweenRunner, VerticalAction, 0.5f);
             }
         }
 
