@@ -90,8 +90,6 @@ public class Tournament
 	{
 		Tournament tournament;
 		
-		Tournament result;
-		
 		if (isClassic)
 		{
 			List<TeamEntry> teams;
@@ -125,7 +123,7 @@ public class Tournament
 			
 			teamSlot = 0;
 			
-			for (int j = 0; j < 6; j++)
+			for (int j = 0; j < GroupCount; j++)
 			{
 				// Teams are bucketed by their catalog GroupId, so each group must hold exactly
 				// four teams to fill the 24 slots. teams and teamIndices come from the same
@@ -151,15 +149,9 @@ public class Tournament
 				tournament.InitializeGroupInfo(j);
 			}
 			
-			result = tournament;
-			
-			return result;
+			return tournament;
 		}
 
-		List<TeamEntry> teams2;
-		
-		teams2 = TeamCatalog.Instance.Teams;
-		
 		List<int> allTeamIndices;
 		
 		allTeamIndices = TeamCatalog.Instance.Teams.FindAllIndex((TeamEntry p) => { return true; });
@@ -192,9 +184,9 @@ public class Tournament
 		int position;
 		TournamentTeam tournamentTeam;
 		
-		for (group = 0; group < 6; group++)
+		for (group = 0; group < GroupCount; group++)
 		{
-			for (position = 0; position < 4; position++)
+			for (position = 0; position < TeamsInGroup; position++)
 			{
 				tournamentTeam = new TournamentTeam();
 				
@@ -222,9 +214,7 @@ public class Tournament
 			tournament.InitializeGroupInfo(group);
 		}
 
-		result = tournament;
-		
-		return result;
+		return tournament;
 	}
 	
 	private static List<int> best4Groups = new List<int>();
@@ -259,7 +249,7 @@ public class Tournament
 	{
 		get
 		{
-			return Phase >= 3;
+			return Phase >= PHASE_KNOCKOUT_FIRST_ROUND;
 		}
 	}
 	
@@ -281,7 +271,7 @@ public class Tournament
 		bool orderHierarchy;
 		orderHierarchy = false;
 		
-		for (int i = 0; i < 24; i += 4)
+		for (int i = 0; i < 24; i += TeamsInGroup)
 		{
 			if (Phase == PHASE_GROUP_STAGE_FIRST_ROUND)
 			{
@@ -350,7 +340,7 @@ public class Tournament
 	{
 		// Simulate(false, ...) also plays the player's matches. This runs until Phase reaches
 		// PHASE_END.
-		while (Phase < 100)
+		while (Phase < PHASE_END)
 		{
 			Simulate(false, false);
 			
@@ -362,7 +352,7 @@ public class Tournament
 	{
 		// Player wins are forced here, so the player's team always tops its group on points going
 		// into the knockout.
-		while (Phase < 3)
+		while (Phase < PHASE_KNOCKOUT_FIRST_ROUND)
 		{
 			Simulate(false, true);
 			
@@ -372,15 +362,7 @@ public class Tournament
 	
 	public MatchHistory LastPlayerMatch()
 	{
-		MatchHistory result;
-		
-		MatchHistory historyIndex;
-		
-		historyIndex = History.FindLast((MatchHistory t) => { return t.TeamA == PlayerTeamIndex || t.TeamB == PlayerTeamIndex; } );
-		
-		result = historyIndex;
-		
-		return result;
+		return History.FindLast((MatchHistory t) => { return t.TeamA == PlayerTeamIndex || t.TeamB == PlayerTeamIndex; } );
 	}
 	
 	public int GetNextEnemyIndex
@@ -397,7 +379,7 @@ public class Tournament
 	/// </summary>
 	public int GetNextOpponent(int teamID)
 	{
-		for (int i = 0; i < 24; i += 4)
+		for (int i = 0; i < 24; i += TeamsInGroup)
 		{
 			if (Phase == PHASE_GROUP_STAGE_FIRST_ROUND)
 			{
@@ -547,35 +529,35 @@ public class Tournament
 			{
 				for (int i = 0; i < KnockoutHierarchy16.Length; i++)
 				{
-					bool tA;
+					bool playerIsTeamA;
 					
-					tA = Teams[KnockoutHierarchy16[i].TeamA].ID == PlayerTeamIndex;
+					playerIsTeamA = Teams[KnockoutHierarchy16[i].TeamA].ID == PlayerTeamIndex;
 					
-					if (tA || Teams[KnockoutHierarchy16[i].TeamB].ID == PlayerTeamIndex)
+					if (playerIsTeamA || Teams[KnockoutHierarchy16[i].TeamB].ID == PlayerTeamIndex)
 					{
-						int ra;
+						int scoreA;
 						
-						if (tA)
+						if (playerIsTeamA)
 						{
-							ra = playerGoals;
+							scoreA = playerGoals;
 						}
 						else
 						{
-							ra = enemyGoals;
+							scoreA = enemyGoals;
 						}
 						
-						int v;
+						int scoreB;
 						
-						if (tA)
+						if (playerIsTeamA)
 						{
-							v = enemyGoals;
+							scoreB = enemyGoals;
 						}
 						else
 						{
-							v = playerGoals;
+							scoreB = playerGoals;
 						}
 						
-						SimulateKnockout(KnockoutHierarchy16[i], ra, v);
+						SimulateKnockout(KnockoutHierarchy16[i], scoreA, scoreB);
 					}
 				}
 			}
@@ -584,35 +566,35 @@ public class Tournament
 			{
 				for (int j = 0; j < KnockoutHierarchy8.Length; j++)
 				{
-					bool tA2;
+					bool playerIsTeamA;
 					
-					tA2 = Teams[KnockoutHierarchy8[j].TeamA].ID == PlayerTeamIndex;
+					playerIsTeamA = Teams[KnockoutHierarchy8[j].TeamA].ID == PlayerTeamIndex;
 					
-					if (tA2 || Teams[KnockoutHierarchy8[j].TeamB].ID == PlayerTeamIndex)
+					if (playerIsTeamA || Teams[KnockoutHierarchy8[j].TeamB].ID == PlayerTeamIndex)
 					{
-						int rb;
+						int scoreA;
 						
-						if (tA2)
+						if (playerIsTeamA)
 						{
-							rb = playerGoals;
+							scoreA = playerGoals;
 						}
 						else
 						{
-							rb = enemyGoals;
+							scoreA = enemyGoals;
 						}
 						
-						int v2;
+						int scoreB;
 						
-						if (tA2)
+						if (playerIsTeamA)
 						{
-							v2 = enemyGoals;
+							scoreB = enemyGoals;
 						}
 						else
 						{
-							v2 = playerGoals;
+							scoreB = playerGoals;
 						}
 						
-						SimulateKnockout(KnockoutHierarchy8[j], rb, v2);
+						SimulateKnockout(KnockoutHierarchy8[j], scoreA, scoreB);
 					}
 				}
 			}
@@ -621,68 +603,68 @@ public class Tournament
 			{
 				for (int k = 0; k < KnockoutHierarchy4.Length; k++)
 				{
-					bool tA3;
+					bool playerIsTeamA;
 					
-					tA3 = Teams[KnockoutHierarchy4[k].TeamA].ID == PlayerTeamIndex;
+					playerIsTeamA = Teams[KnockoutHierarchy4[k].TeamA].ID == PlayerTeamIndex;
 					
-					if (tA3 || Teams[KnockoutHierarchy4[k].TeamB].ID == PlayerTeamIndex)
+					if (playerIsTeamA || Teams[KnockoutHierarchy4[k].TeamB].ID == PlayerTeamIndex)
 					{
-						int rc;
+						int scoreA;
 						
-						if (tA3)
+						if (playerIsTeamA)
 						{
-							rc = playerGoals;
+							scoreA = playerGoals;
 						}
 						else
 						{
-							rc = enemyGoals;
+							scoreA = enemyGoals;
 						}
 						
-						int v3;
+						int scoreB;
 						
-						if (tA3)
+						if (playerIsTeamA)
 						{
-							v3 = enemyGoals;
+							scoreB = enemyGoals;
 						}
 						else
 						{
-							v3 = playerGoals;
+							scoreB = playerGoals;
 						}
 						
-						SimulateKnockout(KnockoutHierarchy4[k], rc, v3);
+						SimulateKnockout(KnockoutHierarchy4[k], scoreA, scoreB);
 					}
 				}
 			}
 			
 			if (Phase == PHASE_KNOCKOUT_FOURTH_ROUND)
 			{
-				bool tA4;
+				bool playerIsTeamA;
 				
-				tA4 = Teams[KnockoutHierarchy2.TeamA].ID == PlayerTeamIndex;
+				playerIsTeamA = Teams[KnockoutHierarchy2.TeamA].ID == PlayerTeamIndex;
 				
-				int rd;
+				int scoreA;
 				
-				if (tA4)
+				if (playerIsTeamA)
 				{
-					rd = playerGoals;
+					scoreA = playerGoals;
 				}
 				else
 				{
-					rd = enemyGoals;
+					scoreA = enemyGoals;
 				}
 				
-				int v4;
+				int scoreB;
 				
-				if (tA4)
+				if (playerIsTeamA)
 				{
-					v4 = enemyGoals;
+					scoreB = enemyGoals;
 				}
 				else
 				{
-					v4 = playerGoals;
+					scoreB = playerGoals;
 				}
 				
-				SimulateKnockout(KnockoutHierarchy2, rd, v4);
+				SimulateKnockout(KnockoutHierarchy2, scoreA, scoreB);
 			}
 		}
 		else
@@ -701,46 +683,46 @@ public class Tournament
 	{
 		switch (Phase)
 		{
-		case 0:
-			Phase = 1;
+		case PHASE_GROUP_STAGE_FIRST_ROUND:
+			Phase = PHASE_GROUP_STAGE_SECOND_ROUND;
 			
 			break;
 			
-		case 1:
-			Phase = 2;
+		case PHASE_GROUP_STAGE_SECOND_ROUND:
+			Phase = PHASE_GROUP_STAGE_THIRD_ROUND;
 			
 			break;
 			
-		case 2:
-			Phase = 3;
+		case PHASE_GROUP_STAGE_THIRD_ROUND:
+			Phase = PHASE_KNOCKOUT_FIRST_ROUND;
 			
 			CalculateKnockout16Teams();
 			
 			break;
 			
-		case 3:
-			Phase = 4;
+		case PHASE_KNOCKOUT_FIRST_ROUND:
+			Phase = PHASE_KNOCKOUT_SECOND_ROUND;
 			
 			CalculateKnockout8Teams();
 			
 			break;
 			
-		case 4:
-			Phase = 5;
+		case PHASE_KNOCKOUT_SECOND_ROUND:
+			Phase = PHASE_KNOCKOUT_THIRD_ROUND;
 			
 			CalculateKnockout4Teams();
 			
 			break;
 			
-		case 5:
-			Phase = 6;
+		case PHASE_KNOCKOUT_THIRD_ROUND:
+			Phase = PHASE_KNOCKOUT_FOURTH_ROUND;
 			
 			CalculateKnockout2Teams();
 			
 			break;
 			
-		case 6:
-			Phase = 100;
+		case PHASE_KNOCKOUT_FOURTH_ROUND:
+			Phase = PHASE_END;
 			
 			break;
 		}
@@ -753,11 +735,11 @@ public class Tournament
 	/// </summary>
 	public void OrderHierarchy()
 	{
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < GroupCount; i++)
 		{
 			InitializeGroupInfo(i);
 			
-			OrderByPoints(i * 4, 4);
+			OrderByPoints(i * TeamsInGroup, TeamsInGroup);
 		}
 	}
 	
@@ -847,14 +829,14 @@ public class Tournament
 	{
 		thirdPlaceTeams.Clear();
 		
-		for (int i = 0; i < 6; i++)
+		for (int i = 0; i < GroupCount; i++)
 		{
-			thirdPlaceTeams.Add(GetByOrder(i * 4 + 2).DeepClone());
+			thirdPlaceTeams.Add(GetByOrder(i * TeamsInGroup + 2).DeepClone());
 		}
 		
-		OrderFunction(thirdPlaceTeams, 0, 6, Tournament.PointComparer);
+		OrderFunction(thirdPlaceTeams, 0, GroupCount, Tournament.PointComparer);
 		
-		EqualComparerFunction(thirdPlaceTeams, 0, 6, Tournament.PointComparer, delegate(int pointFrom, int pointLength)
+		EqualComparerFunction(thirdPlaceTeams, 0, GroupCount, Tournament.PointComparer, delegate(int pointFrom, int pointLength)
 			{
 				OrderFunction(thirdPlaceTeams, pointFrom, pointLength, Tournament.GoalDiffComparer);
 				
@@ -936,81 +918,81 @@ public class Tournament
 		};
 	}
 	
-	private int CalculateForGroup(int group)
+	private int CalculateForGroup(int thirdPlaceTie)
 	{
-		int group2;
+		int thirdPlacedGroup;
 		
-		group2 = 0;
+		thirdPlacedGroup = 0;
 		
 		// Each branch matches one sorted set of four groups whose third-placed teams qualified,
-		// and maps the group argument (0 to 3) to the group whose third-placed team plays in that
+		// and maps the thirdPlaceTie argument (0 to 3) to the group whose third-placed team plays in that
 		// tie. The argument only says which of the four fixed third-place ties is being filled. It
 		// is not the group of the opponent.
 		if (best4Groups[0] == 0 && best4Groups[1] == 1 && best4Groups[2] == 2 && best4Groups[3] == 3)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				break;
 				
 			case 1:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				break;
 				
 			case 2:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				break;
 				
 			case 3:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 1 && best4Groups[2] == 2 && best4Groups[3] == 4)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				break;
 				
 			case 1:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				break;
 				
 			case 3:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 1 && best4Groups[2] == 2 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				
 				break;
 				
 			case 1:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				
 				break;
 				
 			case 3:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				
 				break;
 			}
@@ -1018,25 +1000,25 @@ public class Tournament
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 1 && best4Groups[2] == 3 && best4Groups[3] == 4)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				
 				break;
 				
 			case 1:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				
 				break;
 				
 			case 3:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				
 				break;
 			}
@@ -1044,25 +1026,25 @@ public class Tournament
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 1 && best4Groups[2] == 3 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				
 				break;
 				
 			case 1:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				
 				break;
 				
 			case 3:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				
 				break;
 			}
@@ -1070,25 +1052,25 @@ public class Tournament
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 1 && best4Groups[2] == 4 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				
 				break;
 				
 			case 1:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				
 				break;
 				
 			case 3:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				
 				break;
 			}
@@ -1096,25 +1078,25 @@ public class Tournament
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 2 && best4Groups[2] == 3 && best4Groups[3] == 4)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				
 				break;
 				
 			case 1:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				
 				break;
 				
 			case 2:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				
 				break;
 				
 			case 3:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				
 				break;
 			}
@@ -1122,69 +1104,69 @@ public class Tournament
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 2 && best4Groups[2] == 3 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				break;
 				
 			case 1:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				break;
 				
 			case 2:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				break;
 				
 			case 3:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 2 && best4Groups[2] == 4 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				break;
 				
 			case 1:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				break;
 				
 			case 2:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				break;
 				
 			case 3:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 0 && best4Groups[1] == 3 && best4Groups[2] == 4 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				
 				break;
 				
 			case 1:
-				group2 = 0;
+				thirdPlacedGroup = 0;
 				
 				break;
 				
 			case 2:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				
 				break;
 				
 			case 3:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				
 				break;
 			}
@@ -1192,122 +1174,122 @@ public class Tournament
 		
 		if (best4Groups[0] == 1 && best4Groups[1] == 2 && best4Groups[2] == 3 && best4Groups[3] == 4)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				break;
 				
 			case 1:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				break;
 				
 			case 3:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 1 && best4Groups[1] == 2 && best4Groups[2] == 3 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				break;
 				
 			case 1:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				break;
 				
 			case 3:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 1 && best4Groups[1] == 2 && best4Groups[2] == 4 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				break;
 				
 			case 1:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				break;
 				
 			case 3:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 1 && best4Groups[1] == 3 && best4Groups[2] == 4 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				break;
 				
 			case 1:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				break;
 				
 			case 2:
-				group2 = 1;
+				thirdPlacedGroup = 1;
 				break;
 				
 			case 3:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				break;
 			}
 		}
 		
 		if (best4Groups[0] == 2 && best4Groups[1] == 3 && best4Groups[2] == 4 && best4Groups[3] == 5)
 		{
-			switch (group)
+			switch (thirdPlaceTie)
 			{
 			case 0:
-				group2 = 2;
+				thirdPlacedGroup = 2;
 				
 				break;
 				
 			case 1:
-				group2 = 3;
+				thirdPlacedGroup = 3;
 				
 				break;
 				
 			case 2:
-				group2 = 5;
+				thirdPlacedGroup = 5;
 				
 				break;
 				
 			case 3:
-				group2 = 4;
+				thirdPlacedGroup = 4;
 				
 				break;
 			}
 		}
 		
-		// The value returned is a Teams index for the third-placed team of group2, read from slot
+		// The value returned is a Teams index for the third-placed team of thirdPlacedGroup, read from slot
 		// 2 of that group's four-slot block in GroupHierarchy. If best4Groups matches none of the
-		// listed combinations, group2 stays 0 and group A's third-placed team is used.
-		return GroupHierarchy[group2 * 4 + 2];
+		// listed combinations, thirdPlacedGroup stays 0 and group A's third-placed team is used.
+		return GroupHierarchy[thirdPlacedGroup * TeamsInGroup + 2];
 	}
 	
 	private void OrderFunction(int start, int length, Func<TournamentTeam, TournamentTeam> projector, Func<TournamentTeam, TournamentTeam, int> OrderAction)
@@ -1446,41 +1428,41 @@ public class Tournament
 	/// </summary>
 	private void OrderByPointsBetweenTeams(int start, int length)
 	{
-		HashSet<MatchHistory> items;
+		HashSet<MatchHistory> matchesBetween;
 		
-		items = new HashSet<MatchHistory>();
+		matchesBetween = new HashSet<MatchHistory>();
 		
 		validTeams.Clear();
 		
 		for (int i = start; i < start + length; i++)
 		{
-			TournamentTeam item;
+			TournamentTeam team;
 			
-			item = new TournamentTeam {
+			team = new TournamentTeam {
 				ID = Teams[GroupHierarchy[i]].ID
 			};
 			
-			validTeams.Add(item);
+			validTeams.Add(team);
 		}
 		
 		for (int j = start; j < start + length; j++)
 		{
 			for (int k = 0; k < Teams[GroupHierarchy[j]].HistoryIDs.Count; k++)
 			{
-				MatchHistory item2;
-				item2 = History[Teams[GroupHierarchy[j]].HistoryIDs[k]];
+				MatchHistory match;
+				match = History[Teams[GroupHierarchy[j]].HistoryIDs[k]];
 				
 				// A HashSet is used because each head-to-head match appears in both teams'
 				// HistoryIDs; without it, the match would be counted twice.
-				if (validTeams.Any((TournamentTeam p) => {return p.ID == item2.TeamA;}) 
-				    && validTeams.Any((TournamentTeam p) => {return p.ID == item2.TeamB;}))
+				if (validTeams.Any((TournamentTeam p) => {return p.ID == match.TeamA;}) 
+				    && validTeams.Any((TournamentTeam p) => {return p.ID == match.TeamB;}))
 				{
-					items.Add(item2);
+					matchesBetween.Add(match);
 				}
 			}
 		}
 		
-		foreach (MatchHistory historyItem in items)
+		foreach (MatchHistory historyItem in matchesBetween)
 		{
 			FillStatistic(
 				validTeams.Find((TournamentTeam p) => {return p.ID == historyItem.TeamA;}), 
@@ -1507,9 +1489,9 @@ public class Tournament
 	
 	private void InitializeGroupInfo(int group)
 	{
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < TeamsInGroup; i++)
 		{
-			GroupHierarchy[group * 4 + i] = group * 4 + i;
+			GroupHierarchy[group * TeamsInGroup + i] = group * TeamsInGroup + i;
 		}
 	}
 	
@@ -1523,15 +1505,15 @@ public class Tournament
 		return SimulateMatch(Teams[teamAIndex], Teams[teamBIndex], false, false, false, scoreA, scoreB, false);
 	}
 	
-	public int SimulateMatchWithTeamID(int teamAIndex, int teamBIndex, int scoreA = -1, int scoreB = -1)
+	public int SimulateMatchWithTeamID(int teamAID, int teamBID, int scoreA = -1, int scoreB = -1)
 	{
 		TournamentTeam teamA;
 		
-		teamA = Teams.Find((TournamentTeam p) => {return p.ID == teamAIndex;}, 0);
+		teamA = Teams.Find((TournamentTeam p) => {return p.ID == teamAID;}, 0);
 		
 		TournamentTeam teamB;
 		
-		teamB = Teams.Find((TournamentTeam p) => {return p.ID == teamBIndex;}, 0);
+		teamB = Teams.Find((TournamentTeam p) => {return p.ID == teamBID;}, 0);
 		
 		return SimulateMatch(teamA, teamB, false, true, true, scoreA, scoreB, false);
 	}
