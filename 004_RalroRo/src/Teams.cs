@@ -62,10 +62,10 @@ public class Teams : ScriptableObject
     /// </summary>
     public static Team Get(string key)
     {
-        Team teams;
-        if (Instance.TeamsDictionary.TryGetValue(key, out teams))
+        Team team;
+        if (Instance.TeamsDictionary.TryGetValue(key, out team))
         {
-            return teams;
+            return team;
         }
 
         Debug.LogError("Team key not found: " + key);

@@ -135,7 +135,7 @@ namespace UnityEngine.UI
         }
 
         bool visible = false;
-        Vector3[] v = new Vector3[4];
+        Vector3[] corners = new Vector3[4];
         float m_GroupsAlpha = 1f;
         /// <summary>
         /// World-space canvases only: enables the graphic the first time its rect overlaps the
@@ -153,7 +153,7 @@ namespace UnityEngine.UI
             if (canvas.renderMode != RenderMode.WorldSpace)
                 return;
 
-            rectTransform.GetWorldCorners(v);
+            rectTransform.GetWorldCorners(corners);
             var pos = canvas.worldCamera.transform.position.SetZ(0);
             // Visible height at z = 0 for a camera at negative z is 2·|z|·tan(fov/2). For example,
             // z = -10 and fov 60 give about 11.55 units.
@@ -162,7 +162,7 @@ namespace UnityEngine.UI
 
             var center = new Rect(pos.x - horzExtent * 0.5f, pos.y - vertExtent * 0.5f, horzExtent, vertExtent);
             // Corner 0 is bottom-left and corner 2 is top-right.
-            var rect = new Rect(v[0].x, v[0].y, v[2].x - v[0].x, v[2].y - v[0].y);
+            var rect = new Rect(corners[0].x, corners[0].y, corners[2].x - corners[0].x, corners[2].y - corners[0].y);
             if (visible && !rect.Overlaps(center, true))
                 visible = false;
             if (!visible && rect.Overlaps(center, true))
@@ -213,12 +213,12 @@ namespace UnityEngine.UI
         /// </summary>
         protected override void OnCanvasGroupChanged()
         {
-            bool b = true;
+            bool groupAllowInteraction = true;
             m_GroupsAlpha = 1f;
             for (var parent = this.transform; parent != null; parent = parent.parent)
             {
                 parent.GetComponents(m_CanvasGroupCache);
-                bool flag = false;
+                bool shouldBreak = false;
                 for (int i = 0; i < m_CanvasGroupCache.Count; i++)
                 {
                     // Keeps the alpha of the last group read, not the product. Update uses it to
@@ -226,19 +226,19 @@ namespace UnityEngine.UI
                     m_GroupsAlpha = m_CanvasGroupCache[i].alpha;
                     if (!m_CanvasGroupCache[i].interactable)
                     {
-                        b = false;
-                        flag = true;
+                        groupAllowInteraction = false;
+                        shouldBreak = true;
                     }
                     if (m_CanvasGroupCache[i].ignoreParentGroups)
-                        flag = true;
+                        shouldBreak = true;
                 }
-                if (flag)
+                if (shouldBreak)
                     break;
             }
 
-            if (b != m_GroupsAllowInteraction)
+            if (groupAllowInteraction != m_GroupsAllowInteraction)
             {
-                m_GroupsAllowInteraction = b;
+                m_GroupsAllowInteraction = groupAllowInteraction;
                 if (m_GroupsAllowInteraction)
                     UpdateGeometry();
             }
@@ -319,7 +319,7 @@ namespace UnityEngine.UI
 
         Vector4 GetDrawingDimensions()
         {
-            var padding = new Vector4();
+            var dimensions = new Vector4();
             var pixelAdjustedRect = GetPixelAdjustedRect();
             // Fits the sprite ratio by shrinking one side and shifting by the pivot. For example,
             // a 2:1 sprite in a 100×100 rect gets height 50, and pivot y 0.5 moves it up 25.
@@ -343,13 +343,13 @@ namespace UnityEngine.UI
                 }
             }
 
-            padding = new Vector4(
+            dimensions = new Vector4(
                     pixelAdjustedRect.x,
                     pixelAdjustedRect.y,
                     pixelAdjustedRect.x + pixelAdjustedRect.width,
                     pixelAdjustedRect.y + pixelAdjustedRect.height);
             // Result is (xMin, yMin, xMax, yMax).
-            return padding;
+            return dimensions;
         }
 
         public void OnDrawGizmosSelected()
