@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 using System.Collections.Generic;
 #region Usings
@@ -28,7 +27,7 @@ public class AtlasNode {
 		AsyncFinished = (Texture2D texture) => {
 			// Unity's bool conversion also treats a destroyed texture as missing. In that case
 			// nothing is built, but OnAsyncFinished still fires.
-			if((bool)texture) {
+			if(texture) {
 				//Go into this only after the Async is complete
 				texture.filterMode = FilterMode.Bilinear;
 				//Effectively switch everything out.

@@ -125,7 +125,7 @@ public class WSMessage
                 responseCode = e.RawData[0];
                 switch (responseCode)
                 {
-                    case 2: 
+                    case (int)WSResponseCodeEnum.OK:
                         wsCallback = new WSCallback(WSResponseCodeEnum.OK, receivedMessage);
                         if (OnCallbackReceived != null)
                         {
@@ -136,8 +136,8 @@ public class WSMessage
                             OnFinished(false, null);
                         }
                         break;
-                    case 1:
-                    case 3:
+                    case (int)WSResponseCodeEnum.Error:
+                    case (int)WSResponseCodeEnum.Multipart:
                         // The body frames follow.
                         break;
                     default:
@@ -172,7 +172,7 @@ public class WSMessage
         {
             switch (responseCode)
             {
-                case 1:
+                case (int)WSResponseCodeEnum.Error:
                     wsCallback = new WSCallback(WSResponseCodeEnum.Error, receivedMessage);
                     if (OnCallbackReceived != null)
                     {
@@ -183,7 +183,7 @@ public class WSMessage
                         OnFinished(true,e.Data);
                     }
                     break;
-                case 3:
+                case (int)WSResponseCodeEnum.Multipart:
                     if (responseCount == 0)
                     {
                         responseCount = e.RawData[0];
