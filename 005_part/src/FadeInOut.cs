@@ -48,13 +48,12 @@ public partial class FadeInOut : MonoBehaviour {
 	}
 	
 	public virtual void  Start (){
-		bool _tempVar0 = true;
-		if (((bool)(fadeIn_on_start == _tempVar0))) {
+		if (this.fadeIn_on_start) {
 			// Start fully covered so the fade-in reveals the scene.
 			this.alpha = 1;
 			this.fadeIn();
 		}
-		if ((!((bool)(this.fadeIn_on_start)))) {
+		if (!this.fadeIn_on_start) {
 			// fadeDir keeps its default -1, so alpha stays clamped at 0 until fadeOut is called.
 			this.alpha = 0;
 		}
